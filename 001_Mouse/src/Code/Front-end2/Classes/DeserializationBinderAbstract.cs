@@ -1,0 +1,113 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.Text;
+using System.Text.RegularExpressions;
+
+namespace Mouse
+{
+    public abstract class DeserializationBinderAbstract: SerializationBinder
+    {
+        Dictionary<string, Assembly> m_dictAssemblies;
+        Regex m_regexAssembliesReplacer;
+
+        [System.Diagnostics.DebuggerStepThrough]
+        public DeserializationBinderAbstract()
+        {
+            // Build a dictionary that contains information about the assemblies and their names.
+            m_dictAssemblies = new Dictionary<string, Assembly>();
+            StringBuilder oStrBuilder = new StringBuilder();
+            foreach (Assembly oAssembly in this.Assemblies)
+            {
+                // '- Add assembly to the dictionary
+                m_dictAssemblies.Add(oAssembly.GetName().Name, oAssembly);
+                // '- Append assembly name to the string builder
+                oStrBuilder.Append('|');
+                oStrBuilder.Append(oAssembly.GetName().Name);
+            }
+            oStrBuilder.Remove(0, 1);
+            oStrBuilder.Replace(".", @"\.");
+
+            // RegEx to extract assemblies, so that they can be replaced.
+            m_regexAssembliesReplacer = new Regex(
+                string.Format(@"(?<assembly>{0}),.*?PublicKeyToken=(null|.{1})",
+                              oStrBuilder.ToString(), "{16}"), RegexOptions.ExplicitCapture);
+        }
+
+        protected abstract Assembly[] Assemblies
+        {
+            get;
+        }
+
+        // Proxy for string assembly comparism.
+        private string MatchEvaluatorAssemblies(Match match)
+        {
+            if (match.Groups["assembly"].Success &&
+                m_dictAssemblies.ContainsKey(match.Groups["assembly"].Value))
+            {
+                return m_dictAssemblies[match.Groups["assembly"].Value].FullName;
+            }
+            else
+            {
+                return match.Value;
+            }
+        }
+
+        // Override This binder, in order to offer "old" versions
+        // of our assemblies the types they saved.
+        public override Type BindToType(string assemblyName, string typeName)
+        {
+            // "Normalize" type and assembly name.
+            MatchEvaluator m = new MatchEvaluator(this.MatchEvaluatorAssemblies);
+            string sTypeName = m_regexAssembliesReplacer.Replace(typeName, m);
+            string sAssemblyName = m_regexAssembliesReplacer.Replace(assemblyName, m);
+
+            // Get assembly name without attributes etc.
+            AssemblyName oAssemblyName = new AssemblyName(assemblyName);
+
+            // if available, use our "other" assemblies.
+            Assembly assembly;
+            if (m_dictAssemblies.ContainsKey(oAssemblyName.Name))
+            {
+                assembly = m_dictAssemblies[oAssemblyName.Name];
+            }
+            else
+            {
+                assembly = Assembly.Load(sAssemblyName);
+            }
+
+            // Return type with complete name.
+            Type returnType;
+            if (assembly != null)
+            {
+                returnType = assembly.GetType(sTypeName);
+            }
+            else
+            {
+                returnType = Type.GetType(String.Format("{0}, {1}", sTypeName, sAssemblyName));
+            }
+
+            // If type could not be found, fall back on the current executing assembly
+            if (returnType == null)
+            {
+                string s = "Mouse";
+                if (m_dictAssemblies.ContainsKey(s))
+                {
+                    assembly = m_dictAssemblies[s];
+                }
+
+                if (assembly != null)
+                {
+                    returnType = assembly.GetType(sTypeName);
+                }
+                else
+                {
+                    returnType = Type.GetType(String.Format("{0}, {1}", sTypeName, s));
+                }
+            }
+
+            return returnType;
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using System;
+
+namespace Mouse
+{
+    class CustomFormatter : IFormatProvider, ICustomFormatter
+    {
+        public object GetFormat(Type type)
+        {
+            return this;
+        }
+        public string Format(string format, object arg, IFormatProvider formatProvider)
+        {
+            string obj = arg.ToString();
+            return obj.ToUpper();
+        }
+    }
+}
