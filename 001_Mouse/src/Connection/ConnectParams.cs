@@ -45,7 +45,7 @@ namespace Mouse
                     case ConnectTypeInd.SYSOPER:
                         connectionString.ConnectMode = OracleConnectMode.SysOper;
                         break;
-                    case ConnectTypeInd.Connect:
+                    case ConnectTypeInd.Normal:
                     default:
                         break;
                 }
@@ -79,7 +79,7 @@ namespace Mouse
                     case ConnectTypeInd.SYSOPER:
                         connectionString.ConnectMode = OracleConnectMode.SysOper;
                         break;
-                    case ConnectTypeInd.Connect:
+                    case ConnectTypeInd.Normal:
                     default:
                         break;
                 }

@@ -15,16 +15,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraVerticalGrid;
 using DevExpress.XtraWizard;
-using Mouse.CaptureWizardPages.CaptureFilter;
-using Mouse.CaptureWizardPages.Connect;
-using Mouse.CaptureWizardPages.Login;
-using Mouse.CaptureWizardPages.Schedule;
-using Mouse.CaptureWizardPages.Statistic;
-using Mouse.CaptureWizardPages.Submit;
-using Mouse.CaptureWizardPages.Trace;
-using Mouse.Controls;
-using Mouse.ExceptionManagement;
-using Mouse.OracleConnect;
 
 #endregion
 
@@ -122,7 +112,6 @@ namespace Mouse
 
         #region Controls
 
-        private IContainer components;
         private WizardControl wcCapture;
         private WizardPage wpCapture;
         private WizardPage wpSchedule;

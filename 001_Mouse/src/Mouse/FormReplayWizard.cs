@@ -133,7 +133,9 @@ namespace Mouse
 
             if (mReplayOptions.Users.Count == 0)
             {
-                userMatrixBindingSource.DataSource = mCaptureOptions.Users;
+                foreach (UserMatrix um in mCaptureOptions.Users)
+                    mReplayOptions.Users.Add((UserMatrix)um.Clone());
+                userMatrixBindingSource.DataSource = mReplayOptions.Users;
             }
             else
             {
@@ -152,10 +154,45 @@ namespace Mouse
             rOptions.StatisticsAWR = ceAWR.Checked;
             rOptions.StatisticsStatsPack = ceStatsPack.Checked;
             rOptions.StatsPackPassword = teReportCommand.Text;
+            List<UserMatrix> users = new List<UserMatrix>(mReplayOptions.Users);
             rOptions.Users.Clear();
-            foreach (UserMatrix um in mCaptureOptions.Users)
+            foreach (UserMatrix um in users)
             {
                 rOptions.Users.Add((UserMatrix)um.Clone());
+            }
+        }
+        #endregion
+
+        #region Scheduled replay
+        /// <summary>
+        /// Finds and analyzes the trace files of the replay options and replays them, without showing the wizard.
+        /// Returns when every replayed session has completed.
+        /// </summary>
+        internal void DoScheduledReplay()
+        {
+            // The worker threads report to the form through BeginInvoke.
+            CreateHandle();
+
+            RestoreReplayOptionsFromProject();
+            if (!string.IsNullOrEmpty(mReplayOptions.ProjectName))
+                teImportFile.Text = mReplayOptions.ProjectName;
+            DoTraceFileInvalidation();
+
+            m_InvalidationProgressThread = new Thread(new ThreadStart(DoAnalyzeTrace));
+            m_InvalidationProgressThread.IsBackground = true;
+            m_InvalidationProgressThread.Name = "DoAnalyzeTrace";
+            m_InvalidationProgressThread.Start();
+            m_InvalidationProgressThread.Join();
+
+            if (tree == null)
+                return;
+
+            DoReplayInvalidation();
+            m_DispatcherThread.Join();
+            foreach (TraceFileItem traceItem in tree)
+            {
+                while (traceItem.Selected && !traceItem.ReplayCompleted)
+                    Thread.Sleep(100);
             }
         }
         #endregion
@@ -176,7 +213,10 @@ namespace Mouse
                 case "wpShared":
                     {
                         if (e.Direction == DevExpress.XtraWizard.Direction.Backward)
+                        {
                             mReplayOptions.Tracing.Traces.Clear();
+                            tree = null;
+                        }
                         DoSharedPageInvalidation();
                         break;
                     }
@@ -219,6 +259,7 @@ namespace Mouse
             mReplayProgress.ReplayMessageList.Clear();
 
             mReplayProgress.StartedReplay = DateTime.Now;
+            mReplayProgress.TimCurrentPosition = mReplayProgress.TimStart;
             mReplayProgress.StopRequested = false;
             btnStopRequested.Enabled = false;
             lblReplayingState.Text = "Initializing";
@@ -652,6 +693,15 @@ namespace Mouse
                         }
                     }
                     break;
+                case "wpTraces":
+                    if (e.Direction == DevExpress.XtraWizard.Direction.Forward)
+                    {
+                        // The users and the replay come from the analysis: no going on before it has run.
+                        e.Cancel = tree == null || (m_InvalidationProgressThread != null && m_InvalidationProgressThread.IsAlive);
+                        if (e.Cancel)
+                            DevExpress.XtraEditors.XtraMessageBox.Show(this, "Analyze the selected trace files before going on.", "Trace Files", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    }
+                    break;
                 case "wpMatrix":
                     if (e.Direction == DevExpress.XtraWizard.Direction.Forward)
                     {
@@ -674,6 +724,10 @@ namespace Mouse
             try
             {
                 Init(mReplayServerInfo.Connection, true);
+
+                // A replay server not used yet starts from the saved connect settings.
+                if (string.IsNullOrEmpty(mReplayServerInfo.Connection.ConnInfo.Login) && mOptions != null)
+                    connectTNSPage2.InitializePage(mOptions.ConnectPara);
             }
             catch (Exception ex)
             {
@@ -691,6 +745,7 @@ namespace Mouse
         public void Init(MouseConnection connection, bool checkPriv)
         {
             mConnectPassed = false;
+            connectTNSPage2.Init();
             connectTNSPage2.MConnection = connection;
             connectTNSPage2.CheckPrivileges = checkPriv;
             connectTNSPage2.ConnectPassed += new EventHandler(connectTNSPage21_ConnectPassed);
@@ -925,9 +980,11 @@ namespace Mouse
                     TraceFileItem chunkItem = fileItem;
                     
                     mActiveItem.ActiveList.Clear();
+                    mActiveItem.ActiveBindList.Clear();
 
                     do
                     {
+                        chunkItem.TraceChunks.Clear();
                         if (chunkItem.Selected)
                         {
                             try
@@ -1068,7 +1125,7 @@ namespace Mouse
         private void PrepareInitialDelay(TraceFileItem chunkItem, Int64 mMinTim)
         {
             if (chunkItem.TraceChunks != null && chunkItem.TraceChunks.Count > 0 && mMinTim != 0)
-                chunkItem.InitialDelay = (int)(chunkItem.TraceChunks[0].Tim - mMinTim);
+                chunkItem.InitialDelay = (int)((chunkItem.TraceChunks[0].Tim - mMinTim) / 1000);
             else
                 chunkItem.InitialDelay = 0;
         }
@@ -1186,6 +1243,7 @@ namespace Mouse
                 {
                     mActiveItem.ActiveList[chunkItem.CursorNum] = chunkItem;
                 }
+                mActiveItem.ActiveBindList.Remove(chunkItem.CursorNum);
                 fileItem.TraceChunks.Add(chunkItem);
             }
             foreach (Match m in Regex.Matches(bIsFirst && mt.Groups["other"].Value == "" ? chunk : mt.Groups["other"].Value, 
@@ -1426,7 +1484,8 @@ namespace Mouse
         {
             erDatabase.Properties.Value = String.Format("{0} ({1})", Replay_ServerInfo.DatabaseName, Replay_ServerInfo.Version);
             erLoggedInAs.Properties.Value = Replay_ServerInfo.Connection.ConnInfo.Login.ToUpper();
-            erStatsServerDir.Properties.Value = beClientDir.Text;
+            erStatsServerDir.Properties.Value = beServerDir.Text;
+            erTraceClientDir.Properties.Value = beClientDir.Text;
             
         }
         /// <summary>
@@ -1459,7 +1518,7 @@ namespace Mouse
             btnStop.Enabled = true;
 
             progInvalidating.Properties.Minimum = 0;
-            progInvalidating.Properties.Maximum = mCaptureOptions.Users.Count;
+            progInvalidating.Properties.Maximum = mReplayOptions.Users.Count;
             progInvalidating.Position = 0;
 
             try
@@ -1484,7 +1543,7 @@ namespace Mouse
 
             try
             {
-                foreach(UserMatrix userItem in mCaptureOptions.Users)
+                foreach(UserMatrix userItem in mReplayOptions.Users)
                 {
                     if (mStopRequested)
                         break;
@@ -1507,7 +1566,7 @@ namespace Mouse
                         mc.Connect();
                         userItem.IsValid = true;
                     }
-                    catch (Exception ) {}
+                    catch (Exception ) { userItem.IsValid = false; }
                     finally
                     {
                         mc.Disconnect();
@@ -1535,7 +1594,7 @@ namespace Mouse
         private Boolean IsMatrixPageInvalid()
         {
             Boolean flag = false;
-            foreach (UserMatrix userItem in mCaptureOptions.Users)
+            foreach (UserMatrix userItem in mReplayOptions.Users)
             {
                 if (!userItem.Selected) continue;
 

@@ -8,7 +8,6 @@ using DevExpress.XtraEditors.ViewInfo;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.Skins;
 
-using MouseCom;
 
 namespace Mouse
 {

@@ -114,6 +114,11 @@ namespace Mouse
             HandleException(sender, exception, exceptionInd, ExceptionStyleInd.Standard);
         }
 
+        public static void HandleException(Object sender, Exception exception)
+        {
+            HandleException(sender, exception, ExceptionInd.MessageAndLog);
+        }
+
         public static void HandleException(
             object sender
             , Exception exception

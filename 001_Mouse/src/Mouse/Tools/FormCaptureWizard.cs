@@ -129,7 +129,6 @@ namespace Mouse
                         PLHelper.prefix = teTracePattern.Text;
                         PumpHistoryList.mPrefix = teTracePattern.Text;
                         this.FillSummary();
-                        wcCapture.NextText = "Capture";
                         wcCapture.FinishText = "Capture";
                     }
                     else

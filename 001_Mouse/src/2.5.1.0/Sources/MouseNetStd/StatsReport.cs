@@ -3,8 +3,6 @@ using System.IO;
 using System.Text.RegularExpressions;
 using System.Collections;
 using System.Collections.Generic;
-using Mouse.Model;
-using Mouse.Model.Statistics;
 using System.Text;
 
 namespace Mouse

@@ -143,7 +143,7 @@ namespace Mouse
                 erScheduleStartName.Visible = true;
                 erScheduleStartName.Properties.Value = teJobName.Text;
                 erStartTime.Visible = true;
-                erStartTime.Properties.Value = ((DateTime)deDate.EditValue).Date.Add(((DateTime)teTime.EditValue).TimeOfDay).ToString();
+                erStartTime.Properties.Value = ((DateTime)deDate.EditValue).Date.Add(teTime.EditValue is TimeSpan ? (TimeSpan)teTime.EditValue : ((DateTime)teTime.EditValue).TimeOfDay).ToString();
             }
             erManuallyStopCaptureAfterExport.Properties.Value = ceManuallyStartCaptureAfterExport.Checked ? "Yes" : "No";
             erScheduleStopAfter.Properties.Value = string.Format("{0}:{1}", zTBCHours.Value, zTBCMinutes.Value);

@@ -14,7 +14,6 @@ using DevExpress.XtraCharts;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
 
-using Mouse.Reports;
 
 namespace Mouse {
     [System.Runtime.InteropServices.ComVisible(false)]

@@ -339,8 +339,8 @@ namespace Mouse
                     MessageBoxIcon.Exclamation) == DialogResult.Yes)
                 {
 
-                    sbDoActionOne.Enabled = false;
-                    sbDoActionTwo.Enabled = false;
+                    sbDoActionOne.Enabled = sbDoAction1.Enabled = false;
+                    sbDoActionTwo.Enabled = sbDoAction2.Enabled = false;
                     AbortExistCapture();
                     mCaptureServerInfo.Connection.DropJob();
 
@@ -553,20 +553,6 @@ performance diagnostic data readily available.";
             toopTips.Show(tmpMsg, peADDM);
         }
         #endregion Event function
-
-        #region Windows designerCode
-        /// <summary>
-        /// Clean up any resources being used.
-        /// </summary>
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-        #endregion Windows Form Designer generated code
 
     }
 }

@@ -43,6 +43,12 @@ namespace ProjectConvertor
                 }
                 projInfo.Capture_Options.CaptureStatus.Add(state);
             }
+            projInfo.Capture_Options.StopCapAfter = projInfo.Capture_Options.StopCaptureAfter.ToString();
+            projInfo.CaptureServerInfo.Connection.ConnInfo.EncryptPwd = Config.DesEncrypt(projInfo.CaptureServerInfo.Connection.ConnInfo.Password);
+            if (!string.IsNullOrEmpty(projInfo.Capture_Options.PerfstatPassword))
+            {
+                projInfo.Capture_Options.EncryptPwd = Config.DesEncrypt(projInfo.Capture_Options.PerfstatPassword);
+            }
 
             int result = 0;
             System.Xml.Serialization.XmlSerializer x = new System.Xml.Serialization.XmlSerializer(typeof(ProjectInfo));

@@ -1,7 +1,6 @@
 using Microsoft.Win32;
 using System;
 using System.Windows.Forms;
-using Mouse.Privileges;
 using System.Threading;
 using System.Data;
 using System.Collections;

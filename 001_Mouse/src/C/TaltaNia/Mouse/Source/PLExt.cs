@@ -5,7 +5,6 @@ using System.IO;
 using System.Windows.Forms;
 using System.Net;
 using System.Management;
-using Mouse.Dashboard;
 using System.Text.RegularExpressions;
 using Devart.Data.Oracle;
 
