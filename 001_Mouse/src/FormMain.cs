@@ -1668,7 +1668,7 @@ namespace Mouse
             ReplayOptions options = (ReplayOptions)this.m_GlobalInfo.Replay_Options.Clone();
             child.Replay_Options = options;
             child.Capture_Options = this.m_GlobalInfo.Capture_Options;
-            child.Replay_ServerInfo = this.m_GlobalInfo.CaptureServerInfo;
+            child.Replay_ServerInfo = this.m_GlobalInfo.ReplayServerInfo;
             child.Options = this.m_Config;
             this.CanBeRefreshed = false;
             try
@@ -1871,7 +1871,7 @@ namespace Mouse
                 }
                 return "";
             }
-            return this.GetCaptureStatus(this.m_GlobalInfo);
+            return string.IsNullOrEmpty(Capture_Name) ? this.GetCaptureStatus(this.m_GlobalInfo) : "";
         }
 
         public string GetCurrentCaptureStatus()
@@ -2018,7 +2018,7 @@ namespace Mouse
                 }
                 return "";
             }
-            return this.GetXMLPackageStatus(this.m_GlobalInfo.Capture_Options, this.m_GlobalInfo.CaptureServerInfo);
+            return string.IsNullOrEmpty(Capture_Name) ? this.GetXMLPackageStatus(this.m_GlobalInfo.Capture_Options, this.m_GlobalInfo.CaptureServerInfo) : "";
         }
 
         private void Initializing()

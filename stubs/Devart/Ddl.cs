@@ -432,7 +432,7 @@ namespace Devart.Data.Oracle
                 string owner, name = Name(t, ref i, out owner);
                 string real = OwnerOf(name, "TABLE");
                 if (real == null) throw new OracleException(942, "table or view does not exist");
-                if (!SysDba && real != User) Need("ALTER ANY TABLE");
+                if (!SysDba && real != User && !HasObj(real, name, "ALTER")) Need("ALTER ANY TABLE");
                 if (t[i].Is("MOVE"))
                 {
                     int ts = t.FindIndex(x => x.Is("TABLESPACE"));

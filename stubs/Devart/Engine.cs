@@ -1,6 +1,6 @@
 // Stand-in for the server-side packages the project calls: QUEST_BMF_CAPTURE (the product's capture engine, see notes/capture-wizard.md §4),
 // DBMS_SCHEDULER/DBMS_JOB (jobs run when due), DBMS_JAVA, DBMS_WORKLOAD_REPOSITORY, STATSPACK, DBMS_SYSTEM, DBMS_MONITOR,
-// DBMS_APPLICATION_INFO, DBMS_FGA, UTL_FILE.FGETATTR, DBMS_OUTPUT/DBMS_LOCK/DBMS_STATS. Time-driven work happens lazily:
+// DBMS_APPLICATION_INFO, DBMS_FGA, UTL_FILE.FGETATTR/FOPEN/FCLOSE/FREMOVE, DBMS_OUTPUT/DBMS_LOCK/DBMS_STATS. Time-driven work happens lazily:
 // every statement any session sends first advances the capture state machine and runs due jobs (Tick).
 // QUEST_BMF_CAPTURE counts as installed while a PACKAGE BODY QUEST_BMF_CAPTURE is in DBA_OBJECTS: CREATE TABLE QUEST_BMF_CAPTURE_PROJECT
 // (the project's repository script) registers it for the table's owner, CREATE PACKAGE [BODY] QUEST_BMF_CAPTURE registers/keeps its source,
@@ -63,6 +63,9 @@ namespace Devart.Data.Oracle
             { "DBMS_FGA.ENABLE_POLICY", (s, a) => s.Exec("UPDATE DBA_AUDIT_POLICIES SET ENABLED = 'YES' WHERE POLICY_NAME = UPPER(@p0)", a.S(2, "POLICY_NAME")) },
             { "DBMS_FGA.DISABLE_POLICY", (s, a) => s.Exec("UPDATE DBA_AUDIT_POLICIES SET ENABLED = 'NO' WHERE POLICY_NAME = UPPER(@p0)", a.S(2, "POLICY_NAME")) },
             { "UTL_FILE.FGETATTR", (s, a) => s.FileAttr(a) },
+            { "UTL_FILE.FOPEN", (s, a) => s.FileOpen(a.S(0, "LOCATION"), a.S(1, "FILENAME"), a.S(2, "OPEN_MODE")) },
+            { "UTL_FILE.FCLOSE", (s, a) => null },
+            { "UTL_FILE.FREMOVE", (s, a) => { File.Delete(s.FileOpen(a.S(0, "LOCATION"), a.S(1, "FILENAME"), "r")); return null; } },
         };
 
         public static bool Known(string name) { return sProcs.ContainsKey(name); }
@@ -433,7 +436,7 @@ namespace Devart.Data.Oracle
         // ---------- jobs ----------
         public object CreateJob(string name, string type, string action, object start, string repeat, bool enabled, bool autoDrop, string comments, string owner = null)
         {
-            if (!mBusy) Need(owner != null && owner != User ? "CREATE ANY JOB" : "CREATE JOB");
+            if (!mBusy && !Has("CREATE ANY JOB")) Need(owner != null && owner != User ? "CREATE ANY JOB" : "CREATE JOB");
             if (Exists("SELECT 1 FROM DBA_SCHEDULER_JOBS WHERE JOB_NAME = @p0", name)) throw new OracleException(27477, "\"" + (owner ?? User) + "\".\"" + name + "\" already exists");
             object first = start ?? DateTime.Now;
             Exec("INSERT INTO DBA_SCHEDULER_JOBS (OWNER, JOB_NAME, JOB_TYPE, JOB_ACTION, START_DATE, REPEAT_INTERVAL, ENABLED, AUTO_DROP, STATE, RUN_COUNT, FAILURE_COUNT, NEXT_RUN_DATE, COMMENTS) " +
@@ -574,6 +577,26 @@ namespace Devart.Data.Oracle
             Exec("UPDATE SESSION$ SET " + col + " = @p1" + (col2 != null ? ", " + col2 + " = @p2" : "") + " WHERE SID = @p0", Sid, value, value2);
             Exec("UPDATE SESSION_CTX SET VALUE = @p1 WHERE ATTRIBUTE = @p0", col, value);
             return null;
+        }
+
+        // The file handle is the file's path; 'w' creates or truncates the file, 'a' creates it, 'r' needs it.
+        public string FileOpen(string location, string name, string mode)
+        {
+            string dir = Str("SELECT DIRECTORY_PATH FROM DBA_DIRECTORIES WHERE DIRECTORY_NAME = UPPER(@p0)", location);
+            if (dir == null) throw new OracleException(29280, "ORA-29280: invalid directory path\nORA-06512: at \"SYS.UTL_FILE\", line 41");
+            string f = Path.Combine(dir, name ?? "");
+            mode = (mode ?? "r").ToLowerInvariant();
+            try
+            {
+                if (mode.StartsWith("r") ? !File.Exists(f) : !Directory.Exists(dir)) throw new IOException(f);
+                if (mode.StartsWith("w")) File.WriteAllText(f, "");
+                else if (mode.StartsWith("a") && !File.Exists(f)) File.WriteAllText(f, "");
+            }
+            catch (Exception e) when (e is IOException || e is UnauthorizedAccessException)
+            {
+                throw new OracleException(29283, "ORA-29283: invalid file operation\nORA-06512: at \"SYS.UTL_FILE\", line 536");
+            }
+            return f;
         }
 
         public object FileAttr(Args a)

@@ -119,6 +119,11 @@ namespace Mouse
 		}
 		#endregion
 
+		private void repItemImageCbx_SelectedIndexChanged(object sender, EventArgs e)
+		{
+			Config.ApplyStyle(Convert.ToString(((ImageComboBoxEdit)sender).EditValue));
+		}
+
 		private void repLogFile_ButtonClick(object sender, ButtonPressedEventArgs e)
 		{
 			var dlg = new OpenFileDialog {Filter = "Log files (*.txt)|*.txt", Title = "Choose log filename"};

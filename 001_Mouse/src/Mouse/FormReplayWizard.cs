@@ -1202,7 +1202,7 @@ namespace Mouse
             string chunk = sb.ToString();
             TraceItem chunkItem = new TraceItem();
 
-            Match mt = Regex.Match(chunk, @"PARSING IN CURSOR (?<params>[^\n]+)\n(?<stmt>.+?)\r\nEND OF STMT\r\n(?<other>.+)", RegexOptions.Singleline);
+            Match mt = Regex.Match(chunk, @"PARSING IN CURSOR (?<params>[^\n]+)\n(?<stmt>.+?)\r?\nEND OF STMT\r?\n(?<other>.+)", RegexOptions.Singleline);
 
             chunkItem.SQL = mt.Groups["stmt"].Value;
             chunkItem.IsParseStatement = true;
@@ -1555,6 +1555,7 @@ namespace Mouse
                         continue;
                     }
 
+                    cp = (ConnectParams)mReplayServerInfo.Connection.ConnInfo.Clone();
                     cp.Login = userItem.User_Name;
                     cp.Password = userItem.Password;
                     cp.Database = mReplayServerInfo.DatabaseName;

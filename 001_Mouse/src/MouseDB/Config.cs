@@ -8,6 +8,7 @@ using DevExpress.XtraEditors.ViewInfo;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.Skins;
 
+using MouseCom;
 
 namespace Mouse
 {
@@ -106,6 +107,10 @@ namespace Mouse
 
         public static void ApplyStyle(string StyleNum)
         {
+            if (SkinManager.Default.Skins.Exists(skin => skin.SkinName == StyleNum))
+                UserLookAndFeel.Default.SetSkinStyle(StyleNum);
+            else
+                CheckPaintStyleName(StyleNum);
 		}
 
         public string[] GetSkinList()

@@ -115,25 +115,25 @@ namespace Mouse
         private static string OraFilePath(ToadOracleHome oracleHome,string fileName)
         {
             string tnsFilePath = getTNS_ADMINForProcess();
-            if (!String.IsNullOrEmpty(tnsFilePath) && File.Exists(tnsFilePath + "\\" + fileName))
+            if (!String.IsNullOrEmpty(tnsFilePath) && File.Exists(Path.Combine(tnsFilePath, fileName)))
             {
                 return tnsFilePath;
             }
 
             tnsFilePath = getTNS_ADMINForUser();
-            if (!String.IsNullOrEmpty(tnsFilePath) && File.Exists(tnsFilePath + "\\" + fileName))
+            if (!String.IsNullOrEmpty(tnsFilePath) && File.Exists(Path.Combine(tnsFilePath, fileName)))
             {
                 return tnsFilePath;
             }
 
             tnsFilePath = getTNS_ADMINForMachine();
-            if (!String.IsNullOrEmpty(tnsFilePath) && File.Exists(tnsFilePath + "\\" + fileName))
+            if (!String.IsNullOrEmpty(tnsFilePath) && File.Exists(Path.Combine(tnsFilePath, fileName)))
             {
                 return tnsFilePath;
             }
             
             tnsFilePath = getTNS_ADMINFromRegistry(oracleHome);
-            if (!String.IsNullOrEmpty(tnsFilePath) && File.Exists(tnsFilePath + "\\" + fileName))
+            if (!String.IsNullOrEmpty(tnsFilePath) && File.Exists(Path.Combine(tnsFilePath, fileName)))
             {
                 return tnsFilePath;
             }

@@ -570,7 +570,7 @@ namespace Mouse
                             {
                                 if (lines[i + 1].StartsWith("-> Total DB CPU") || lines[i + 1].StartsWith("-> Resources reported"))
                                 {
-                                    GetStatSQLByCPUParameter(lines, i, ReportTypeInd.Statspack);
+                                    GetStatSQLByCPUParameter(lines, i, ReportType);
                                     mSeekKeywords.Remove("SQLBYCPU");
                                 }
                             }
@@ -641,7 +641,7 @@ namespace Mouse
 
             if (lines[pos].StartsWith("Host  Name:"))
             {
-                string temp = Regex.Match(lines[pos], @"(?<=Num CPUs:\s+)[\d]+?(?=\s+Phys Memory)?",
+                string temp = Regex.Match(lines[pos], @"(?<=Num CPUs:\s+)[\d]+(?=\s+Phys Memory)?",
                     RegexOptions.IgnoreCase).Value;
 
                 if (!string.IsNullOrEmpty(temp))
@@ -1389,46 +1389,46 @@ namespace Mouse
                         rep.Item2 = GetSubstring(content[i], mc[3].Index, mc[3].Length).Trim();
                     }
                 }
-                if (mc.Count > 2)
-                {
-                    if (content[i].Length >= mc[2].Index)
-                    {
-                        rep.Item3 = GetSubstring(content[i], mc[2].Index, mc[2].Length).Trim();
-                    }
-                }
-                if (mc.Count > 3)
-                {
-                    if (content[i].Length >= mc[3].Index)
-                    {
-                        rep.Item4 = GetSubstring(content[i], mc[3].Index, mc[3].Length).Trim();
-                    }
-                }
                 if (mc.Count > 4)
                 {
                     if (content[i].Length >= mc[4].Index)
                     {
-                        rep.Item5 = GetSubstring(content[i], mc[4].Index, mc[4].Length).Trim();
+                        rep.Item3 = GetSubstring(content[i], mc[4].Index, mc[4].Length).Trim();
                     }
                 }
                 if (mc.Count > 5)
                 {
                     if (content[i].Length >= mc[5].Index)
                     {
-                        rep.Item6 = GetSubstring(content[i], mc[5].Index, mc[5].Length).Trim();
+                        rep.Item4 = GetSubstring(content[i], mc[5].Index, mc[5].Length).Trim();
                     }
                 }
                 if (mc.Count > 6)
                 {
                     if (content[i].Length >= mc[6].Index)
                     {
-                        rep.Item7 = GetSubstring(content[i], mc[6].Index, mc[6].Length).Trim();
+                        rep.Item5 = GetSubstring(content[i], mc[6].Index, mc[6].Length).Trim();
                     }
                 }
                 if (mc.Count > 7)
                 {
                     if (content[i].Length >= mc[7].Index)
                     {
-                        rep.Item8 = GetSubstring(content[i], mc[7].Index, mc[7].Length).Trim();
+                        rep.Item6 = GetSubstring(content[i], mc[7].Index, mc[7].Length).Trim();
+                    }
+                }
+                if (mc.Count > 8)
+                {
+                    if (content[i].Length >= mc[8].Index)
+                    {
+                        rep.Item7 = GetSubstring(content[i], mc[8].Index, mc[8].Length).Trim();
+                    }
+                }
+                if (mc.Count > 9)
+                {
+                    if (content[i].Length >= mc[9].Index)
+                    {
+                        rep.Item8 = GetSubstring(content[i], mc[9].Index, mc[9].Length).Trim();
                     }
                 }
 

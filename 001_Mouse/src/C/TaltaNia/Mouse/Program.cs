@@ -8,6 +8,7 @@ namespace Mouse
         /// <summary>
         /// Точка входа главного окна приложения.
         /// </summary>
+        [STAThread]
         public static void Main(string[] args)
         {
             PLHelper.TruncateLogfile(100);

@@ -174,6 +174,24 @@ namespace Mouse
             return null;
         }
 
+        // Key of the target entry paired with keySource: the same name, else the longer target name it begins
+        // (GetValueByLengthKey2), else the source name cut to the target names' length (GetValueByLengthKey)
+        private string GetPairedKey(System.Collections.IDictionary target, string keySource, int len)
+        {
+            if (target.Contains(keySource))
+            {
+                return keySource;
+            }
+            foreach (string key in target.Keys)
+            {
+                if (key.StartsWith(keySource))
+                {
+                    return key;
+                }
+            }
+            return GetSubstring(keySource, 0, len);
+        }
+
         private string GetSubstring(string input, int index, int len)
         {
             // '- Index incorrect or outside of string length.
@@ -266,7 +284,7 @@ namespace Mouse
 
                         if (itemPair.Target != null)
                         {
-                            processed2.Add(GetSubstring(keySource, 0, currentLength));
+                            processed2.Add(GetPairedKey(target, keySource, currentLength));
                         }
                     }
                 }
@@ -366,7 +384,7 @@ namespace Mouse
 
                         if (itemPair.Target != null)
                         {
-                            processed2.Add(GetSubstring(keySource, 0, currentLength));
+                            processed2.Add(GetPairedKey(target, keySource, currentLength));
                         }
                     }
                     else
@@ -493,7 +511,7 @@ namespace Mouse
 
                         if (itemPair.Target != null)
                         {
-                            processed2.Add(GetSubstring(keySource, 0, currentLength));
+                            processed2.Add(GetPairedKey(target, keySource, currentLength));
                         }
                     }
                     else
@@ -511,7 +529,7 @@ namespace Mouse
                 {
                     if (processed2.Count >= limit) break;
 
-                    if (!pair.ContainsKey(keyTarget))
+                    if (!processed2.Contains(keyTarget) && !pair.ContainsKey(keyTarget))
                     {
                         valTarget = (RepWaitEventHistogram)target[keyTarget];
 
@@ -724,7 +742,7 @@ namespace Mouse
 
                             if (itemPair.Target != null)
                             {
-                                processed2.Add(GetSubstring(keySource, 0, currentLength));
+                                processed2.Add(GetPairedKey(target, keySource, currentLength));
                             }
                         }
                     }
@@ -881,7 +899,7 @@ namespace Mouse
 
                             if (itemPair.Target != null)
                             {
-                                processed2.Add(GetSubstring(keySource, 0, currentLength));
+                                processed2.Add(GetPairedKey(target, keySource, currentLength));
                             }
                         }
 

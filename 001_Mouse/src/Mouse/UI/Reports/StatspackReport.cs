@@ -45,6 +45,7 @@ namespace Mouse {
         private XRLabel xrOverloadPercent;
         private ImageList ilReport;
         private XRLabel xrOverloadPercentValue;
+        private bool mWorkloadInitialized;
 
         public StatspackReport() {
             InitializeComponent();
@@ -185,9 +186,12 @@ namespace Mouse {
         private void ReportHeader_BeforePrint(object sender, PrintEventArgs e) {
             xrProjectName.Text = string.Format("Project Name: {0}", SummaryReport.ProjectName);
             xrBMFVersion.Text = string.Format("Benchmark Factory Version: {0}", SummaryReport.BmfVersion);
-            xrWorkloadText.Text = "";
-
-            InitializeWorkloadText();
+            // The userload labels are added to the header once; a second rendering (preview, then export) keeps them
+            if (!mWorkloadInitialized) {
+                xrWorkloadText.Text = "";
+                InitializeWorkloadText();
+                mWorkloadInitialized = true;
+            }
 
             xrOverloadText.Text = string.Format("{0}", SummaryReport.PerformanceText);
             bool visible = !string.IsNullOrEmpty(SummaryReport.OverallResult);

@@ -373,6 +373,7 @@ namespace Mouse
 
 		#region Field //属性
 		Dictionary<string, string> mFindTitleContent;
+		bool mTablesFilled;
 		private XRPanel xrPanelTarget;
 		private XRTable xrTableTargetFinding;
 		private XRTableRow xrTableRow4;
@@ -418,9 +419,14 @@ namespace Mouse
 		{
 			this.xrProjectName.Text = string.Format("Project Name: {0}", this.ADDMSummaryReport.ProjectName);
 			this.xrBMFVersion.Text = string.Format("Benchmark Factory Version: {0}", this.ADDMSummaryReport.BmfVersion);       
-			this.InitServerInfo();
-			this.InitSummaryInfo();
-			this.InitFindingRecommend();
+			// The rows are added once; a second rendering (preview, then export) keeps them
+			if (!this.mTablesFilled)
+			{
+				this.InitServerInfo();
+				this.InitSummaryInfo();
+				this.InitFindingRecommend();
+				this.mTablesFilled = true;
+			}
 		}
 		
 
