@@ -2533,6 +2533,10 @@ namespace Mouse
                         node = documentElement.SelectSingleNode("SOURCE_REPORT");
                         if (node != null)
                         {
+                            if (!File.Exists(node.InnerText))
+                            {
+                                throw new ApplicationException(string.Format("Source statistic file '{0}' was not found", node.InnerText));
+                            }
                             this.m_GlobalInfo.SummaryReport.SourceStaticsFilePath = node.InnerText;
                             this.m_GlobalInfo.SummaryReport.Source.LoadFromFile(node.InnerText);
                             if (this.m_GlobalInfo.SummaryReport.Source.ReportType == ReportTypeInd.Unknown)

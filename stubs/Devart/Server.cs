@@ -72,7 +72,7 @@ namespace Devart.Data.Oracle
 
         public SqliteConnection OpenRaw()
         {
-            SqliteConnection c = new SqliteConnection("Data Source=" + File + ";Default Timeout=30");
+            SqliteConnection c = new SqliteConnection("Data Source=" + File + ";Default Timeout=30;Journal Mode=WAL");
             c.Open();
             try { Init(c); }
             catch { c.Dispose(); throw; }
@@ -84,7 +84,6 @@ namespace Devart.Data.Oracle
             Session.Exec(c, "PRAGMA busy_timeout = 30000; PRAGMA case_sensitive_like = ON;");
             if (Convert.ToInt64(Session.Scalar(c, "SELECT COUNT(*) FROM sqlite_master WHERE name = 'DUAL'")) == 0)
             {
-                Session.Exec(c, "PRAGMA journal_mode = WAL;");
                 Session.Exec(c, "BEGIN EXCLUSIVE");
                 try
                 {

@@ -11,29 +11,13 @@ namespace Mouse.Tests
     /// <summary>
     /// MouseConnection on the Oracle server stand-in: each test gets its own server (service name) in a temporary folder.
     /// </summary>
-    public class MouseConnectionTests : IDisposable
+    public class MouseConnectionTests
     {
-        private readonly string mDir = Path.Combine(Path.GetTempPath(), "ora-" + Guid.NewGuid().ToString("N"));
-        private readonly string mService = "T" + Guid.NewGuid().ToString("N").Substring(0, 12).ToUpperInvariant();
-
-        public MouseConnectionTests()
-        {
-            Directory.CreateDirectory(mDir);
-            Environment.SetEnvironmentVariable("ORACLE_STANDIN_DIR", mDir);
-        }
-
-        public void Dispose()
-        {
-            Environment.SetEnvironmentVariable("ORACLE_STANDIN_DIR", null);
-            try { Directory.Delete(mDir, true); }
-            catch (IOException) { }
-        }
+        private readonly string mService = StandIn.NewService();
 
         private MouseConnection Connect(string login, string password, ConnectTypeInd connectAs = ConnectTypeInd.Normal)
         {
-            MouseConnection connection = new MouseConnection();
-            connection.ConnInfo = new ConnectParams { Login = login, Password = password, ConnectAs = connectAs, HostName = "localhost", Port = 1521, UseServiceName = true, ServiceName = mService };
-            return connection;
+            return StandIn.Connect(mService, login, password, connectAs);
         }
 
         // SCOTT after the grants FormPrivileges writes for him, applied as SYS the way the capture wizard applies them.
@@ -86,15 +70,9 @@ namespace Mouse.Tests
         public void CaptureScheduleStartAndStopMoveStatusCapture()
         {
             MouseConnection scott = GrantedScott();
-            Assert.True(scott.DeployScripts());
-            List<OracleCommand> commands = new List<OracleCommand> { new OracleCommand("QUEST_BMF_CAPTURE.FULL_CLEANUP") { CommandType = System.Data.CommandType.StoredProcedure } };
-            foreach (string row in new[] { "'CAPTURE_NAME', 1, 'CAP1'", "'CAPTURE_METHOD', 1, 'TRACEFILES'", "'CAPTURE_SCOPE', 1, 'DATABASE'", "'STATUS_CAPTURE', 1, 'NOT STARTED'" })
-                commands.Add(new OracleCommand("INSERT INTO QUEST_BMF_CAPTURE_PROJECT (PARAM_NAME, PARAM_NUM, PARAM_1) VALUES (" + row + ")"));
-            commands.Add(new OracleCommand("QUEST_BMF_CAPTURE.INIT_SETUP") { CommandType = System.Data.CommandType.StoredProcedure });
-            commands.Add(new OracleCommand("COMMIT"));
-            scott.ExecuteCommands(commands);
+            StandIn.SubmitCapture(scott, "CAP1");
 
-            string file = Path.Combine(mDir, "capture.sch");
+            string file = Path.Combine(StandIn.Dir, mService + ".sch");
             new CaptureSchedule { Capture = new CaptureOptions(), Connection = scott }.SaveFile(file);
             CaptureSchedule schedule = CaptureSchedule.OpenFile(file);
 

@@ -47,6 +47,16 @@ namespace Mouse
             return sb.ToString();
         }
 
+        /// <summary>
+        /// Shows the bundle over its owner, or alone when the owner's handle belongs to no window of this process
+        /// (the host's main window, or none), which Form.Show(owner) does not accept on Mono.
+        /// </summary>
+        public new void Show(IWin32Window owner)
+        {
+            Owner = Control.FromHandle(owner.Handle) as Form;
+            Show();
+        }
+
         #region Events
         private void btnSave_Click(object sender, EventArgs e)
         {

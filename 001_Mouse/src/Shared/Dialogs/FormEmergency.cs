@@ -147,8 +147,9 @@ namespace Mouse
             this.gvHistory = new GridView();
             this.gcHistory.MainView = this.gvHistory;
             this.gvHistory.OptionsBehavior.Editable = false;
+            this.gvHistory.OptionsView.ShowGroupPanel = false;
             this.SuspendLayout();
-            this.lblTrace = NewLabel("A capture left trace activity on the server (its triggers, trace settings or FGA policies)." + Environment.NewLine + "Clean up removes them with the capture package.");
+            this.lblTrace = NewLabel("A capture left trace activity on the server:" + Environment.NewLine + "its triggers, trace settings or FGA policies." + Environment.NewLine + "Clean up removes them with the capture package.");
             this.btnCleanup = NewButton("Clean up", 8, 76, this.btnCleanup_Click);
             this.tpTrace.Text = "Trace";
             this.tpTrace.Controls.AddRange(new Control[] { this.lblTrace, this.btnCleanup });

@@ -255,11 +255,13 @@ namespace Mouse
                         {
                             PLHelper.HandleException(this, ex, ExceptionInd.Log);
                             args.ExecException = ex;
+                    args.State = LiveCacheState.Failed;
                         }
                         catch (Exception ex)
                         {
                             PLHelper.HandleException(this, ex, ExceptionInd.Log);
                             args.ExecException = ex;
+                    args.State = LiveCacheState.Failed;
                         }
                     }
                     else
@@ -271,6 +273,7 @@ namespace Mouse
                 {
                     PLHelper.HandleException(this, ex, ExceptionInd.Log);
                     args.ExecException = ex;
+                    args.State = LiveCacheState.Failed;
                 }
                 finally
                 {

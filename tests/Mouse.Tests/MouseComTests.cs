@@ -1,0 +1,202 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml.Serialization;
+using Mouse;
+using MouseCom;
+using Xunit;
+
+namespace Mouse.Tests
+{
+    /// <summary>
+    /// The members Benchmark Factory calls, through the COM class, on project files and a stand-in server.
+    /// </summary>
+    public class MouseComTests : IDisposable
+    {
+        private readonly string mService = StandIn.NewService();
+        private readonly string mShare = Path.Combine(StandIn.Dir, "share-" + Guid.NewGuid().ToString("N"));
+        private readonly MouseCOM mMouse = new MouseCOM();
+
+        public MouseComTests()
+        {
+            Directory.CreateDirectory(mShare);
+            mMouse.Init(string.Format("<Options><LocalUserAppDataPath>{0}</LocalUserAppDataPath><CommonAppDataPath>{0}</CommonAppDataPath></Options>", StandIn.Dir));
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(mShare, true);
+        }
+
+        // A project file as FormMain.SaveFile writes it, for SYSTEM's capture on this test's server.
+        private ProjectInfo SaveProject(string name, Hashtable status)
+        {
+            ProjectInfo project = new ProjectInfo();
+            project.CaptureServerInfo.Connection = StandIn.Connect(mService, "SYSTEM", "system");
+            project.CaptureServerInfo.Connection.ConnInfo.EncryptPwd = Config.DesEncrypt("system");
+            project.Capture_Options.TraceNamePatters = name;
+            project.Capture_Options.ClientPathToSharedDir = project.Capture_Options.ServerPathToSharedDir = mShare;
+            foreach (DictionaryEntry entry in status)
+            {
+                ((ProjectState)entry.Value).ParaName = (string)entry.Key;
+                project.Capture_Options.CaptureStatus.Add((ProjectState)entry.Value);
+            }
+            using (FileStream stream = File.Create(Path.Combine(mShare, name + ".mse")))
+                new XmlSerializer(typeof(ProjectInfo)).Serialize(stream, project);
+            return project;
+        }
+
+        private static Hashtable Stopped(string name)
+        {
+            Hashtable status = new Hashtable();
+            status["CAPTURE_NAME"] = new ProjectState(1, name, 0, DateTime.MinValue);
+            status["STATUS_CAPTURE"] = new ProjectState(1, "STOPPED", 0, DateTime.MinValue);
+            return status;
+        }
+
+        [Fact]
+        public void CapturesStatusAndPackageComeFromTheProjectFiles()
+        {
+            StandIn.SubmitCapture(StandIn.Connect(mService, "SYSTEM", "system"), "CAPA");
+            SaveProject("CAPA", Stopped("CAPA"));
+            SaveProject("CAPB", Stopped("CAPB"));
+
+            string captures = mMouse.GetCaptures(mShare);
+            Assert.Contains("<CAPTURE_NAME>CAPA</CAPTURE_NAME>", captures);
+            Assert.Contains("<CAPTURE_NAME>CAPB</CAPTURE_NAME>", captures);
+            string status = mMouse.GetCaptureStatus(mShare, "CAPB");
+            Assert.Contains("<STATUS>STOPPED</STATUS>", status);
+            Assert.DoesNotContain("CAPA", status);
+            string package = mMouse.GetXMLPackage(mShare, "CAPA");
+            Assert.Contains("<Capture Name=\"CAPA\"", package);
+            Assert.Contains("User=\"SYSTEM\" Password=\"system\"", package);
+            Assert.Contains("User_Name=\"SCOTT\"", package);
+
+            Assert.Equal("", mMouse.GetCaptureStatus(mShare, "NONE"));
+            Assert.Equal("", mMouse.GetXMLPackage(mShare, "NONE"));
+        }
+
+        [Fact]
+        public void ViewStatusShowsTheCaptureTheServerRuns()
+        {
+            MouseConnection system = StandIn.Connect(mService, "SYSTEM", "system");
+            StandIn.SubmitCapture(system, "CAPV");
+            system.StartCapture();
+            SaveProject("CAPV", Stopped("CAPV"));
+
+            StatusInd shown = StatusInd.None;
+            string result = null;
+            StandIn.WithWindows(() => result = mMouse.ViewStatus(mShare, "CAPV"), form =>
+            {
+                if (!(form is FormMain))
+                    return true;
+                shown = ((StatusInfo)typeof(FormMain).GetField("pnlstatusInfo", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).MouseState;
+                return shown == StatusInd.Capturing;
+            });
+            Assert.Equal(StatusInd.Capturing, shown);
+            Assert.Contains("<STATUS>STARTED</STATUS>", result);
+        }
+
+        [Fact]
+        public void ViewStatusAsksForALoginWhenTheStoredOneFails()
+        {
+            ProjectInfo project = SaveProject("CAPL", Stopped("CAPL"));
+            string file = Path.Combine(mShare, "CAPL.mse");
+            File.WriteAllText(file, File.ReadAllText(file).Replace(project.CaptureServerInfo.Connection.ConnInfo.EncryptPwd, Config.DesEncrypt("wrong")));
+
+            bool asked = false;
+            StandIn.WithWindows(() => mMouse.ViewStatus(mShare, "CAPL"), form => asked |= form is FormConnect);
+            Assert.True(asked);
+            Assert.Contains("ORA-01017", File.ReadAllText(PLHelper.LogFileName, System.Text.Encoding.Unicode));
+        }
+
+        [Fact]
+        public void DeleteCaptureRemovesTheProjectAndItsDirectory()
+        {
+            SaveProject("CAPD", Stopped("CAPD"));
+            Directory.CreateDirectory(Path.Combine(mShare, "CAPD", "sub"));
+            File.WriteAllText(Path.Combine(mShare, "CAPD", "sub", "a.trc"), "trace");
+
+            mMouse.DeleteCapture(mShare, "CAPD");
+            Assert.False(File.Exists(Path.Combine(mShare, "CAPD.mse")));
+            Assert.False(Directory.Exists(Path.Combine(mShare, "CAPD")));
+        }
+
+        [Fact]
+        public void DeleteCaptureRefusesTheDiagnosticDirectory()
+        {
+            ProjectInfo project = SaveProject("CAPG", Stopped("CAPG"));
+            MouseConnection system = StandIn.Connect(mService, "SYSTEM", "system");
+            string dest = Path.Combine(mShare, "CAPG");
+            string sql = string.Format("ALTER SYSTEM SET diagnostic_dest = '{0}'", dest);
+            system.ExecuteNonQuery(ref sql);
+            Directory.CreateDirectory(dest);
+
+            bool emergency = false;
+            StandIn.WithWindows(() => mMouse.DeleteCapture(mShare, "CAPG"), form =>
+            {
+                emergency |= form is FormEmergency;
+                return !(form is FormCheckConnection);
+            });
+            Assert.True(emergency);
+            Assert.True(File.Exists(Path.Combine(mShare, "CAPG.mse")));
+            Assert.True(Directory.Exists(dest));
+        }
+
+        [Fact]
+        public void EmergencyCallListsTheDiagnosticHistory()
+        {
+            MouseConnection system = StandIn.Connect(mService, "SYSTEM", "system");
+            StandIn.SubmitCapture(system, "CAPE");
+            Config config = new Config();
+            config.ConnectPara = system.ConnInfo;
+            config.SaveOptions();
+
+            int rows = -1;
+            StandIn.WithWindows(() => mMouse.EmergencyCall(), form =>
+            {
+                if (form is FormEmergency)
+                    rows = ((FormEmergency)form).History.Count;
+                return true;
+            });
+            Assert.Equal(1, rows);
+        }
+
+        [Fact]
+        public void OptionsAreSavedAndReadBack()
+        {
+            COMApplication.CommonAppDataPath = mShare;
+            Config config = new Config();
+            config.LoadOptions();
+            using (FormOptions form = new FormOptions())
+            {
+                form.ConfigParams = config;
+                form.FromConfigToGUI();
+                config.RefreshActivityTime = 7;
+                config.SharedDirectory = mShare;
+                form.FromGUIToConfig();
+                config.SaveOptions();
+            }
+            Config read = new Config();
+            read.LoadOptions();
+            COMApplication.CommonAppDataPath = StandIn.Dir;
+            Assert.Equal(7, read.RefreshActivityTime);
+            Assert.Equal(mShare, read.SharedDirectory);
+        }
+
+        [Fact]
+        public void UnhandledErrorsReachTheSupportBundle()
+        {
+            PLHelper.HandleException(null, new InvalidOperationException("lost the plot"), ExceptionInd.MessageAndLog);
+            FormSupportBundle bundle = null;
+            foreach (Form form in Application.OpenForms)
+                bundle = form as FormSupportBundle ?? bundle;
+            Assert.NotNull(bundle);
+            Assert.True(bundle.Visible);
+            bundle.Hide();
+            Assert.Contains("lost the plot", File.ReadAllText(PLHelper.LogFileName, System.Text.Encoding.Unicode));
+        }
+    }
+}
