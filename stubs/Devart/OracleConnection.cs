@@ -170,8 +170,6 @@ namespace Devart.Data.Oracle
         public string Name { get; private set; }
         public string Path { get; private set; }
         public bool IsDefault { get; private set; }
-        public Version ClientVersion { get { return new Version(11, 2, 0, 4); } }
-        public string NlsLang { get { return Environment.GetEnvironmentVariable("NLS_LANG") ?? "AMERICAN_AMERICA.AL32UTF8"; } }
         public override string ToString() { return Name; }
     }
 
@@ -205,7 +203,6 @@ namespace Devart.Data.Oracle
         public OracleException(int code, string text) : base(text.StartsWith("ORA-") || text.StartsWith("PLS-") ? text : string.Format("ORA-{0:00000}: {1}", code, text)) { mCode = code; }
 
         public int Code { get { return mCode; } }
-        public override int ErrorCode { get { return mCode; } }
     }
 
     // Server-name resolution: a DESCRIPTION string, host:port/service, or a TNS alias read from tnsnames.ora

@@ -13,7 +13,6 @@ namespace DevExpress.LookAndFeel
         public string SkinName { get; set; } = "DevExpress Style";
         public bool UseDefaultLookAndFeel { get; set; } = true;
         public LookAndFeelStyle Style { get; set; } = LookAndFeelStyle.Skin;
-        public bool UseWindowsXPTheme { get; set; }
 
         public void SetDefaultStyle()
         {

@@ -36,7 +36,6 @@ namespace DevExpress.XtraEditors
         public SimpleButton() { Appearance.Changed += (s, e) => Appearance.ApplyTo(this); }
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
         public AppearanceObject Appearance { get; } = new AppearanceObject();
-        public BorderStyles ButtonStyle { get; set; }
 
         public ImageLocation ImageLocation
         {
@@ -86,7 +85,6 @@ namespace DevExpress.XtraEditors
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public bool LineVisible { get; set; }
         public ImageAlignToText ImageAlignToText { get; set; }
-        public bool AllowHtmlString { get; set; }
 
         public LabelAutoSizeMode AutoSizeMode
         {
@@ -152,9 +150,7 @@ namespace DevExpress.XtraEditors
         public GroupControl() { Appearance.Changed += (s, e) => Appearance.ApplyTo(this); }
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
         public AppearanceObject Appearance { get; } = new AppearanceObject();
-        public AppearanceObject AppearanceCaption { get; } = new AppearanceObject();
         public BorderStyles BorderStyle { get; set; }
-        public bool ShowCaption { get; set; } = true;
         public void BeginInit() { }
         public void EndInit() { }
     }

@@ -81,18 +81,6 @@ namespace DevExpress.XtraEditors.DXErrorProvider
             rules[control] = rule;
         }
 
-        public ValidationRule GetValidationRule(Control control)
-        {
-            ValidationRule r;
-            return rules.TryGetValue(control, out r) ? r : null;
-        }
-
-        public IList<Control> GetInvalidControls()
-        {
-            var list = new List<Control>();
-            foreach (var c in rules.Keys) if (!string.IsNullOrEmpty(errors.GetError(c))) list.Add(c);
-            return list;
-        }
 
         static object ValueOf(Control c)
         {
@@ -133,7 +121,6 @@ namespace DevExpress.XtraEditors.DXErrorProvider
             return ok;
         }
 
-        public void RemoveControlError(Control control) { errors.SetError(control, ""); }
 
         public void BeginInit() { }
         public void EndInit() { }

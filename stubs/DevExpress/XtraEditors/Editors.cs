@@ -127,7 +127,6 @@ namespace DevExpress.XtraEditors
         public new RepositoryItemButtonEdit Properties => (RepositoryItemButtonEdit)base.Properties;
         public event ButtonPressedEventHandler ButtonClick { add { Properties.ButtonClick += value; } remove { Properties.ButtonClick -= value; } }
         public event ButtonPressedEventHandler ButtonPressed { add { Properties.ButtonPressed += value; } remove { Properties.ButtonPressed -= value; } }
-        public void PerformClick(EditorButton button) { Properties.RaiseButtonClick(this, button); }
     }
 
     public class HyperLinkEdit : ButtonEdit
@@ -576,7 +575,6 @@ namespace DevExpress.XtraEditors
 
         public object EditValue { get { return Position; } set { Position = value == null || value is DBNull ? 0 : Convert.ToInt32(value); } }
 
-        public new void PerformStep() { Position += props.Step; }
 
         void ApplyProperties()
         {

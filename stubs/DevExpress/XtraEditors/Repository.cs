@@ -28,7 +28,6 @@ namespace DevExpress.XtraEditors.Repository
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public FormatInfo DisplayFormat { get; } = new FormatInfo();
         public FormatInfo EditFormat { get; } = new FormatInfo();
-        public string NullText { get; set; } = "";
         public virtual string EditorTypeName => "TextEdit";
 
         public event EventHandler EditValueChanged;
@@ -59,7 +58,6 @@ namespace DevExpress.XtraEditors.Repository
     public class MaskProperties
     {
         public string EditMask { get; set; } = "";
-        public bool UseMaskAsDisplayFormat { get; set; }
     }
 
     public class RepositoryItemTextEdit : RepositoryItem
@@ -118,7 +116,6 @@ namespace DevExpress.XtraEditors.Repository
             Items.CollectionChanged += (s, e) => OnPropertiesChanged();
         }
         public ComboBoxItemCollection Items { get; } = new ComboBoxItemCollection();
-        public int DropDownRows { get; set; } = 7;
         public override string EditorTypeName => "ComboBoxEdit";
         public event EventHandler SelectedIndexChanged;
         internal void RaiseSelectedIndexChanged(object editor) { SelectedIndexChanged?.Invoke(editor, EventArgs.Empty); }
@@ -134,7 +131,6 @@ namespace DevExpress.XtraEditors.Repository
         }
         public ImageComboBoxItemCollection Items { get; } = new ImageComboBoxItemCollection();
         public object SmallImages { get; set; }
-        public object LargeImages { get; set; }
         public override string EditorTypeName => "ImageComboBoxEdit";
         public event EventHandler SelectedIndexChanged;
         internal void RaiseSelectedIndexChanged(object editor) { SelectedIndexChanged?.Invoke(editor, EventArgs.Empty); }

@@ -214,7 +214,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public object GetRow(int rowHandle) { return IsDataRow(rowHandle) ? records[rowHandle] : null; }
         public object GetFocusedRow() { return GetRow(FocusedRowHandle); }
         public bool IsRowSelected(int rowHandle) { return IsDataRow(rowHandle) && rowHandle < dgv.Rows.Count && dgv.Rows[rowHandle].Selected; }
-        public void SelectRow(int rowHandle) { if (IsDataRow(rowHandle) && rowHandle < dgv.Rows.Count) dgv.Rows[rowHandle].Selected = true; }
         public Control ActiveEditor => inplace.Editor;
         public GridColumn FocusedColumn => dgv.CurrentCell == null ? null : dgv.Columns[dgv.CurrentCell.ColumnIndex].Tag as GridColumn;
 

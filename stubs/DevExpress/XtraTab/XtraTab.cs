@@ -71,7 +71,6 @@ namespace DevExpress.XtraTab
         internal XtraTabControl Owner;
 
         public AppearanceObject Appearance { get; } = new AppearanceObject();
-        public bool PageEnabled { get { return Enabled; } set { Enabled = value; } }
 
         public bool PageVisible
         {

@@ -32,7 +32,6 @@ namespace DevExpress.XtraWizard
     public class WizardAppearanceCollection
     {
         public AppearanceObject Page { get; } = new AppearanceObject();
-        public AppearanceObject PageTitle { get; } = new AppearanceObject();
         public AppearanceObject ExteriorPage { get; } = new AppearanceObject();
         public AppearanceObject ExteriorPageTitle { get; } = new AppearanceObject();
         public AppearanceObject AeroWizardTitle { get; } = new AppearanceObject();
@@ -68,7 +67,6 @@ namespace DevExpress.XtraWizard
 
     public class WelcomeWizardPage : BaseWizardPage
     {
-        public string IntroductionText { get; set; } = "";
         public string ProceedText { get; set; } = "";
         internal override bool IsExterior => true;
     }

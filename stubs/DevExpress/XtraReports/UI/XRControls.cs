@@ -35,7 +35,6 @@ namespace DevExpress.XtraReports.UI
         public bool UseBorders { get; set; } = true;
         public bool UseForeColor { get; set; } = true;
         public bool UseBackColor { get; set; } = true;
-        public bool UsePadding { get; set; } = true;
     }
 
     public class XRCollection<T> : Collection<T> where T : XRControl

@@ -58,7 +58,6 @@ namespace DevExpress.XtraReports.UI
         public virtual void FillDataSource() { rows = ListOf(dataSource); }
 
         public object GetCurrentRow() => currentRow;
-        public object GetCurrentColumnValue(string fieldName) => FieldOf(currentRow, fieldName);
 
         public void CreateDocument()
         {
