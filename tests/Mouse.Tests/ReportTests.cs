@@ -4,6 +4,7 @@ using System.Net;
 using System.Runtime.CompilerServices;
 using System.Text.RegularExpressions;
 using Mouse;
+using MouseCom;
 using Xunit;
 
 namespace Mouse.Tests
@@ -146,6 +147,24 @@ namespace Mouse.Tests
             string second = Path.Combine(mDir, "second.html");
             rep.ExportToHtml(second);
             Assert.Equal(text, HtmlText(second));
+        }
+
+        // As Benchmark Factory calls it: ParseXMLReport logs the missing file and GenerateReport returns "" (its code
+        // returns <EXCEPTION> XML only when building or exporting the report fails); any window shown is closed.
+        [Theory]
+        [InlineData("NO", "statspack_source.lst", "Target statistic file")]
+        [InlineData("YES", "addm_source.txt", "Target ADDM file")]
+        public void GenerateReportLogsAMissingTargetReportAndWritesNothing(string addm, string source, string message)
+        {
+            MouseCOM mouse = new MouseCOM();
+            mouse.Init(string.Format("<Options><LocalUserAppDataPath>{0}</LocalUserAppDataPath><CommonAppDataPath>{0}</CommonAppDataPath></Options>", StandIn.Dir));
+            string target = Path.Combine(mDir, "missing_UL5.LST"), output = Path.Combine(mDir, "report_UL5.HTML"), result = null;
+            string xml = string.Format("<REPORT><IS_ADDM>{0}</IS_ADDM><SOURCE_REPORT>{1}</SOURCE_REPORT><TARGET_REPORT>{2}</TARGET_REPORT><OUTPUT_FILE>{3}</OUTPUT_FILE><WORKLOAD_TEXT>Replay</WORKLOAD_TEXT></REPORT>",
+                addm, Data(source), target, output);
+            StandIn.WithWindows(() => result = mouse.GenerateReport(xml), form => true);
+            Assert.Equal("", result);
+            Assert.False(File.Exists(output));
+            Assert.Contains(message + " '" + target + "' was not found", File.ReadAllText(PLHelper.LogFileName, System.Text.Encoding.Unicode));
         }
     }
 }

@@ -193,7 +193,8 @@ namespace DevExpress.XtraPrinting.Native
             foreach (List<DocItem> row in TextRows())
             {
                 string line = string.Join("    ", row.Select(c => Flat(c.Text).Trim()));
-                for (; line.Length > 100; line = line.Substring(100)) lines.Add(line.Substring(0, 100));
+                for (int cut; line.Length > 100; line = line.Substring(cut).TrimStart())
+                    lines.Add(line.Substring(0, cut = line.LastIndexOf(' ', 100) > 0 ? line.LastIndexOf(' ', 100) : 100));
                 lines.Add(line);
             }
             const int perPage = 60;

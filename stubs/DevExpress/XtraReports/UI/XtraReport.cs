@@ -75,7 +75,8 @@ namespace DevExpress.XtraReports.UI
             }
         }
 
-        public void ShowPreview() { new PrintPreviewForm(Document).Show(); }
+        // Modeless in a host with a message loop (Benchmark Factory); a host without one (BmfHost) would close it at once.
+        public void ShowPreview() { var form = new PrintPreviewForm(Document); if (System.Windows.Forms.Application.MessageLoop) form.Show(); else form.ShowDialog(); }
         public void ExportToHtml(string path) { Document.WriteHtml(path); }
         public void ExportToText(string path) { Document.WriteText(path, "\t"); }
         public void ExportToCsv(string path) { Document.WriteText(path, ","); }
