@@ -1269,7 +1269,7 @@ namespace Mouse
             if (mCurrentProjectStatus.ContainsKey("STATUS_CAPTURE"))
             {
                 string item = ((ProjectState)mCurrentProjectStatus["STATUS_CAPTURE"]).Param_1;
-                if ((item == "STOPPED") || (item == "CREATING_XML"))
+                if ((item == "STOPPING") || (item == "STOPPED") || (item == "CREATING_XML"))
                 {
                     if (!this.TableExist())
                     {

@@ -580,6 +580,7 @@ namespace Mouse
             mCaptureOptions.ExportPerform = ExportEntireDB || ExportSelectedSchema;
             mCaptureOptions.ExportSelectedSchemas = ExportSelectedSchema;
             mCaptureOptions.ExportSchemasWithDependens = ExportAutoSchemas;
+            mCaptureOptions.ExportedSchemas = ExportSelectedSchema ? new List<Schema>(mCaptureOptions.ChoosenSchemas) : new List<Schema>();
 
             // Scheduling Options
             try

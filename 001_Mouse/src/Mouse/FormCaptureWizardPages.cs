@@ -250,7 +250,7 @@ namespace Mouse
                 return;
             try
             {
-                if (mCaptureServerInfo.Connection.Connection.State != ConnectionState.Open)
+                if (!mCaptureServerInfo.Connection.IsConnectionCanBeOppend())
                 {
                     bRefreshTabSpace = true;
                     return;

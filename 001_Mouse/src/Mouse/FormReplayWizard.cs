@@ -627,10 +627,7 @@ namespace Mouse
         {
             foreach (TraceFileItem traceItem in Replay_Options.Tracing.Traces)
             {
-                if (traceItem.SimpleFile.ToUpper().Contains(teImportFile.Text.ToUpper()))
-                {
-                    traceItem.Selected = true;
-                }
+                traceItem.Selected = traceItem.SimpleFile.ToUpper().Contains(teImportFile.Text.ToUpper());
             }
         } 
         /// <summary>

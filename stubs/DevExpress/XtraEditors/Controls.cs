@@ -70,6 +70,9 @@ namespace DevExpress.XtraEditors.Controls
     public class EditorButtonCollection : NotifyingCollection<EditorButton>
     {
         protected override void OnChanged() { for (int i = 0; i < Count; i++) this[i].Index = i; base.OnChanged(); }
+        // The designer lists every button, the default one included: it replaces the default.
+        internal EditorButton Default;
+        public new void AddRange(EditorButton[] items) { if (Default != null) Items.Remove(Default); Default = null; base.AddRange(items); }
     }
 
     public class ComboBoxItemCollection : NotifyingCollection<object>

@@ -611,6 +611,8 @@ namespace DevExpress.XtraEditors
             props = properties;
             props.PropertiesChanged += (s, e) => ApplyProperties();
             ApplyProperties();
+            // Mono's TrackBar raises ValueChanged without calling OnValueChanged
+            ValueChanged += (s, e) => props.RaiseEditValueChanged(this);
         }
 
         public RepositoryItemZoomTrackBar Properties => props;
@@ -630,10 +632,5 @@ namespace DevExpress.XtraEditors
             Maximum = Math.Max(props.Minimum, props.Maximum);
         }
 
-        protected override void OnValueChanged(EventArgs e)
-        {
-            base.OnValueChanged(e);
-            props.RaiseEditValueChanged(this);
-        }
     }
 }

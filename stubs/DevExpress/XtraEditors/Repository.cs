@@ -75,7 +75,7 @@ namespace DevExpress.XtraEditors.Repository
         TextEditStyles style;
         public RepositoryItemButtonEdit()
         {
-            Buttons.Add(new EditorButton());
+            Buttons.Add(Buttons.Default = new EditorButton());
             Buttons.CollectionChanged += (s, e) => OnPropertiesChanged();
         }
         public EditorButtonCollection Buttons { get; } = new EditorButtonCollection();

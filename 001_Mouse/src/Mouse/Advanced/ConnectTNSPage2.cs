@@ -603,6 +603,10 @@ namespace Mouse {
 		}
 
 		void ConnectTNSPage2_MouseStateAdv (object sender, EventArgsAdv e) {
+			MouseStateInd state = (MouseStateInd)e.Tag;
+			string reason = state == MouseStateInd.NoPreveleges ? "the login lacks the privileges Benchmark Factory needs"
+				: state == MouseStateInd.NoPackage || state == MouseStateInd.OutOfDate ? "the Benchmark Factory objects are missing or out of date" : state.ToString ();
+			XtraMessageBox.Show (string.Format ("This connection cannot be used: {0}.", reason), "Connect Fails", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
 		}
 
 		private void TryConnectVerification () {

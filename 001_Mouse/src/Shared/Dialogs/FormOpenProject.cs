@@ -69,6 +69,7 @@ namespace Mouse
             this.btnCancel.Size = new Size(75, 23);
             this.btnCancel.Text = "Cancel";
             this.AcceptButton = this.btnOpen;
+            this.ActiveControl = this.btnOpen;
             this.CancelButton = this.btnCancel;
             this.ClientSize = new Size(424, 261);
             this.Controls.AddRange(new Control[] { this.lblQuestion, this.meSummary, this.btnOpen, this.btnCancel });
