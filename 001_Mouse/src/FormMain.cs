@@ -1664,6 +1664,11 @@ namespace Mouse
 
         public void StartReplay(string Shared_Directory, string Replay_Name)
         {
+            string prjPath = System.IO.Path.Combine(Shared_Directory, Replay_Name ?? "") + ".mse";
+            if (!string.IsNullOrEmpty(Replay_Name) && File.Exists(prjPath))
+            {
+                this.m_GlobalInfo = this.GetProjectInfo(prjPath);
+            }
             FormReplayWizard child = new FormReplayWizard();
             ReplayOptions options = (ReplayOptions)this.m_GlobalInfo.Replay_Options.Clone();
             child.Replay_Options = options;
