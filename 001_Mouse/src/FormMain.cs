@@ -1584,6 +1584,7 @@ namespace Mouse
                     this.m_Config.EnableAutoRefresh = true;
                     this.expInfo.Exporting = false;
                     this.SaveCurrentProjectInDB();
+                    this.m_GlobalInfo.LastPassedProjectInfo = this.m_GlobalInfo.CaptureServerInfo.Connection.GetProjectStatus();
                     this.DoStartProjectRefresh();
                 }
             }
@@ -1653,6 +1654,7 @@ namespace Mouse
                     this.m_Config.EnableAutoRefresh = true;
                     this.expInfo.Exporting = false;
                     this.SaveCurrentProjectInDB();
+                    this.m_GlobalInfo.LastPassedProjectInfo = this.m_GlobalInfo.CaptureServerInfo.Connection.GetProjectStatus();
                     this.DoStartProjectRefresh();
                 }
             }

@@ -358,8 +358,8 @@ namespace Mouse
         {
             mViewResultsInvoked = true;
             this.mLoadedProject = this.LoadProjectFromDB();
-            this.DialogResult = DialogResult.OK;  //View Results 
             this.FormClosing -= new FormClosingEventHandler(this.FormCaptureWizard_FormClosing);
+            this.DialogResult = DialogResult.OK;  //View Results 
             this.ReleaseResource();
         }
 
