@@ -9,8 +9,9 @@ using Xunit;
 
 namespace Mouse.Tests
 {
-    // The report pairs are hand-written text reports under Data/ (Statspack 10g; AWR 10g source and 11g target;
-    // ADDM 11g source and 10g target). The reports are built and exported as FormMain.GenerateReport does.
+    // The report pairs are hand-written text reports under Data/ (Statspack 10g; AWR 10g source and 11g target,
+    // both with the 11g layout of "SQL ordered by CPU Time"; ADDM 11g source and 10g target). The reports are built
+    // and exported as FormMain.GenerateReport does.
     public class ReportTests : IDisposable
     {
         private readonly string mDir = Path.Combine(Path.GetTempPath(), "rep-" + Guid.NewGuid().ToString("N"));
@@ -115,7 +116,7 @@ namespace Mouse.Tests
                 "Average Reads/ms ORDERS_DATA 4.2 3.3", "Buffer Waits ORDERS_DATA 9 4",
                 "db file scattered read Source 11.0 12.0 13.0 14.0 15.0 16.0 17.0 2.0 Target 21.0 22.0 23.0 24.0 5.0 3.0 1.5 0.5",
                 "CPU time 79.8", "DB CPU 70.1", "db file scattered read 12.8 10.5",
-                "select count(*) from orders 38.2 Old Hash Value: 36.6 Old Hash Value:");
+                "select count(*) from orders 38.2 Old Hash Value: 5.1 36.6 Old Hash Value: 3.4");
             Assert.DoesNotContain("sga_target", text);
         }
 

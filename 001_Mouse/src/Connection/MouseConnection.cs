@@ -403,38 +403,25 @@ namespace Mouse
             string sql = "SELECT PARAM_NAME, PARAM_NUM, PARAM_1, PARAM_2, PARAM_3 FROM " + source + " WHERE PARAM_NUM <= 3";
             Hashtable status = new Hashtable();
             lock (LockedObject)
-                FillProjectStatus(ExecuteReader(ref sql), status, () => false);
-            return status;
-        }
-
-        /// <summary>
-        /// Reads PARAM_NAME, PARAM_NUM, PARAM_1..3 rows into status (first row of a name wins) and closes the reader;
-        /// false when stopped before the end.
-        /// </summary>
-        public static bool FillProjectStatus(IDataReader rdr, Hashtable status, Func<bool> stop)
-        {
-            while (rdr.Read())
             {
-                if (!status.ContainsKey(rdr["PARAM_NAME"].ToString()))
+                IDataReader rdr = ExecuteReader(ref sql);
+                while (rdr.Read())
                 {
-                    status.Add(
-                        rdr["PARAM_NAME"].ToString(),
-                        new ProjectState(
-                            Convert.ToInt32(rdr["PARAM_NUM"]),
-                            rdr["PARAM_1"] == DBNull.Value ? "" : rdr["PARAM_1"].ToString(),
-                            rdr["PARAM_2"] == DBNull.Value ? 0 : Convert.ToInt32(rdr["PARAM_2"]),
-                            rdr["PARAM_3"] != DBNull.Value ? (DateTime)rdr["PARAM_3"] : new DateTime()
-                            ));
+                    if (!status.ContainsKey(rdr["PARAM_NAME"].ToString()))
+                    {
+                        status.Add(
+                            rdr["PARAM_NAME"].ToString(),
+                            new ProjectState(
+                                Convert.ToInt32(rdr["PARAM_NUM"]),
+                                rdr["PARAM_1"] == DBNull.Value ? "" : rdr["PARAM_1"].ToString(),
+                                rdr["PARAM_2"] == DBNull.Value ? 0 : Convert.ToInt32(rdr["PARAM_2"]),
+                                rdr["PARAM_3"] != DBNull.Value ? (DateTime)rdr["PARAM_3"] : new DateTime()
+                                ));
+                    }
                 }
-
-                if (stop())
-                {
-                    rdr.Close();
-                    return false;
-                }
+                rdr.Close();
             }
-            rdr.Close();
-            return true;
+            return status;
         }
 
         /// <summary>

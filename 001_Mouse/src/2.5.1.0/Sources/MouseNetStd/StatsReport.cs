@@ -570,7 +570,7 @@ namespace Mouse
                             {
                                 if (lines[i + 1].StartsWith("-> Total DB CPU") || lines[i + 1].StartsWith("-> Resources reported"))
                                 {
-                                    GetStatSQLByCPUParameter(lines, i, ReportType);
+                                    GetStatSQLByCPUParameter(lines, i, ReportTypeInd.Statspack);
                                     mSeekKeywords.Remove("SQLBYCPU");
                                 }
                             }

@@ -194,8 +194,28 @@ namespace Mouse
                                 mProjectActivity = new Hashtable();
                                 lock (mProjectActivity)
                                 {
-                                    if (!MouseConnection.FillProjectStatus(rdr, mProjectActivity, () => mConnection.Hiding || mThreadStatus.CancellationPending))
-                                        return;
+                                    while (rdr.Read())
+                                    {
+                                        if (!mProjectActivity.ContainsKey(
+                                                rdr["PARAM_NAME"].ToString()))
+                                        {
+                                            mProjectActivity.Add(
+                                                rdr["PARAM_NAME"].ToString(),
+                                                new ProjectState(
+                                                    Convert.ToInt32(rdr["PARAM_NUM"]),
+                                                    rdr["PARAM_1"] == DBNull.Value ? "" : rdr["PARAM_1"].ToString(),
+                                                    rdr["PARAM_2"] == DBNull.Value ? 0 : Convert.ToInt32(rdr["PARAM_2"]),
+                                                    rdr["PARAM_3"] != DBNull.Value ? (DateTime)rdr["PARAM_3"] : new DateTime()
+                                                    ));
+                                        }
+
+                                        if (mConnection.Hiding || mThreadStatus.CancellationPending)
+                                        {
+                                            rdr.Close();
+                                            return;
+                                        }
+                                    }
+                                    rdr.Close();
 
                                     int errorCount = 0;
 
@@ -255,13 +275,13 @@ namespace Mouse
                         {
                             PLHelper.HandleException(this, ex, ExceptionInd.Log);
                             args.ExecException = ex;
-                    args.State = LiveCacheState.Failed;
+                            args.State = LiveCacheState.Failed;
                         }
                         catch (Exception ex)
                         {
                             PLHelper.HandleException(this, ex, ExceptionInd.Log);
                             args.ExecException = ex;
-                    args.State = LiveCacheState.Failed;
+                            args.State = LiveCacheState.Failed;
                         }
                     }
                     else
