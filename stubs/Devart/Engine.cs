@@ -1,6 +1,6 @@
 // Stand-in for the server-side packages the project calls: QUEST_BMF_CAPTURE (the product's capture engine, see notes/capture-wizard.md §4),
-// DBMS_SCHEDULER/DBMS_JOB (jobs run when due), DBMS_JAVA, DBMS_WORKLOAD_REPOSITORY, STATSPACK, DBMS_SYSTEM, DBMS_MONITOR,
-// DBMS_APPLICATION_INFO, DBMS_FGA, UTL_FILE.FGETATTR/FOPEN/FCLOSE/FREMOVE, DBMS_OUTPUT/DBMS_LOCK/DBMS_STATS. Time-driven work happens lazily:
+// DBMS_SCHEDULER.CREATE_JOB/DROP_JOB (jobs run when due), DBMS_JAVA.GRANT_PERMISSION, DBMS_SYSTEM.GET_ENV and UTL_FILE.FOPEN/FCLOSE/FREMOVE;
+// the capture takes its own AWR/STATSPACK snapshots, FGA policies and session traces. Time-driven work happens lazily:
 // every statement any session sends first advances the capture state machine and runs due jobs (Tick).
 // QUEST_BMF_CAPTURE counts as installed while a PACKAGE BODY QUEST_BMF_CAPTURE is in DBA_OBJECTS: CREATE TABLE QUEST_BMF_CAPTURE_PROJECT
 // (the project's repository script) registers it for the table's owner, CREATE PACKAGE [BODY] QUEST_BMF_CAPTURE registers/keeps its source,
@@ -30,39 +30,10 @@ namespace Devart.Data.Oracle
             { "QUEST_BMF_CAPTURE.CAPTURE_STOP", (s, a) => s.CaptureStop() },
             { "QUEST_BMF_CAPTURE.POST_CLEANUP", (s, a) => s.PostCleanup() },
             { "QUEST_BMF_CAPTURE.ACTIVE_TRACE_PASSED", (s, a) => s.Exists("SELECT 1 FROM QBC_TRACED$ WHERE AUDSID = @p0", a[0, "P_AUDSID"]) ? "TRUE" : "FALSE" },
-            { "DBMS_JAVA.GRANT_PERMISSION", (s, a) => s.JavaPermission(a, true) },
-            { "DBMS_JAVA.REVOKE_PERMISSION", (s, a) => s.JavaPermission(a, false) },
+            { "DBMS_JAVA.GRANT_PERMISSION", (s, a) => s.JavaPermission(a) },
             { "DBMS_SCHEDULER.CREATE_JOB", (s, a) => s.CreateJob(a.S(0, "JOB_NAME").ToUpperInvariant(), a.S(1, "JOB_TYPE"), a.S(2, "JOB_ACTION"), a[4, "START_DATE"], a.S(5, "REPEAT_INTERVAL"), Bool(a[8, "ENABLED"], false), Bool(a[9, "AUTO_DROP"], true), a.S(10, "COMMENTS")) },
-            { "DBMS_SCHEDULER.DROP_JOB", (s, a) => s.DropJob(a.S(0, "JOB_NAME"), true) },
-            { "DBMS_SCHEDULER.ENABLE", (s, a) => s.Exec("UPDATE DBA_SCHEDULER_JOBS SET ENABLED = 'TRUE', STATE = 'SCHEDULED' WHERE JOB_NAME = @p0", a.S(0, "NAME").ToUpperInvariant()) },
-            { "DBMS_SCHEDULER.DISABLE", (s, a) => s.Exec("UPDATE DBA_SCHEDULER_JOBS SET ENABLED = 'FALSE', STATE = 'DISABLED' WHERE JOB_NAME = @p0", a.S(0, "NAME").ToUpperInvariant()) },
-            { "DBMS_SCHEDULER.RUN_JOB", (s, a) => s.RunJob(a.S(0, "JOB_NAME").ToUpperInvariant(), null) },
-            { "DBMS_SCHEDULER.STOP_JOB", (s, a) => null },
-            { "DBMS_JOB.SUBMIT", (s, a) => s.SubmitJob(a) },
-            { "DBMS_JOB.REMOVE", (s, a) => s.DropJob(OraFn.Str(a[0, "JOB"]), false) },
-            { "DBMS_JOB.RUN", (s, a) => s.RunJob(null, a[0, "JOB"]) },
-            { "DBMS_JOB.BROKEN", (s, a) => s.Exec("UPDATE DBA_JOBS SET BROKEN = @p1 WHERE JOB = @p0", a[0, "JOB"], Bool(a[1, "BROKEN"], true) ? "Y" : "N") },
-            { "DBMS_JOB.NEXT_DATE", (s, a) => s.Exec("UPDATE DBA_JOBS SET NEXT_DATE = @p1 WHERE JOB = @p0", a[0, "JOB"], a[1, "NEXT_DATE"]) },
-            { "DBMS_WORKLOAD_REPOSITORY.CREATE_SNAPSHOT", (s, a) => s.Snapshot(false) },
-            { "STATSPACK.SNAP", (s, a) => s.Snapshot(true) },
-            { "DBMS_OUTPUT.PUT_LINE", (s, a) => null }, { "DBMS_OUTPUT.PUT", (s, a) => null }, { "DBMS_OUTPUT.NEW_LINE", (s, a) => null },
-            { "DBMS_OUTPUT.ENABLE", (s, a) => null }, { "DBMS_OUTPUT.DISABLE", (s, a) => null },
-            { "DBMS_STATS.GATHER_SCHEMA_STATS", (s, a) => null }, { "DBMS_STATS.GATHER_TABLE_STATS", (s, a) => null }, { "DBMS_STATS.GATHER_DATABASE_STATS", (s, a) => null },
-            { "DBMS_LOCK.SLEEP", (s, a) => { System.Threading.Thread.Sleep((int)(Math.Min(60, Convert.ToDouble(a[0, "SECONDS"] ?? 0)) * 1000)); return null; } },
+            { "DBMS_SCHEDULER.DROP_JOB", (s, a) => s.DropJob(a.S(0, "JOB_NAME")) },
             { "DBMS_SYSTEM.GET_ENV", (s, a) => { a.Out(1, "VAL", s.Env(a.S(0, "VAR"))); return null; } },
-            { "DBMS_SYSTEM.SET_SQL_TRACE_IN_SESSION", (s, a) => s.Trace(a[0, "SID"], a[1, "SERIAL#"], Bool(a[2, "SQL_TRACE"], false)) },
-            { "DBMS_SYSTEM.SET_EV", (s, a) => s.Trace(a[0, "SI"], a[1, "SE"], Convert.ToInt32(a[3, "LE"] ?? 0) > 0) },
-            { "DBMS_MONITOR.SESSION_TRACE_ENABLE", (s, a) => s.Trace(a[0, "SESSION_ID"] ?? s.Sid, a[1, "SERIAL_NUM"], true) },
-            { "DBMS_MONITOR.SESSION_TRACE_DISABLE", (s, a) => s.Trace(a[0, "SESSION_ID"] ?? s.Sid, a[1, "SERIAL_NUM"], false) },
-            { "DBMS_SESSION.SET_SQL_TRACE", (s, a) => s.Trace(s.Sid, null, Bool(a[0, "SQL_TRACE"], false)) },
-            { "DBMS_APPLICATION_INFO.SET_MODULE", (s, a) => s.SetInfo("MODULE", a.S(0, "MODULE_NAME"), "ACTION", a.S(1, "ACTION_NAME")) },
-            { "DBMS_APPLICATION_INFO.SET_ACTION", (s, a) => s.SetInfo("ACTION", a.S(0, "ACTION_NAME"), null, null) },
-            { "DBMS_APPLICATION_INFO.SET_CLIENT_INFO", (s, a) => s.SetInfo("CLIENT_INFO", a.S(0, "CLIENT_INFO"), null, null) },
-            { "DBMS_FGA.ADD_POLICY", (s, a) => s.Exec("INSERT INTO DBA_AUDIT_POLICIES (OBJECT_SCHEMA, OBJECT_NAME, POLICY_OWNER, POLICY_NAME, ENABLED) VALUES (UPPER(@p0), UPPER(@p1), @p3, UPPER(@p2), 'YES')", a.S(0, "OBJECT_SCHEMA") ?? s.User, a.S(1, "OBJECT_NAME"), a.S(2, "POLICY_NAME"), s.User) },
-            { "DBMS_FGA.DROP_POLICY", (s, a) => { if (s.Exec("DELETE FROM DBA_AUDIT_POLICIES WHERE POLICY_NAME = UPPER(@p0)", a.S(2, "POLICY_NAME")) == 0) throw new OracleException(28102, "policy does not exist"); return null; } },
-            { "DBMS_FGA.ENABLE_POLICY", (s, a) => s.Exec("UPDATE DBA_AUDIT_POLICIES SET ENABLED = 'YES' WHERE POLICY_NAME = UPPER(@p0)", a.S(2, "POLICY_NAME")) },
-            { "DBMS_FGA.DISABLE_POLICY", (s, a) => s.Exec("UPDATE DBA_AUDIT_POLICIES SET ENABLED = 'NO' WHERE POLICY_NAME = UPPER(@p0)", a.S(2, "POLICY_NAME")) },
-            { "UTL_FILE.FGETATTR", (s, a) => s.FileAttr(a) },
             { "UTL_FILE.FOPEN", (s, a) => s.FileOpen(a.S(0, "LOCATION"), a.S(1, "FILENAME"), a.S(2, "OPEN_MODE")) },
             { "UTL_FILE.FCLOSE", (s, a) => null },
             { "UTL_FILE.FREMOVE", (s, a) => { File.Delete(s.FileOpen(a.S(0, "LOCATION"), a.S(1, "FILENAME"), "r")); return null; } },
@@ -73,7 +44,7 @@ namespace Devart.Data.Oracle
         public static object Call(Session s, string name, Args a, Tok at)
         {
             string pkg = name.Substring(0, name.IndexOf('.'));
-            string owner = pkg == "QUEST_BMF_CAPTURE" ? s.Str("SELECT OWNER FROM DBA_OBJECTS WHERE OBJECT_NAME = @p0 AND OBJECT_TYPE = 'PACKAGE BODY'", pkg) : pkg == "STATSPACK" ? "PERFSTAT" : "SYS";
+            string owner = pkg == "QUEST_BMF_CAPTURE" ? s.Str("SELECT OWNER FROM DBA_OBJECTS WHERE OBJECT_NAME = @p0 AND OBJECT_TYPE = 'PACKAGE BODY'", pkg) : "SYS";
             if (owner == null || !s.Exists("SELECT 1 FROM DBA_OBJECTS WHERE OWNER = @p0 AND OBJECT_NAME = @p1", owner, pkg) || !s.HasObj(owner, pkg, "EXECUTE") && !s.Has("EXECUTE ANY PROCEDURE"))
                 throw Plsql.Pls(at, "PLS-00201: identifier '" + name + "' must be declared");
             object r = sProcs[name](s, a);
@@ -295,10 +266,8 @@ namespace Devart.Data.Oracle
                     if (TableExists(Proj) && TableExists("QUEST_BMF_CAPTURE_TRACE_USERS")) Progress(now);
                     if (own && Str("SELECT VALUE FROM V$PARAMETER WHERE NAME = 'job_queue_processes'") != "0")
                     {
-                        due = Rows("SELECT OWNER, JOB_NAME, JOB_TYPE, JOB_ACTION, AUTO_DROP, NULL FROM DBA_SCHEDULER_JOBS WHERE ENABLED = 'TRUE' AND STATE = 'SCHEDULED' AND NEXT_RUN_DATE <= @p0 " +
-                            "UNION ALL SELECT LOG_USER, JOB, 'PLSQL_BLOCK', WHAT, 'FALSE', INTERVAL FROM DBA_JOBS WHERE BROKEN = 'N' AND NEXT_DATE <= @p0", now);
+                        due = Rows("SELECT OWNER, JOB_NAME, JOB_TYPE, JOB_ACTION, AUTO_DROP FROM DBA_SCHEDULER_JOBS WHERE ENABLED = 'TRUE' AND STATE = 'SCHEDULED' AND NEXT_RUN_DATE <= @p0", now);
                         Exec("UPDATE DBA_SCHEDULER_JOBS SET STATE = 'RUNNING', LAST_START_DATE = @p0 WHERE ENABLED = 'TRUE' AND STATE = 'SCHEDULED' AND NEXT_RUN_DATE <= @p0", now);
-                        Exec("UPDATE DBA_JOBS SET THIS_DATE = @p0, NEXT_DATE = NEXT_DATE + 36500 WHERE BROKEN = 'N' AND NEXT_DATE <= @p0", now);
                     }
                     if (own) Exec("COMMIT");
                 }
@@ -446,37 +415,14 @@ namespace Devart.Data.Oracle
             return null;
         }
 
-        public object DropJob(string name, bool scheduler)
+        public object DropJob(string name)
         {
-            if (scheduler)
+            foreach (string n in (name ?? "").Split(',').Select(x => x.Trim().ToUpperInvariant()))
             {
-                foreach (string n in (name ?? "").Split(',').Select(x => x.Trim().ToUpperInvariant()))
-                {
-                    string[] parts = n.Split('.');
-                    if (Exec("DELETE FROM DBA_SCHEDULER_JOBS WHERE JOB_NAME = @p0", parts.Last()) == 0) throw new OracleException(27475, "\"" + User + "\".\"" + parts.Last() + "\" must be a job");
-                    Exec("DELETE FROM DBA_OBJECTS WHERE OBJECT_NAME = @p0 AND OBJECT_TYPE = 'JOB'", parts.Last());
-                }
+                string[] parts = n.Split('.');
+                if (Exec("DELETE FROM DBA_SCHEDULER_JOBS WHERE JOB_NAME = @p0", parts.Last()) == 0) throw new OracleException(27475, "\"" + User + "\".\"" + parts.Last() + "\" must be a job");
+                Exec("DELETE FROM DBA_OBJECTS WHERE OBJECT_NAME = @p0 AND OBJECT_TYPE = 'JOB'", parts.Last());
             }
-            else if (Exec("DELETE FROM DBA_JOBS WHERE JOB = @p0", Convert.ToInt64(decimal.Parse(name))) == 0) throw new OracleException(23421, "job number " + name + " is not a job in the job queue");
-            return null;
-        }
-
-        public object SubmitJob(Args a)
-        {
-            decimal job = Sequence("QBC_JOB$", true);
-            object next = a[2, "NEXT_DATE"] ?? DateTime.Now;
-            Exec("INSERT INTO DBA_JOBS (JOB, LOG_USER, PRIV_USER, SCHEMA_USER, NEXT_DATE, BROKEN, INTERVAL, FAILURES, WHAT) VALUES (@p0, @p1, @p1, @p1, @p2, 'N', @p3, 0, @p4)",
-                job, User, next, a.S(3, "INTERVAL") ?? "null", a.S(1, "WHAT"));
-            a.Out(0, "JOB", job);
-            return null;
-        }
-
-        public object RunJob(string name, object job)
-        {
-            object[] j = name != null ? Rows("SELECT OWNER, JOB_NAME, JOB_TYPE, JOB_ACTION, AUTO_DROP, NULL FROM DBA_SCHEDULER_JOBS WHERE JOB_NAME = @p0", name).FirstOrDefault()
-                : Rows("SELECT LOG_USER, JOB, 'PLSQL_BLOCK', WHAT, 'FALSE', INTERVAL FROM DBA_JOBS WHERE JOB = @p0", job).FirstOrDefault();
-            if (j == null) throw new OracleException(27475, "unknown job");
-            RunAs((string)j[0], (string)j[2], (string)j[3]);
             return null;
         }
 
@@ -485,18 +431,7 @@ namespace Devart.Data.Oracle
             string error = null;
             try { RunAs((string)j[0], (string)j[2], (string)j[3]); }
             catch (Exception e) { error = e.Message; }
-            bool dbmsJob = !(j[1] is string);
-            if (dbmsJob)
-            {
-                string interval = OraFn.Str(j[5]);
-                if (interval == "" || interval.ToLowerInvariant() == "null") Exec("DELETE FROM DBA_JOBS WHERE JOB = @p0", j[1]);
-                else
-                {
-                    object next = Query(Sql.Lex("SELECT " + interval + " FROM DUAL"), new ListBinds(new object[0])).Rows[0][0];
-                    Exec("UPDATE DBA_JOBS SET LAST_DATE = THIS_DATE, THIS_DATE = NULL, NEXT_DATE = @p1, FAILURES = FAILURES + @p2 WHERE JOB = @p0", j[1], next, error != null ? 1 : 0);
-                }
-            }
-            else if (OraFn.Str(j[4]) == "TRUE") { Exec("DELETE FROM DBA_SCHEDULER_JOBS WHERE JOB_NAME = @p0", j[1]); Exec("DELETE FROM DBA_OBJECTS WHERE OBJECT_NAME = @p0 AND OBJECT_TYPE = 'JOB'", j[1]); }
+            if (OraFn.Str(j[4]) == "TRUE") { Exec("DELETE FROM DBA_SCHEDULER_JOBS WHERE JOB_NAME = @p0", j[1]); Exec("DELETE FROM DBA_OBJECTS WHERE OBJECT_NAME = @p0 AND OBJECT_TYPE = 'JOB'", j[1]); }
             else Exec("UPDATE DBA_SCHEDULER_JOBS SET STATE = @p1, ENABLED = 'FALSE', RUN_COUNT = RUN_COUNT + 1, FAILURE_COUNT = FAILURE_COUNT + @p2 WHERE JOB_NAME = @p0", j[1], error != null ? "FAILED" : "SUCCEEDED", error != null ? 1 : 0);
             if (error != null && TableExists("QUEST_BMF_CAPTURE_ERRORS"))
             {
@@ -531,16 +466,15 @@ namespace Devart.Data.Oracle
         }
 
         // ---------- other packages ----------
-        public object JavaPermission(Args a, bool grant)
+        public object JavaPermission(Args a)
         {
             if (!SysDba && !HasRole("JAVA_ADMIN"))
                 throw new OracleException(29532, "ORA-29532: Java call terminated by uncaught Java exception: java.lang.SecurityException: policy table update " + a.S(1, "PERMISSION_TYPE") + ", " + a.S(2, "PERMISSION_NAME"));
             string type = a.S(1, "PERMISSION_TYPE") ?? "", schema = type.Contains(":") ? type.Substring(0, type.IndexOf(':')) : "SYS";
             string cls = type.Contains(":") ? type.Substring(type.IndexOf(':') + 1) : type, grantee = (a.S(0, "GRANTEE") ?? "").ToUpperInvariant();
             Exec("DELETE FROM DBA_JAVA_POLICY WHERE GRANTEE = @p0 AND TYPE_SCHEMA = @p1 AND TYPE_NAME = @p2 AND NAME = @p3 AND ACTION = @p4", grantee, schema, cls, a.S(2, "PERMISSION_NAME"), a.S(3, "PERMISSION_ACTION"));
-            if (grant)
-                Exec("INSERT INTO DBA_JAVA_POLICY (KIND, GRANTEE, TYPE_SCHEMA, TYPE_NAME, NAME, ACTION, ENABLED, SEQ) VALUES ('GRANT', @p0, @p1, @p2, @p3, @p4, 'ENABLED', (SELECT IFNULL(MAX(SEQ), 100) + 1 FROM DBA_JAVA_POLICY))",
-                    grantee, schema, cls, a.S(2, "PERMISSION_NAME"), a.S(3, "PERMISSION_ACTION"));
+            Exec("INSERT INTO DBA_JAVA_POLICY (KIND, GRANTEE, TYPE_SCHEMA, TYPE_NAME, NAME, ACTION, ENABLED, SEQ) VALUES ('GRANT', @p0, @p1, @p2, @p3, @p4, 'ENABLED', (SELECT IFNULL(MAX(SEQ), 100) + 1 FROM DBA_JAVA_POLICY))",
+                grantee, schema, cls, a.S(2, "PERMISSION_NAME"), a.S(3, "PERMISSION_ACTION"));
             return null;
         }
 
@@ -565,20 +499,6 @@ namespace Devart.Data.Oracle
             return Environment.GetEnvironmentVariable(name ?? "");
         }
 
-        public object Trace(object sid, object serial, bool on)
-        {
-            if (Exec("UPDATE SESSION$ SET SQL_TRACE = @p2, SQL_TRACE_WAITS = @p3, SQL_TRACE_BINDS = @p3 WHERE SID = @p0 AND (@p1 IS NULL OR SERIAL# = @p1)", sid, serial, on ? "ENABLED" : "DISABLED", on ? "TRUE" : "FALSE") == 0)
-                throw new OracleException(30, "User session ID does not exist.");
-            return null;
-        }
-
-        public object SetInfo(string col, string value, string col2, string value2)
-        {
-            Exec("UPDATE SESSION$ SET " + col + " = @p1" + (col2 != null ? ", " + col2 + " = @p2" : "") + " WHERE SID = @p0", Sid, value, value2);
-            Exec("UPDATE SESSION_CTX SET VALUE = @p1 WHERE ATTRIBUTE = @p0", col, value);
-            return null;
-        }
-
         // The file handle is the file's path; 'w' creates or truncates the file, 'a' creates it, 'r' needs it.
         public string FileOpen(string location, string name, string mode)
         {
@@ -597,18 +517,6 @@ namespace Devart.Data.Oracle
                 throw new OracleException(29283, "ORA-29283: invalid file operation\nORA-06512: at \"SYS.UTL_FILE\", line 536");
             }
             return f;
-        }
-
-        public object FileAttr(Args a)
-        {
-            string dir = Str("SELECT DIRECTORY_PATH FROM DBA_DIRECTORIES WHERE DIRECTORY_NAME = UPPER(@p0)", a.S(0, "LOCATION"));
-            if (dir == null) throw new OracleException(29280, "invalid directory path");
-            string f = Path.Combine(dir, a.S(1, "FILENAME") ?? "");
-            bool exists = File.Exists(f);
-            a.Out(2, "FEXISTS", exists);
-            a.Out(3, "FILE_LENGTH", exists ? (object)new FileInfo(f).Length : null);
-            a.Out(4, "BLOCK_SIZE", exists ? (object)4096 : null);
-            return null;
         }
     }
 }

@@ -436,7 +436,7 @@ namespace Devart.Data.Oracle
             if (p >= 0 && Sql.Match(t, p) != t.Count - 1) return false;
             if (nameEnd == 0 || t.Take(nameEnd).Any(y => !y.IsName && !y.Is("."))) return false;
             List<string> parts = t.Take(nameEnd).Where(y => y.IsName).Select(y => y.U).ToList();
-            if (parts.Count == 3 || parts.Count == 2 && (parts[0] == "SYS" || parts[0] == "PUBLIC" || parts[0] == "PERFSTAT") && !Engine.Known(string.Join(".", parts))) parts.RemoveAt(0);
+            if (parts.Count == 3 || parts.Count == 2 && (parts[0] == "SYS" || parts[0] == "PUBLIC") && !Engine.Known(string.Join(".", parts))) parts.RemoveAt(0);
             string name = string.Join(".", parts);
             if (!Engine.Known(name))
             {
