@@ -4,6 +4,9 @@ using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Serialization;
+using DevExpress.XtraEditors;
+using DevExpress.XtraVerticalGrid;
+using DevExpress.XtraVerticalGrid.Rows;
 using Mouse;
 using MouseCom;
 using Xunit;
@@ -184,6 +187,34 @@ namespace Mouse.Tests
             COMApplication.CommonAppDataPath = StandIn.Dir;
             Assert.Equal(7, read.RefreshActivityTime);
             Assert.Equal(mShare, read.SharedDirectory);
+        }
+
+        [Fact]
+        public void OptionsRefuseLessThanAMinuteAndKeepTheOldValue()
+        {
+            Config config = new Config();
+            using (FormOptions form = new FormOptions())
+            {
+                form.ConfigParams = config;
+                form.FromConfigToGUI();
+                form.Show();
+                VGridControl grid = (VGridControl)form.Controls.Find("vgOptions", true)[0];
+                DataGridView cells = (DataGridView)grid.Controls[0];
+                foreach (DataGridViewRow row in cells.Rows)
+                    if (((BaseRow)row.Tag).Properties.FieldName == "RefreshActivityTime")
+                        typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(cells, new object[] { new DataGridViewCellEventArgs(1, row.Index) });
+                SpinEdit editor = null;
+                foreach (Control control in cells.Controls)
+                    editor = control as SpinEdit ?? editor;
+                editor.Value = 0;
+                grid.CloseEditor();
+                Assert.True(editor.Visible);
+                Assert.Equal(1, config.RefreshActivityTime);
+                editor.Value = 5;
+                grid.CloseEditor();
+                Assert.False(editor.Visible);
+                Assert.Equal(5, config.RefreshActivityTime);
+            }
         }
 
         [Fact]

@@ -404,6 +404,13 @@ namespace DevExpress.XtraEditors
             props.RaiseEditValueChanged(this);
         }
 
+        // As in .NET: Mono leaves ChangingText set when the text written is unchanged, and the next keystroke is then not an edit.
+        protected override void UpdateEditText()
+        {
+            base.UpdateEditText();
+            ChangingText = false;
+        }
+
         protected override void OnValidating(CancelEventArgs e)
         {
             base.OnValidating(e);

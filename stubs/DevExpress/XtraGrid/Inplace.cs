@@ -4,6 +4,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Globalization;
+using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Repository;
 
@@ -79,11 +80,13 @@ namespace DevExpress.XtraGrid
     }
 
     // Shows a repository item's editor over a DataGridView cell; Enter or leaving commits, Escape cancels.
+    // The editor's validation runs before its value is posted; refused, the editor stays open with an error icon.
     // One editor control per repository item is kept and reused.
     internal sealed class InplaceEditor
     {
         readonly DataGridView grid;
         readonly Dictionary<RepositoryItem, Control> editors = new Dictionary<RepositoryItem, Control>();
+        readonly ErrorProvider errors = new ErrorProvider { BlinkStyle = ErrorBlinkStyle.NeverBlink };
         Action<object> commit;
         public Control Editor { get; private set; }
 
@@ -92,7 +95,7 @@ namespace DevExpress.XtraGrid
             this.grid = grid;
             grid.Scroll += (s, e) => Close(true);
             grid.ColumnWidthChanged += (s, e) => Close(true);
-            grid.Disposed += (s, e) => { foreach (var c in editors.Values) c.Dispose(); };
+            grid.Disposed += (s, e) => { foreach (var c in editors.Values) c.Dispose(); errors.Dispose(); };
         }
 
         public static object ValueOf(Control c)
@@ -109,12 +112,14 @@ namespace DevExpress.XtraGrid
 
         public bool Show(int col, int row, RepositoryItem item, object value, Action<object> onCommit)
         {
-            Close(true);
+            if (!Close(true)) { Editor.Focus(); return false; }
             var r = grid.GetCellDisplayRectangle(col, row, false);
             if (r.Width <= 0 || r.Height <= 0) return false;
             if (!editors.TryGetValue(item, out var c))
             {
                 c = item.CreateEditor();
+                c.CausesValidation = false; // validated by Close, not by the focus change
+                errors.SetIconAlignment(c, ErrorIconAlignment.MiddleLeft);
                 editors[item] = c;
                 Hook(c);
                 c.Leave += (s, e) => Close(true);
@@ -132,18 +137,27 @@ namespace DevExpress.XtraGrid
 
         void Hook(Control c)
         {
+            c.PreviewKeyDown += (s, e) => { if (e.KeyCode == Keys.Escape) e.IsInputKey = true; }; // the editor's, not the form's CancelButton
             c.KeyDown += (s, e) =>
             {
-                if (e.KeyCode == Keys.Enter && !(Editor is TextBoxBase tb && tb.Multiline)) { e.Handled = true; Close(true); grid.Focus(); }
+                if (e.KeyCode == Keys.Enter && !(Editor is TextBoxBase tb && tb.Multiline)) { e.Handled = true; if (Close(true)) grid.Focus(); }
                 else if (e.KeyCode == Keys.Escape) { e.Handled = true; Close(false); grid.Focus(); }
             };
             foreach (Control child in c.Controls) Hook(child);
         }
 
-        public void Close(bool save)
+        // False when the editor's validation refuses its value: nothing is posted and the editor stays open.
+        public bool Close(bool save)
         {
             var c = Editor;
-            if (c == null) return;
+            if (c == null) return true;
+            if (save)
+            {
+                var e = new CancelEventArgs();
+                typeof(Control).GetMethod("OnValidating", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { e });
+                if (e.Cancel) { errors.SetError(c, "Invalid Value"); return false; }
+            }
+            errors.SetError(c, "");
             Editor = null;
             var done = commit;
             commit = null;
@@ -154,6 +168,7 @@ namespace DevExpress.XtraGrid
                 if (save) done?.Invoke(v);
             }
             c.Visible = false;
+            return true;
         }
     }
 }

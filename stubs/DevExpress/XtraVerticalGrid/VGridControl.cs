@@ -246,7 +246,7 @@ namespace DevExpress.XtraVerticalGrid
         void Fill()
         {
             BaseRow focused = FocusedRow;
-            inplace.Close(true);
+            if (!inplace.Close(true)) inplace.Close(false);
             filling = true;
             try
             {
@@ -330,7 +330,7 @@ namespace DevExpress.XtraVerticalGrid
             if (row == null || row == lastFocused) return;
             var old = lastFocused;
             lastFocused = row;
-            inplace.Close(true);
+            if (!inplace.Close(true)) { lastFocused = old; BeginInvoke(new MethodInvoker(() => FocusedRow = old)); return; }
             FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(row, old));
         }
 
