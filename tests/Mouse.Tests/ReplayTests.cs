@@ -99,7 +99,7 @@ namespace Mouse.Tests
         }
 
         [Fact]
-        public void ReplayRunsTheStatementsWithTheirBindsAsTheMappedLogin()
+        public void ReplayRunsTheStatementsWithTheirBindsAsTheMappedLoginAndReportsWhatTheTargetRefuses()
         {
             Call("DoScheduledReplay");
 
@@ -111,12 +111,6 @@ namespace Mouse.Tests
                 rows.Add(reader[0] + " " + reader[1]);
             reader.Close();
             Assert.Equal(new[] { "10 ABCD", "20 EF" }, rows);
-        }
-
-        [Fact]
-        public void AStatementTheTargetRefusesReachesTheMessagesWithItsOraCode()
-        {
-            Call("DoScheduledReplay");
 
             ReplayDetails progress = (ReplayDetails)typeof(FormReplayWizard).GetField("mReplayProgress", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(mWizard);
             ReplayMessage message = Assert.Single(progress.ReplayMessageList);
