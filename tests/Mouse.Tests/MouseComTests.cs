@@ -100,6 +100,8 @@ namespace Mouse.Tests
             });
             Assert.Equal(StatusInd.Capturing, shown);
             Assert.Contains("<STATUS>STARTED</STATUS>", result);
+            // the project file keeps the status the window last showed
+            Assert.Contains("<STATUS>STARTED</STATUS>", new MouseCOM().GetCaptureStatus(mShare, "CAPV"));
         }
 
         [Fact]

@@ -80,7 +80,9 @@ namespace MouseCom
         public string ViewStatus(string Shared_Directory, string Capture_Name)
         {
             Main.ViewStatus(Shared_Directory, Capture_Name);
-            return Main.GetCurrentCaptureStatus(Shared_Directory, Capture_Name);
+            string status = Main.GetCurrentCaptureStatus(Shared_Directory, Capture_Name);
+            Main.SaveCurrentProject();
+            return status;
         }
 
         public string ExecuteReplayWizard(string Shared_Directory, string Replay_Name)

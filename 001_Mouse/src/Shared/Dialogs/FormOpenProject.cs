@@ -69,10 +69,10 @@ namespace Mouse
             this.btnCancel.Size = new Size(75, 23);
             this.btnCancel.Text = "Cancel";
             this.AcceptButton = this.btnOpen;
-            this.ActiveControl = this.btnOpen;
             this.CancelButton = this.btnCancel;
             this.ClientSize = new Size(424, 261);
             this.Controls.AddRange(new Control[] { this.lblQuestion, this.meSummary, this.btnOpen, this.btnCancel });
+            this.ActiveControl = this.btnOpen;
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.MaximizeBox = this.MinimizeBox = false;
             this.StartPosition = FormStartPosition.CenterParent;
