@@ -568,6 +568,10 @@ namespace Mouse
                 {
                     string cmdText = "SELECT param_1 FROM QUEST_BMF_CAPTURE_PROJECT WHERE param_name = 'STATUS_CAPTURE'";
                     string status = (string)this.m_GlobalInfo.CaptureServerInfo.Connection.ExecuteScalar(ref cmdText);
+                    if (status != null && this.m_GlobalInfo.LastPassedProjectInfo.ContainsKey("STATUS_CAPTURE"))
+                    {
+                        ((ProjectState)this.m_GlobalInfo.LastPassedProjectInfo["STATUS_CAPTURE"]).Param_1 = status;
+                    }
                     if (!this.m_GlobalInfo.Capture_Options.UseFGA)
                     {
                         if ((status == "COMPLETED_WITH_REPORTS") || (status == "ABORTED"))

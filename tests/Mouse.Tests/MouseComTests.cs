@@ -105,6 +105,41 @@ namespace Mouse.Tests
         }
 
         [Fact]
+        public void RecaptureOpensTheProjectThenTheWizardOnIt()
+        {
+            SaveProject("CAPO", Stopped("CAPO"));
+
+            string summary = null, login = null, clientDir = null;
+            string result = StandIn.Dir;
+            StandIn.WithWindows(() => result = mMouse.ExecuteRecapture(mShare, "CAPO"), form =>
+            {
+                if (form is FormOpenProject)
+                {
+                    summary = form.Controls[1].Text;
+                    form.DialogResult = DialogResult.OK;
+                }
+                else if (form.Text == "Confirmation")
+                {
+                    foreach (Control button in form.Controls)
+                        if (button.Text.Replace("&", "") == "Yes")
+                            ((Button)button).PerformClick();
+                }
+                else if (form is FormCaptureWizard && login == null)
+                {
+                    // the wizard on the project, left with its Cancel button
+                    login = ((FormCaptureWizard)form).Capture_ServerInfo.Connection.ConnInfo.Login;
+                    clientDir = ((ButtonEdit)typeof(FormCaptureWizard).GetField("beClientDir", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Text;
+                    form.BeginInvoke(new MethodInvoker(((DevExpress.XtraWizard.WizardControl)form.Controls[0]).PerformCancel));
+                }
+                return false;
+            });
+            Assert.Contains("Capture name: CAPO", summary);
+            Assert.Equal("SYSTEM", login);
+            Assert.Equal(mShare, clientDir);
+            Assert.Equal("", result);
+        }
+
+        [Fact]
         public void ViewStatusAsksForALoginWhenTheStoredOneFails()
         {
             ProjectInfo project = SaveProject("CAPL", Stopped("CAPL"));
@@ -172,6 +207,7 @@ namespace Mouse.Tests
         [Fact]
         public void OptionsAreSavedAndReadBack()
         {
+            string log = PLHelper.LogFileName;
             COMApplication.CommonAppDataPath = mShare;
             Config config = new Config();
             config.LoadOptions();
@@ -182,13 +218,18 @@ namespace Mouse.Tests
                 config.RefreshActivityTime = 7;
                 config.SharedDirectory = mShare;
                 form.FromGUIToConfig();
+                config.LogFile = Path.Combine(mShare, "options.log");
                 config.SaveOptions();
             }
+            PLHelper.LogFileName = log;
             Config read = new Config();
             read.LoadOptions();
+            string readLog = read.LogFile;
+            PLHelper.LogFileName = log;
             COMApplication.CommonAppDataPath = StandIn.Dir;
             Assert.Equal(7, read.RefreshActivityTime);
             Assert.Equal(mShare, read.SharedDirectory);
+            Assert.Equal(Path.Combine(mShare, "options.log"), readLog);
         }
 
         [Fact]

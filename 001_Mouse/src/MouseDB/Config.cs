@@ -169,6 +169,10 @@ namespace Mouse
                             if (subElement != null)
                                 RefreshActivityTime = Convert.ToInt32(subElement.InnerText);
 
+                            subElement = element.SelectSingleNode("LogFile");
+                            if (subElement != null && !String.IsNullOrEmpty(subElement.InnerText))
+                                LogFile = subElement.InnerText;
+
                             subElement = element.SelectSingleNode("RecentFiveCaptureNames");
                             if (subElement != null)
                                 RecentFiveCaptureNames = subElement.InnerText;
