@@ -19,7 +19,6 @@ namespace Devart.Data.Oracle
             return i >= 0 ? i : pos < Names.Count && Names[pos] == null ? pos : -1;
         }
 
-        public bool Has(int pos, string name) { return Find(pos, name) >= 0; }
 
         public object this[int pos, string name]
         {
