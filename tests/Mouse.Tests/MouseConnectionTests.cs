@@ -50,6 +50,19 @@ namespace Mouse.Tests
         }
 
         [Fact]
+        public void PrivilegeScriptOfASysoperLoginGrantsToTheLoginNotPublic()
+        {
+            using (FormPrivileges form = new FormPrivileges())
+            {
+                form.Connection = Connect("sys", "sys", ConnectTypeInd.SYSOPER);
+                form.InitialCheckPrivileges();
+                string script = form.GetRequiredScript();
+                Assert.Contains("GRANT SELECT ANY DICTIONARY TO SYS;", script);
+                Assert.DoesNotContain("TO PUBLIC", script);
+            }
+        }
+
+        [Fact]
         public void ScriptErrorsKeepTheServerText()
         {
             MouseConnection scott = Connect("scott", "scott");

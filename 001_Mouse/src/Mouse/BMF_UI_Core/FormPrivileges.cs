@@ -337,7 +337,7 @@ namespace Mouse
                 case ConnectTypeInd.SYSDBA: 
                     return "SYS";
                 case ConnectTypeInd.SYSOPER: 
-                    return "PUBLIC";
+                    return Connection.ConnInfo.Login.ToUpper();
                 default: 
                     return Connection.ConnInfo.Login.ToUpper();
             }
