@@ -65,7 +65,8 @@ namespace Mouse
             }
 
             MouseConnection mc = (mChoosenConnection == null || mChoosenConnection.ConnInfo.Login == null) ? mOriginalConnection : mChoosenConnection;
-            beUser.Text = mc.ConnInfo.Login.ToUpper();
+            if (mc != null)
+                beUser.Text = mc.ConnInfo.Login.ToUpper();
             CheckValidation();
         }
 
