@@ -111,16 +111,22 @@ namespace Mouse
             {
                 string query = Queries[group];
                 IDataReader reader = mConnection.ExecuteReader(ref query, null);
-                while (reader.Read())
+                try
                 {
-                    string privilege = reader["PRIVILEGE"].ToString();
-
-                    if (Permissions.ContainsKey(privilege))
+                    while (reader.Read())
                     {
-                        Permissions[privilege].CurrentGroup |= group;
+                        string privilege = reader["PRIVILEGE"].ToString();
+
+                        if (Permissions.ContainsKey(privilege))
+                        {
+                            Permissions[privilege].CurrentGroup |= group;
+                        }
                     }
                 }
-                reader.Close();
+                finally
+                {
+                    reader.Close();
+                }
             }
             foreach (string key in Permissions.Keys)
             {
@@ -229,7 +235,7 @@ namespace Mouse
                     break;
                 case PermissionGroup.DBA_TAB_SELECT_PRIVS:
                     sql = "SELECT TABLE_NAME AS PRIVILEGE FROM DBA_TAB_PRIVS WHERE GRANTEE = {0} AND PRIVILEGE = 'SELECT' AND OWNER = 'SYS' AND TABLE_NAME IN ({1}) ";
-                    sql += "UNION SELECT TABLE_NAME PRIVILEGE FROM ROLE_TAB_PRIVS, USER_ROLE_PRIVS WHERE GRANTED_ROLE = ROLE AND OWNER = 'SYS' AND PRIVILEGE = 'DELETE' AND TABLE_NAME IN ({2}) ";
+                    sql += "UNION SELECT TABLE_NAME PRIVILEGE FROM ROLE_TAB_PRIVS, USER_ROLE_PRIVS WHERE GRANTED_ROLE = ROLE AND OWNER = 'SYS' AND PRIVILEGE = 'SELECT' AND TABLE_NAME IN ({2}) ";
                     query = string.Format(sql, User, GetBaseQuery(group), GetBaseQuery(group));
                     break;
                 default:
