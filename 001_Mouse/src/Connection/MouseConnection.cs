@@ -90,14 +90,14 @@ namespace Mouse
         }
 
         /// <summary>
-        /// DB_UNIQUE_NAME of the server: the SID of the direct descriptor the v9 export script connects with.
+        /// DB_UNIQUE_NAME of the server (DB_NAME before 10g): the SID of the direct descriptor the v9 export script connects with.
         /// </summary>
         [XmlIgnore]
         public string ServerDB_UNIQUE_NAME
         {
             get
             {
-                string sql = "SELECT DB_UNIQUE_NAME FROM V$DATABASE";
+                string sql = OracleVersion < new CNSVersion(10, 0) ? "SELECT NAME FROM V$DATABASE" : "SELECT DB_UNIQUE_NAME FROM V$DATABASE";
                 return Convert.ToString(ExecuteScalar(ref sql));
             }
         }
@@ -433,12 +433,13 @@ namespace Mouse
         }
 
         /// <summary>
-        /// A v9 export (exp) or Data Pump session of this user that still runs: its SID and SERIAL#.
+        /// A v9 export (exp) or Data Pump (10g and later) session of this user that still runs: its SID and SERIAL#.
         /// </summary>
         public bool IsExportInProgressAlready(out int sid, out int serial)
         {
             sid = serial = 0;
-            string sql = "SELECT SID, SERIAL# FROM V$SESSION WHERE USERNAME = USER AND (UPPER(PROGRAM) LIKE 'EXP%' OR SADDR IN (SELECT SADDR FROM DBA_DATAPUMP_SESSIONS))";
+            string sql = "SELECT SID, SERIAL# FROM V$SESSION WHERE USERNAME = USER AND (UPPER(PROGRAM) LIKE 'EXP%'" +
+                (OracleVersion < new CNSVersion(10, 0) ? ")" : " OR SADDR IN (SELECT SADDR FROM DBA_DATAPUMP_SESSIONS))");
             IDataReader reader = ExecuteReader(ref sql);
             try
             {
@@ -636,7 +637,7 @@ namespace Mouse
 
         public bool IsUnix()
         {
-            string sql = "SELECT PLATFORM_NAME FROM V$DATABASE";
+            string sql = OracleVersion < new CNSVersion(10, 0) ? "SELECT BANNER FROM V$VERSION WHERE BANNER LIKE 'TNS%'" : "SELECT PLATFORM_NAME FROM V$DATABASE";
             return Convert.ToString(ExecuteScalar(ref sql)).IndexOf("Windows", StringComparison.OrdinalIgnoreCase) < 0;
         }
 
