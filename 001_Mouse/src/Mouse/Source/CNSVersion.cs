@@ -28,7 +28,9 @@ namespace Mouse
             set
             {
                 List<int> parts = new List<int>();
-                Match m = Regex.Match(value ?? string.Empty, @"\d+(\.\d+)*");
+                Match m = Regex.Match(value ?? string.Empty, @"\d+(\.\d+)+");
+                if (!m.Success)
+                    m = Regex.Match(value ?? string.Empty, @"\d+");
                 if (m.Success)
                 {
                     foreach (string part in m.Value.Split('.'))
