@@ -2,6 +2,8 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using Devart.Data.Oracle;
 using Mouse;
 using Xunit;
@@ -96,6 +98,17 @@ namespace Mouse.Tests
             Assert.Equal(MouseStateInd.Running, scott.GetMouseState(false));
             schedule.DoCaptureStop();
             Assert.Equal("STOPPING", Status(scott));
+        }
+
+        [Fact]
+        public void ScheduleFileNamingAnotherTypeIsRefused()
+        {
+            string file = Path.Combine(StandIn.Dir, mService + ".sch");
+            using (FileStream stream = File.Create(file))
+                new BinaryFormatter().Serialize(stream, new Version(1, 0));
+
+            Assert.Throws<SerializationException>(() => CaptureSchedule.OpenFile(file));
+            Assert.Throws<SerializationException>(() => ReplayOptions.OpenFile(file));
         }
 
         private static string Status(MouseConnection connection)

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Runtime.Serialization;
@@ -107,7 +108,35 @@ namespace Mouse
                 }
             }
 
+            // Only the types our files hold: a file naming any other type is refused, since loading it could run its code.
+            if (returnType == null || !IsAllowedType(returnType))
+            {
+                throw new SerializationException(String.Format("Type '{0}' from '{1}' is not allowed in this file.", typeName, assemblyName));
+            }
+
             return returnType;
+        }
+
+        // Our assemblies' types and the framework types they hold: simple values, List<T> and Hashtable.
+        private bool IsAllowedType(Type type)
+        {
+            if (type.IsArray)
+            {
+                return IsAllowedType(type.GetElementType());
+            }
+            if (type.IsGenericType)
+            {
+                foreach (Type argument in type.GetGenericArguments())
+                {
+                    if (!IsAllowedType(argument))
+                    {
+                        return false;
+                    }
+                }
+                type = type.GetGenericTypeDefinition();
+            }
+            return m_dictAssemblies.ContainsValue(type.Assembly) || type.IsPrimitive || type == typeof(string) ||
+                   type == typeof(DateTime) || type == typeof(TimeSpan) || type == typeof(List<>) || type == typeof(Hashtable);
         }
     }
 }
