@@ -84,6 +84,22 @@ namespace Mouse.Tests
         }
 
         [Fact]
+        public void FailedConversionKeepsTheFile()
+        {
+            ProjectInfo project = new ProjectInfo();
+            project.Capture_Options.CaptureFilter.Add(new FilterItem(new Mouse.Attribute((CaptureFilerInd)99), new Condition(ConditionInd.Like), "SQL%"));
+            string file = Path.Combine(mDir, "cap2.mse");
+            using (FileStream stream = File.Create(file))
+                new BinaryFormatter().Serialize(stream, project);
+            byte[] before = File.ReadAllBytes(file);
+
+            string output;
+            Assert.Equal(1, Convert(file, out output));
+            Assert.Contains("Convert mse file format failed", output);
+            Assert.Equal(before, File.ReadAllBytes(file));
+        }
+
+        [Fact]
         public void MissingOrUnreadableFileExitsWithOne()
         {
             string output;

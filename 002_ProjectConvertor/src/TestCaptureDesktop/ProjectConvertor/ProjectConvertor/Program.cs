@@ -54,9 +54,10 @@ namespace ProjectConvertor
             System.Xml.Serialization.XmlSerializer x = new System.Xml.Serialization.XmlSerializer(typeof(ProjectInfo));
             try
             {
-                using(System.IO.FileStream fs = new System.IO.FileStream(fileName, System.IO.FileMode.Create))
+                using(System.IO.MemoryStream ms = new System.IO.MemoryStream())
                 {
-                    x.Serialize(fs, projInfo);
+                    x.Serialize(ms, projInfo);
+                    System.IO.File.WriteAllBytes(fileName, ms.ToArray());
                     Console.WriteLine(string.Format("{0} convert successfully.", fileName));
                 }
             }
