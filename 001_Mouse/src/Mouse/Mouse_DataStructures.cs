@@ -83,7 +83,7 @@ namespace Mouse
                 if (this.ElapsedCapture_M_Sec == 0)
                     return this.FullCapture_M_Sec;
                 else
-                    return Convert.ToInt64(this.ElapsedCapture_M_Sec / ((this.TimCurrentPosition - mTimStart) / 1000) * ((mTimEnd - this.TimCurrentPosition) / 1000));
+                    return Convert.ToInt64(elapsedTime.TotalMilliseconds / ((this.TimCurrentPosition - mTimStart) / 1000) * ((mTimEnd - this.TimCurrentPosition) / 1000));
             }
         }
 
