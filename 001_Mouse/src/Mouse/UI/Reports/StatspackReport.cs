@@ -127,7 +127,7 @@ namespace Mouse {
 
         private void CreateMoreLabelControl(string[] userloads, string prefix) {
             // Calculate the rows 
-            int rows = (userloads.Length - 7) / 23;
+            int rows = (userloads.Length - 7 - 1) / 23;
             MoveOtherControl((rows + 1) * 30f);
 
             // Calculate the columns of a single row
@@ -207,8 +207,8 @@ namespace Mouse {
                 } else {
                     xrPBResult.Image = ilReport.Images[1];
                 }
-                xrOverloadPercentValue.Text = Math.Abs(overloadPercent).ToString() + "%";
             }
+            xrOverloadPercentValue.Text = Math.Abs(overloadPercent).ToString() + "%";
         }
 
         #region sub report fillers
@@ -265,7 +265,7 @@ namespace Mouse {
                 foreach (Match m in Regex.Matches(key, @"(?<group>.+)\((?<name>.+)\)\z", RegexOptions.IgnoreCase)) {
                     group = m.Groups["group"].Value;
                     if (group == prevGroup) { group = ""; }
-                    prevGroup = group;
+                    prevGroup = m.Groups["group"].Value;
                     name = m.Groups["name"].Value;
                 }
                 GroupedReportItem itm = new GroupedReportItem(group, name, valSource, valTarget);
