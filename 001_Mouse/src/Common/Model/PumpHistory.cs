@@ -262,10 +262,11 @@ namespace Mouse
             string cmdSession = "SELECT SYS_CONTEXT('USERENV', 'HOST') HOST,"+
                 " SYS_CONTEXT('USERENV','DB_NAME') DB"+
                 " FROM DUAL";
+            IDataReader rdr = null;
 
             try
             {
-                IDataReader rdr = mConnection.ExecuteReader(ref cmdDbalert);
+                rdr = mConnection.ExecuteReader(ref cmdDbalert);
 
                 while (rdr.Read())
                 {
@@ -299,6 +300,7 @@ namespace Mouse
             }
             catch (Exception exp)
             {
+                if (rdr != null) { rdr.Close(); }
                 PLHelper.HandleException(this, exp, ExceptionInd.Log);
                 return null;
             }
@@ -315,11 +317,12 @@ namespace Mouse
                 " SYS_CONTEXT('USERENV','DB_NAME') DB"+
                 " FROM QUEST_BMF_DIAGNOSTIC_DEST Q"+
                 " WHERE Q.ISDEFAULT = 1";
+            IDataReader rdr = null;
             
             try
             {
                 // if it fails, this table may not exist.
-                IDataReader rdr = mConnection.ExecuteReader(ref commands);
+                rdr = mConnection.ExecuteReader(ref commands);
 
                 while (rdr.Read())
                 {
@@ -338,6 +341,7 @@ namespace Mouse
             }
             catch (Exception exp)
             {
+                if (rdr != null) { rdr.Close(); }
                 if (exp.Message.Contains("ORA-00942"))
                 {
                     return null;
@@ -361,6 +365,7 @@ namespace Mouse
             {
                 // deserialize binary file to list
                 HistoryFileList = OpenFile(mPathToHistory);
+                if (HistoryFileList == null) { HistoryFileList = new List<PumpHistory>(); }
             }
         }
 

@@ -156,6 +156,7 @@ namespace Mouse
                     {
                         CNSVersion oracleVersion = new CNSVersion(PLExt.GetVersion(mConnection.GetCurrentOracleVersion()));
                         bool isOldVersion = oracleVersion < new CNSVersion(10, 2);
+                        IDataReader rdr = null;
 
                         try
                         {
@@ -190,7 +191,7 @@ namespace Mouse
 
                             if (!mConnection.Hiding && !mThreadStatus.CancellationPending)
                             {
-                                IDataReader rdr = mConnection.ExecuteReader(ref Str4, null);
+                                rdr = mConnection.ExecuteReader(ref Str4, null);
                                 mProjectActivity = new Hashtable();
                                 lock (mProjectActivity)
                                 {
@@ -273,12 +274,14 @@ namespace Mouse
                         }
                         catch (ThreadAbortException ex)
                         {
+                            if (rdr != null) { rdr.Close(); }
                             PLHelper.HandleException(this, ex, ExceptionInd.Log);
                             args.ExecException = ex;
                             args.State = LiveCacheState.Failed;
                         }
                         catch (Exception ex)
                         {
+                            if (rdr != null) { rdr.Close(); }
                             PLHelper.HandleException(this, ex, ExceptionInd.Log);
                             args.ExecException = ex;
                             args.State = LiveCacheState.Failed;
