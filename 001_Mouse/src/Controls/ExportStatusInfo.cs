@@ -86,7 +86,7 @@ namespace Mouse
         private void DoVerification()
         {
             string lastState = null;
-            while (!mAbort)
+            while (!mAbort && mVerificationThread == Thread.CurrentThread)
             {
                 try
                 {
@@ -103,6 +103,8 @@ namespace Mouse
                         string sql = "SELECT STATE FROM DBA_DATAPUMP_JOBS WHERE OPERATION = 'EXPORT'";
                         jobState = Convert.ToString(Capture_ServerInfo.Connection.ExecuteScalar(ref sql));
                     }
+                    if (mVerificationThread != Thread.CurrentThread)
+                        return;
                     string state = string.Format("Export: {0}; data pump job: {1}; capture: {2}", exportState, jobState == string.Empty ? "none" : jobState, captureState);
                     if (state != lastState)
                     {

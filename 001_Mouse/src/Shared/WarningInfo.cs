@@ -37,7 +37,10 @@ namespace Mouse
             set
             {
                 mWarning = value;
+                Image previous = mIcon.Image;
                 mIcon.Image = value == WarningInd.Warning ? SystemIcons.Warning.ToBitmap() : SystemIcons.Information.ToBitmap();
+                if (previous != null)
+                    previous.Dispose();
                 BackColor = value == WarningInd.Warning ? Color.LightYellow : Color.Honeydew;
             }
         }
