@@ -98,7 +98,7 @@ namespace Mouse.Tests
             Assert.Equal(Path.Combine(mShare, "CAPW"), Param(server, "SERVER_SHARED_DIR"));
             Assert.Contains("SCOTT", Rows(server, "SELECT USER_NAME FROM QUEST_BMF_CAPTURE_TRACE_USERS"));
             string filters = Rows(server, "SELECT FILTER FROM QUEST_BMF_EXCLUDE_FILTER");
-            Assert.Contains("(MODULE LIKE 'SQLPLUS%')", filters);
+            Assert.Contains("(UPPER(MODULE) LIKE 'SQLPLUS%')", filters);
             Assert.Contains("BFactory.exe", filters);
             Assert.Equal(MouseStateInd.Running, server.GetMouseState(false));
 
@@ -115,6 +115,22 @@ namespace Mouse.Tests
             Assert.Equal("SYSTEM", ((ProjectState)status["CAPTURE_USER"]).Param_1);
             Assert.True(status.ContainsKey("CAPTURE_START_REAL_TIME"));
             Assert.True(status.ContainsKey("CAPTURE_PLANNED_STOP_TIME"));
+        }
+
+        [Fact]
+        public void AFilterOnAModuleExcludesItsSessions()
+        {
+            StandIn.Connect(mService, "SCOTT", "scott").Connect();
+            MouseConnection server = StandIn.Connect(mService, "SYSTEM", "system");
+            string module = Rows(server, "SELECT MODULE FROM V$SESSION WHERE USERNAME = 'SCOTT'").Trim();
+            FormCaptureWizard wizard = NewWizard("SYSTEM", "system", "CAPM");
+            wizard.Capture_Options.CaptureFilter.Add(new FilterItem(new Attribute(CaptureFilerInd.Module), new Condition(ConditionInd.Equal), module));
+            Assert.True(ApplyPrivileges(wizard));
+            Assert.True((bool)Call(wizard, "StartCapture"));
+
+            for (int i = 0; i < 40 && server.GetProjectStatus()["STATUS_CAPTURE"] is ProjectState state && state.Param_1 != "STOP_JOB_CREATED"; i++)
+                Thread.Sleep(250);
+            Assert.Equal("DISABLED\n", Rows(server, "SELECT SQL_TRACE FROM V$SESSION WHERE USERNAME = 'SCOTT'"));
         }
 
         [Fact]

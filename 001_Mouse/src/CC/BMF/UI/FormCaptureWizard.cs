@@ -199,7 +199,7 @@ namespace Mouse
             if (item.Attribute.Filter == CaptureFilerInd.Role)
             {
                 string noSP = "(SELECT user_name FROM QUEST_BMF_CAPTURE_TRACE_USERS)";
-                result = string.Format("SELECT COUNT(1) FROM V$SESSION WHERE (AUDSID = :1) \r\n                      AND (USERNAME NOT IN {0})\r\n                      AND (USERNAME IN (SELECT grantee FROM  dba_role_privs WHERE GRANTED_ROLE {1} ''{2}''))", noSP, temps, item.Value);
+                result = string.Format("SELECT COUNT(1) FROM V$SESSION WHERE (AUDSID = :1) \r\n                      AND (USERNAME NOT IN {0})\r\n                      AND (USERNAME IN (SELECT grantee FROM  dba_role_privs WHERE GRANTED_ROLE {1} ''{2}''))", noSP, temps, item.Value.ToUpper());
                 if (mCaptureServerInfo.Connection.IsCluster())
                 {
                     result = result.Replace("V$SESSION", "GV$SESSION");
@@ -211,16 +211,16 @@ namespace Mouse
             switch (item.Attribute.Filter)
             {
                 case CaptureFilerInd.Action:
-                    field = "ACTION";
+                    field = "UPPER(ACTION)";
                     break;
                 case CaptureFilerInd.Module:
-                    field = "MODULE";
+                    field = "UPPER(MODULE)";
                     break;
                 case CaptureFilerInd.Program:
                     field = "UPPER(PROGRAM)";
                     break;
                 case CaptureFilerInd.Service:
-                    field = "SERVICE_NAME";
+                    field = "UPPER(SERVICE_NAME)";
                     break;
                 case CaptureFilerInd.SessionID:
                     field = "SID";
