@@ -47,6 +47,7 @@ namespace Mouse
 
         // Holds current Oracle date
         private object mCurrentOracleTime = DateTime.Now;
+        private readonly object mCurrentOracleTimeLock = new object();
 
         // Holds filter content retrieved from the server
         private FilterContent m_ServerContentFilter;

@@ -350,12 +350,14 @@ namespace Mouse
             {
                 case 0:
                     {
-                        FolderBrowserDialog fbd = new FolderBrowserDialog();
-                        fbd.Description = "Select BMF Replay directory";
-                        fbd.SelectedPath = beClientDir.Text;
-                        if (fbd.ShowDialog(this) == DialogResult.OK)
+                        using (FolderBrowserDialog fbd = new FolderBrowserDialog())
                         {
-                            beClientDir.Text = fbd.SelectedPath;
+                            fbd.Description = "Select BMF Replay directory";
+                            fbd.SelectedPath = beClientDir.Text;
+                            if (fbd.ShowDialog(this) == DialogResult.OK)
+                            {
+                                beClientDir.Text = fbd.SelectedPath;
+                            }
                         }
                         break;
                     }

@@ -496,6 +496,8 @@ namespace Mouse
 
         private bool TestSysConnect(bool showMsgBox)
         {
+            if (sysConnect != null)
+                sysConnect.Disconnect();
             sysConnect = new MouseConnection();
             sysConnect.ConnInfo = (ConnectParams)mConnect.ConnInfo.Clone();
             sysConnect.ConnInfo.Login = teUser.Text;

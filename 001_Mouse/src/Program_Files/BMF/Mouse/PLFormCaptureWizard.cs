@@ -68,7 +68,7 @@ namespace Mouse
                     object tmpCurrentOracleTime = mCaptureServerInfo.Connection
                         .ExecuteScalar(ref mcsCurDateSQL);
 
-                    lock (mCurrentOracleTime)
+                    lock (mCurrentOracleTimeLock)
                     {
                         mCurrentOracleTime = (DateTime)tmpCurrentOracleTime;
                         
@@ -86,7 +86,7 @@ namespace Mouse
 
         private void mRefreshCurrentOraTime_Tick(object sender, EventArgs e)
         {
-            lock (mCurrentOracleTime)
+            lock (mCurrentOracleTimeLock)
             {
                 lblCurrOraDate.Text = mCurrentOracleTime.ToString();
                 mCurrentOracleTime = ((DateTime)mCurrentOracleTime).AddSeconds(1);
@@ -288,10 +288,9 @@ namespace Mouse
                 fp.InitialCheckPrivileges();
                 string Path = System.IO.Path.GetTempFileName();
 
-                System.IO.StreamWriter sw = new System.IO.StreamWriter(Path,
-                    false, Encoding.UTF8);
-                sw.Write(fp.GetRequiredScript());
-                sw.Close();
+                using (System.IO.StreamWriter sw = new System.IO.StreamWriter(Path,
+                    false, Encoding.UTF8))
+                    sw.Write(fp.GetRequiredScript());
                 System.Diagnostics.Process.Start("notepad", Path);
             }
             catch (System.Exception tmpE)

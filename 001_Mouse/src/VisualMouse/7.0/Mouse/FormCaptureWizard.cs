@@ -63,13 +63,15 @@ namespace Mouse
                 if (mCaptureServerInfo.Connection.IsPlugableDatabase() && ceTraceFile.Checked)
                 {
                     mCaptureOptions.DefaultDiagnosticDest = mCaptureServerInfo.Connection.GetDefaultTraceFolder();
-                    FromSysConnection f = new FromSysConnection(mCaptureServerInfo.Connection);
-                    if (f.ShowDialog() != DialogResult.Yes) return false;
-                    mCaptureServerInfo.SysConnection = new MouseConnection();
-                    mCaptureServerInfo.SysConnection.ConnInfo = (ConnectParams)mCaptureServerInfo.Connection.ConnInfo.Clone();
-                    mCaptureServerInfo.SysConnection.ConnInfo.Login = f.UserName;
-                    mCaptureServerInfo.SysConnection.ConnInfo.Password = f.Password;
-                    mCaptureServerInfo.SysConnection.ConnInfo.ConnectAs = ConnectTypeInd.SYSDBA;
+                    using (FromSysConnection f = new FromSysConnection(mCaptureServerInfo.Connection))
+                    {
+                        if (f.ShowDialog() != DialogResult.Yes) return false;
+                        mCaptureServerInfo.SysConnection = new MouseConnection();
+                        mCaptureServerInfo.SysConnection.ConnInfo = (ConnectParams)mCaptureServerInfo.Connection.ConnInfo.Clone();
+                        mCaptureServerInfo.SysConnection.ConnInfo.Login = f.UserName;
+                        mCaptureServerInfo.SysConnection.ConnInfo.Password = f.Password;
+                        mCaptureServerInfo.SysConnection.ConnInfo.ConnectAs = ConnectTypeInd.SYSDBA;
+                    }
                 }
                 
                 List<OracleCommand> commands = new List<OracleCommand>();
