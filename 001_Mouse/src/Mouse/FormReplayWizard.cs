@@ -191,7 +191,7 @@ namespace Mouse
             m_DispatcherThread.Join();
             foreach (TraceFileItem traceItem in tree)
             {
-                while (traceItem.Selected && !traceItem.ReplayCompleted)
+                while (!traceItem.ReplayCompleted)
                     Thread.Sleep(100);
             }
         }
@@ -281,9 +281,12 @@ namespace Mouse
             {
                 foreach (TraceFileItem traceItem in tree)
                 {
-                    if (traceItem.Selected)
+                    TraceFileItem selectedItem = traceItem;
+                    while (selectedItem != null && !selectedItem.Selected)
+                        selectedItem = selectedItem.Child;
+                    traceItem.ReplayCompleted = selectedItem == null;
+                    if (selectedItem != null)
                     {
-                        traceItem.ReplayCompleted = false;
                         Thread th = new Thread(new ParameterizedThreadStart(DoTraceItemWork));
                         th.Start(traceItem);
                     }
@@ -316,8 +319,11 @@ namespace Mouse
         private void DoTraceItemWork(object data)
         {
             TraceFileItem traceItem = (TraceFileItem)data;
+            while (traceItem != null && !traceItem.Selected)
+                traceItem = traceItem.Child;
             if (traceItem == null)
                 return;
+            MouseConnection connection = traceItem.Connection;
             
             Thread.Sleep(traceItem.InitialDelay);
             
@@ -353,6 +359,7 @@ namespace Mouse
             finally
             {
                 ((TraceFileItem)data).ReplayCompleted = true;
+                connection.Disconnect();
             }
         }
         /// <summary>
@@ -393,7 +400,7 @@ namespace Mouse
             {
                 foreach (TraceBind tb in chunk.Binds)
                 {
-                    cmd.Parameters.Add(Unquote(tb.Value));
+                    cmd.Parameters.Add(new OracleParameter(String.Empty, Unquote(tb.Value)));
                 }
             }
             try
@@ -415,6 +422,10 @@ namespace Mouse
             {
                 mReplayProgress.ReplayMessageList.Add(GetReplayMessage(exception, mc.Connection.UserId));
                 PLHelper.HandleException(this, exception, ExceptionInd.Log);
+            }
+            finally
+            {
+                cmd.Dispose();
             }
         }
         /// <summary>
@@ -443,13 +454,10 @@ namespace Mouse
             Boolean bIsCompleted = true;
             foreach (TraceFileItem traceItem in tree)
             {
-                if (traceItem.Selected)
+                if (!traceItem.ReplayCompleted)
                 {
-                    if (!traceItem.ReplayCompleted)
-                    {
-                        bIsCompleted = false;
-                        break;
-                    }
+                    bIsCompleted = false;
+                    break;
                 }
             }
             if (bIsCompleted)
@@ -1141,7 +1149,7 @@ namespace Mouse
                     prevTime = chunkItem.Tim;
                     continue;
                 }
-                chunkItem.WaitTime = Convert.ToInt32((chunkItem.Tim - prevTime) / 1000 - chunkItem.ElapsedTime);
+                chunkItem.WaitTime = Math.Max(0, Convert.ToInt32((chunkItem.Tim - prevTime) / 1000 - chunkItem.ElapsedTime));
                 prevTime = chunkItem.Tim;
             }
         }
