@@ -284,6 +284,7 @@ using System;
               IsParseStatement = IsParseStatement,
               LID = LID,
               SQL = SQL,
+              Binds = Binds == null ? null : Binds.ConvertAll(bind => (TraceBind)bind.Clone()),
               Tim = Tim,
               UID = UID,
               ElapsedTime = ElapsedTime,
