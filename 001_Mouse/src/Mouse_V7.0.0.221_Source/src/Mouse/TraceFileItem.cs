@@ -252,8 +252,8 @@ namespace Mouse
                 ProcessAffinity = Regex.Match(value, @"(?<=Process Affinity\s*:).+", RegexOptions.IgnoreCase).Value.Trim('\r', ' ');
                 Memory = Regex.Match(value, @"(?<=Memory \(Avail/Total\)\s*:).+", RegexOptions.IgnoreCase).Value.Trim('\r', ' ');
                 InstanceName = Regex.Match(value, @"(?<=Instance name\s*:).+", RegexOptions.IgnoreCase).Value.Trim('\r', ' ');
-                ThreadMounted = Convert.ToInt32(Regex.Match(value, @"(?<=Redo thread mounted by this instance\s*:\s+)\d+", RegexOptions.IgnoreCase).Value.Trim('\r', ' '));
-                ProcessNumber = Convert.ToInt32(Regex.Match(value, @"(?<=Oracle process number\s*:).+", RegexOptions.IgnoreCase).Value.Trim('\r', ' '));
+                Int32.TryParse(Regex.Match(value, @"(?<=Redo thread mounted by this instance\s*:\s+)\d+", RegexOptions.IgnoreCase).Value, out mThreadMounted);
+                Int32.TryParse(Regex.Match(value, @"(?<=Oracle process number\s*:\s*)\d+", RegexOptions.IgnoreCase).Value, out mProcessNumber);
                 ThreadId = Regex.Match(value, @"(?<=Windows thread id\s*:).+?(?=\s*,)", RegexOptions.IgnoreCase).Value.Trim('\r', ' ');
                 Image = Regex.Match(value, @"(?<=image\s*:).+", RegexOptions.IgnoreCase).Value.Trim('\r', ' ');
                 ImagePart = Regex.Match(Image, @"(?<=\(\s*).+?(?=\))", RegexOptions.IgnoreCase).Value.Trim('\r', ' ');
