@@ -141,10 +141,10 @@ namespace Devart.Data.Oracle
         public OracleParameter Add(string name, object value) { return Add(new OracleParameter(name, value)); }
         public OracleParameter AddWithValue(string name, object value) { return Add(new OracleParameter(name, value)); }
 
-        // A value that is not a parameter becomes a positional, unnamed parameter (the replay adds bind values this way).
+        // As in dotConnect, only an OracleParameter is taken; any other value throws InvalidCastException.
         public override int Add(object value)
         {
-            mList.Add(value as OracleParameter ?? new OracleParameter("", value));
+            mList.Add((OracleParameter)value);
             return mList.Count - 1;
         }
 
