@@ -272,5 +272,46 @@ namespace Mouse.Tests
             bundle.Hide();
             Assert.Contains("lost the plot", File.ReadAllText(PLHelper.LogFileName, System.Text.Encoding.Unicode));
         }
+
+        [Fact]
+        public void RecaptureHandsTheWizardACopyOfTheProjectsOptions()
+        {
+            ProjectInfo project = SaveProject("CAPK", Stopped("CAPK"));
+            project.Capture_Options.StopCapAfter = "01:15:00";
+            project.Capture_Options.EncryptPwd = Config.DesEncrypt("perfstat");
+            project.Capture_Options.CreateSubDirectory = false;
+            project.Capture_Options.DefaultDiagnosticDest = mShare;
+            project.Capture_Options.AutoIncludedSchemas.Add(new AutoSchemas("HR"));
+            using (FileStream stream = File.Create(Path.Combine(mShare, "CAPK.mse")))
+                new XmlSerializer(typeof(ProjectInfo)).Serialize(stream, project);
+
+            CaptureOptions shown = null;
+            StandIn.WithWindows(() => mMouse.ExecuteRecapture(mShare, "CAPK"), form =>
+            {
+                if (form is FormOpenProject)
+                    form.DialogResult = DialogResult.OK;
+                else if (form.Text == "Confirmation")
+                {
+                    foreach (Control button in form.Controls)
+                        if (button.Text.Replace("&", "") == "Yes")
+                            ((Button)button).PerformClick();
+                }
+                else if (form is FormCaptureWizard && shown == null)
+                {
+                    shown = ((FormCaptureWizard)form).Capture_Options;
+                    // the wizard clears its auto-included lists when the chosen schemas change; then Cancel
+                    shown.AutoIncludedSchemas.Clear();
+                    form.BeginInvoke(new MethodInvoker(((DevExpress.XtraWizard.WizardControl)form.Controls[0]).PerformCancel));
+                }
+                return false;
+            });
+            Assert.Equal("01:15:00", shown.StopCapAfter);
+            Assert.Equal(Config.DesEncrypt("perfstat"), shown.EncryptPwd);
+            Assert.False(shown.CreateSubDirectory);
+            Assert.Equal(mShare, shown.DefaultDiagnosticDest);
+            object main = typeof(MouseCOM).GetField("mMain", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(mMouse);
+            ProjectInfo kept = (ProjectInfo)typeof(FormMain).GetField("m_GlobalInfo", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
+            Assert.Equal("HR", Assert.Single(kept.Capture_Options.AutoIncludedSchemas).Schemas);
+        }
     }
 }

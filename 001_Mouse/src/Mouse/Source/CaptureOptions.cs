@@ -365,9 +365,13 @@ namespace Mouse {
             result.mExportPerform = this.mExportPerform;
             result.mExportSelectedSchemas = this.mExportSelectedSchemas;
             result.mExportSchemasWithDependens = this.mExportSchemasWithDependens;
-            result.mAutoIncludedSchemas = this.mAutoIncludedSchemas;
-            result.mAutoIncludedRoles = this.mAutoIncludedRoles;
+            result.mAutoIncludedSchemas = this.mAutoIncludedSchemas.ConvertAll(s => new AutoSchemas(s));
+            result.mAutoIncludedRoles = this.mAutoIncludedRoles.ConvertAll(r => new AutoRoles(r));
             result.mDefaultSharedDir = this.mDefaultSharedDir;
+            result.mStopCapAfter = this.mStopCapAfter;
+            result.mEncryptPwd = this.mEncryptPwd;
+            result.mCreateSubDirectory = this.mCreateSubDirectory;
+            result.mDiagnosticDest = this.mDiagnosticDest;
             foreach (Schema sch in this.ExportedSchemas) {
                 result.m_ExportedSchemas.Add((Schema)sch.Clone());
             }
