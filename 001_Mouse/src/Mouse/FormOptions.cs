@@ -42,6 +42,7 @@ namespace Mouse
 					PLHelper.HandleException(this, exc, ExceptionInd.MessageAndLog);
 				}
 			}
+			dlg.Dispose();
 		}
 
 		private static ImageComboBoxItem[] SkinComboItems(string[] list)
@@ -132,6 +133,7 @@ namespace Mouse
 			{
 				vgOptions.EditingValue = dlg.FileName;
 			}
+			dlg.Dispose();
 		}
 
 		#region Properties

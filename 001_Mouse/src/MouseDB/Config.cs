@@ -272,8 +272,9 @@ namespace Mouse
                         }
                     }
                 }
-                catch (Exception)
+                catch (Exception exp)
                 {
+                    PLHelper.HandleException(this, exp, ExceptionInd.Log);
                 }
             }
             else
