@@ -14,6 +14,7 @@ namespace Mouse
     {
         public static String prefix = "BMFOracleCaptureErrors";
         private static readonly object Logging = new object();
+        private static readonly object Showing = new object();
         private static String mLogFileName;
         private static FormSupportBundle fsb = new FormSupportBundle();
 
@@ -76,6 +77,7 @@ namespace Mouse
                 sw = new StreamWriter(fsOut, Encoding.Unicode);
                 if (maxBytes == 0)
                 {
+                    sw.Close(); File.Delete(logNew);
                     if(File.Exists(logFile)) File.Create(logFile).Close();
                     return;
                 }
@@ -84,6 +86,7 @@ namespace Mouse
                 if (fsSource.Length <= maxBytes)
                 {
                     fsSource.Close();
+                    sw.Close(); File.Delete(logNew);
                     return;
                 }
 
@@ -163,7 +166,7 @@ namespace Mouse
         {
             try
             {
-                lock (Logging)
+                lock (Showing)
                 {
                     switch (styleInd)
                     {

@@ -93,6 +93,8 @@ namespace Mouse
             finally
             {
                 PInvoke.LocalFree(dataOut.pbData);
+                Marshal.FreeHGlobal(dataIn.pbData);
+                Marshal.FreeHGlobal(optionalEntropy.pbData);
             }
 
             return result;
@@ -172,6 +174,8 @@ namespace Mouse
             finally
             {
                 PInvoke.LocalFree(dataOut.pbData);
+                Marshal.FreeHGlobal(dataIn.pbData);
+                Marshal.FreeHGlobal(optionalEntropy.pbData);
             }
             return result;
         }
