@@ -505,8 +505,15 @@ namespace Mouse
         {
             if (!string.IsNullOrEmpty(this.m_GlobalInfo.CaptureServerInfo.Connection.ConnInfo.Login))
             {
-                this.m_GlobalInfo.CaptureServerInfo.Connection.DropJob();
-                this.m_GlobalInfo.CaptureServerInfo.Connection.StopCaptureImmediate(this.m_GlobalInfo.Capture_Options.UseFGA);
+                try
+                {
+                    this.m_GlobalInfo.CaptureServerInfo.Connection.DropJob();
+                    this.m_GlobalInfo.CaptureServerInfo.Connection.StopCaptureImmediate(this.m_GlobalInfo.Capture_Options.UseFGA);
+                }
+                catch (Exception exception)
+                {
+                    PLHelper.HandleException(this, exception, ExceptionInd.MessageAndLog);
+                }
             }
         }
 
@@ -744,6 +751,7 @@ namespace Mouse
             this.m_GlobalInfo.Reset();
             this.m_Cache.DoClearCache();
             this.m_GlobalInfo.LastPassedProjectInfo.Clear();
+            this.mStop = false;
         }
 
         private void RefreshActivity()
@@ -1585,6 +1593,7 @@ namespace Mouse
                     }
                     this.mInitializeExport = this.m_GlobalInfo.Capture_Options.ExportPerform;
                     this.mCaptureWizardPassed = true;
+                    this.mStop = false;
                     this.m_Config.EnableAutoRefresh = true;
                     this.expInfo.Exporting = false;
                     this.SaveCurrentProjectInDB();

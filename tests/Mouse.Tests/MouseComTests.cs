@@ -104,6 +104,101 @@ namespace Mouse.Tests
             Assert.Contains("<STATUS>STARTED</STATUS>", new MouseCOM().GetCaptureStatus(mShare, "CAPV"));
         }
 
+        private static T Field<T>(Form form, string name)
+        {
+            return (T)typeof(FormMain).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        // Answers the window's "Stop capture" question with Yes.
+        private static void AnswerYes(Form form)
+        {
+            foreach (Control button in form.Controls)
+                if (button.Text.Replace("&", "") == "Yes")
+                    ((Button)button).PerformClick();
+        }
+
+        [Fact]
+        public void AfterAStoppedCaptureTheNextOneCanBeStopped()
+        {
+            MouseConnection system = StandIn.Connect(mService, "SYSTEM", "system");
+            StandIn.SubmitCapture(system, "CAPS");
+            system.StartCapture();
+            SaveProject("CAPS", Stopped("CAPS"));
+            bool clicked = false;
+            StandIn.WithWindows(() => mMouse.ViewStatus(mShare, "CAPS"), form =>
+            {
+                if (form.Text == "Stop capture")
+                    AnswerYes(form);
+                if (!(form is FormMain))
+                    return false;
+                StatusInd state = Field<StatusInfo>(form, "pnlstatusInfo").MouseState;
+                if (!clicked && state == StatusInd.Capturing)
+                {
+                    form.BeginInvoke(new MethodInvoker(Field<SimpleButton>(form, "btnStopCapture").PerformClick));
+                    clicked = true;
+                }
+                return clicked && state != StatusInd.Capturing && state != StatusInd.Stopping;
+            });
+
+            StandIn.SubmitCapture(system, "CAPT");
+            system.StartCapture();
+            SaveProject("CAPT", Stopped("CAPT"));
+            StatusInd? shown = null;
+            bool stopEnabled = false;
+            StandIn.WithWindows(() => mMouse.ViewStatus(mShare, "CAPT"), form =>
+            {
+                if (!(form is FormMain))
+                    return true;
+                StatusInd state = Field<StatusInfo>(form, "pnlstatusInfo").MouseState;
+                if (shown == null && (state == StatusInd.Capturing || state == StatusInd.Stopping))
+                {
+                    shown = state;
+                    stopEnabled = Field<SimpleButton>(form, "btnStopCapture").Enabled;
+                }
+                return shown != null;
+            });
+            Assert.True(clicked);
+            Assert.Equal(StatusInd.Capturing, shown);
+            Assert.True(stopEnabled);
+        }
+
+        [Fact]
+        public void AStopTheServerRefusesIsReportedAndTheWindowStays()
+        {
+            MouseConnection system = StandIn.Connect(mService, "SYSTEM", "system");
+            StandIn.SubmitCapture(system, "CAPF");
+            system.StartCapture();
+            SaveProject("CAPF", Stopped("CAPF"));
+            bool clicked = false, unhandled = false;
+            UnhandledExceptionEventHandler onUnhandled = (sender, e) => unhandled = true;
+            AppDomain.CurrentDomain.UnhandledException += onUnhandled;
+            StandIn.WithWindows(() => mMouse.ViewStatus(mShare, "CAPF"), form =>
+            {
+                if (form.Text == "Stop capture")
+                    AnswerYes(form);
+                if (!(form is FormMain))
+                    return form.Text == "Capture is in progress";
+                if (!clicked && Field<StatusInfo>(form, "pnlstatusInfo").MouseState == StatusInd.Capturing)
+                {
+                    // the window's session is lost and the server no longer takes its login
+                    string sql = "ALTER USER SYSTEM IDENTIFIED BY changed";
+                    system.ExecuteNonQuery(ref sql);
+                    Field<ProjectInfo>(form, "m_GlobalInfo").CaptureServerInfo.Connection.Disconnect();
+                    form.BeginInvoke(new MethodInvoker(Field<SimpleButton>(form, "btnStopCapture").PerformClick));
+                    clicked = true;
+                }
+                return clicked && File.Exists(PLHelper.LogFileName) && File.ReadAllText(PLHelper.LogFileName, System.Text.Encoding.Unicode).Contains("DropJob");
+            });
+            AppDomain.CurrentDomain.UnhandledException -= onUnhandled;
+            // an exception no one handles ends the program
+            Assert.False(unhandled);
+            FormSupportBundle bundle = null;
+            foreach (Form form in Application.OpenForms)
+                bundle = form as FormSupportBundle ?? bundle;
+            Assert.True(bundle != null && bundle.Visible);
+            bundle.Hide();
+        }
+
         [Fact]
         public void RecaptureOpensTheProjectThenTheWizardOnIt()
         {
