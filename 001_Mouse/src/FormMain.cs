@@ -206,6 +206,10 @@ namespace Mouse
                     writer.Close();
                     stream.Close();
                 }
+                else
+                {
+                    return false;
+                }
                 string batchPath = System.IO.Path.Combine(appDataPath, "capture_performance_snapshot.bat");
                 ConnectParams connectParams = this.m_GlobalInfo.CaptureServerInfo.Connection.ConnInfo;
                 string homePath = string.Empty;
@@ -229,11 +233,11 @@ namespace Mouse
                 writer.WriteLine("subst b: \"{0}\"", path);
                 if (connectParams.UseTNS)
                 {
-                    writer.WriteLine(string.Format("\"{0}\\sqlplus\" -L perfstat/{1}@{2} @\"{3}\"", new object[] { targetPath, this.m_GlobalInfo.Capture_Options.PerfstatPassword, connectParams.Database, sqlScriptPath }));
+                    writer.WriteLine(string.Format("\"{0}\\sqlplus\" -L perfstat@{1} @\"{2}\"", new object[] { targetPath, connectParams.Database, sqlScriptPath }));
                 }
                 else
                 {
-                    writer.WriteLine(string.Format("\"{0}\\sqlplus\" -L perfstat/{1}@\"{2}\" @\"{3}\"", new object[] { targetPath, this.m_GlobalInfo.Capture_Options.PerfstatPassword, connectParams.GetDirectDatabase(), sqlScriptPath }));
+                    writer.WriteLine(string.Format("\"{0}\\sqlplus\" -L perfstat@\"{1}\" @\"{2}\"", new object[] { targetPath, connectParams.GetDirectDatabase(), sqlScriptPath }));
                 }
                 writer.WriteLine("subst b: /d");
                 writer.WriteLine("exit");
@@ -250,6 +254,17 @@ namespace Mouse
             {
                 PLHelper.HandleException(this, exception2, ExceptionInd.Log);
                 return false;
+            }
+            finally
+            {
+                if (writer != null)
+                {
+                    writer.Close();
+                }
+                if (stream != null)
+                {
+                    stream.Close();
+                }
             }
         }
 
@@ -268,7 +283,9 @@ namespace Mouse
                 string fileName = System.IO.Path.Combine(appDataPath, "capture_performance_snapshot.bat");
                 if (this.CreateStatspackScript(patterns, appDataPath))
                 {
-                    Process.Start(new ProcessStartInfo { FileName = fileName, UseShellExecute = true, WindowStyle = ProcessWindowStyle.Hidden, CreateNoWindow = true });
+                    Process process = Process.Start(new ProcessStartInfo { FileName = fileName, UseShellExecute = false, RedirectStandardInput = true, WindowStyle = ProcessWindowStyle.Hidden, CreateNoWindow = true });
+                    process.StandardInput.WriteLine(this.m_GlobalInfo.Capture_Options.PerfstatPassword);
+                    process.StandardInput.Close();
                     return true;
                 }
                 return false;
