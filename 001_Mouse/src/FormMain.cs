@@ -463,8 +463,9 @@ namespace Mouse
                     this.InitOnClose();
                 }
             }
-            catch (Exception)
+            catch (Exception exception)
             {
+                PLHelper.HandleException(this, exception, ExceptionInd.MessageAndLog);
             }
         }
 
@@ -1087,7 +1088,7 @@ namespace Mouse
                                     this.pnlstatusInfo.RemainingTime = string.Format("{0}hr, {1}min,{2}sec.", remaining.Hours, remaining.Minutes, remaining.Seconds);
                                     this.progRemainTime.Position = FormMain.remainTime - ((((remaining.Hours * 3600) + (remaining.Minutes * 60)) + remaining.Seconds));
                                 }
-                                if (remaining.Minutes < -1)
+                                if ((int)remaining.TotalMinutes < -1)
                                 {
                                     this.StopCurrentActivity();
                                 }
@@ -2218,7 +2219,7 @@ namespace Mouse
                     try
                     {
                         ProjectInfo projectInfo = this.GetProjectInfo(file);
-                        string traceNamePatters = projectInfo.Capture_Options.TraceNamePatters;
+                        string traceNamePatters = (projectInfo != null) ? projectInfo.Capture_Options.TraceNamePatters : null;
                         if ((projectInfo != null) && !string.IsNullOrEmpty(traceNamePatters))
                         {
                             writer.WriteRaw(this.GetCurrentCaptureStatus(Shared_Directory, traceNamePatters));
