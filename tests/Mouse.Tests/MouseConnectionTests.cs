@@ -111,6 +111,25 @@ namespace Mouse.Tests
             Assert.Throws<SerializationException>(() => ReplayOptions.OpenFile(file));
         }
 
+        [Fact]
+        public void LoginDialogChecksPrivilegesOnTheServerItConnectedTo()
+        {
+            MouseConnection scott = GrantedScott();
+            bool ok = false, clicked = false;
+            StandIn.WithWindows(() => ok = FormConnect.Exec(null, scott, true), form =>
+            {
+                if (clicked)
+                    return form.Controls.Find("wiPriveleges", true)[0].Visible;
+                // Ok, then the service field, which stays editable while the page connects, changes
+                clicked = true;
+                ((System.Windows.Forms.Button)form.AcceptButton).PerformClick();
+                form.Controls.Find("teSeriveNameOrSID", true)[0].Text = "OTHER";
+                return false;
+            });
+            Assert.True(ok);
+            Assert.Equal(mService, scott.ConnInfo.ServiceName);
+        }
+
         private static string Status(MouseConnection connection)
         {
             Hashtable status = connection.GetProjectStatus();

@@ -76,10 +76,10 @@ namespace Mouse
 			try
 			{
 				//if the login information is correct, then check if satisfy the preveleges
-				MConnection.Connect();
+				m_Connection.Connect();
 				if (CheckPrivileges)
 				{
-					if(	MConnection.PrivelegesPassed(false))
+					if(	m_Connection.PrivelegesPassed(false))
 						return true;
 					else
 					{
@@ -104,7 +104,7 @@ namespace Mouse
 			catch(Exception ex)
 			{
                 PLHelper.HandleException(this, ex, ExceptionInd.Log);
-                DevExpress.XtraEditors.XtraMessageBox.Show(ex.Message, "Connect Fails");
+                Invoke(new ThreadStart(() => DevExpress.XtraEditors.XtraMessageBox.Show(this, ex.Message, "Connect Fails")));
 				return false;
 			}
 		}
@@ -148,8 +148,8 @@ namespace Mouse
 		{
 			set
 			{
-				cbHome.Enabled = ! value;
-				cbDB.Enabled = ! value;
+				cbHome.Enabled = ! value && ! mDisableDatabase;
+				cbDB.Enabled = ! value && ! mDisableDatabase;
 				cbConnectAs.Enabled = ! value;
 				teUser.Enabled = ! value;
 				tePassword.Enabled = ! value;
@@ -182,6 +182,9 @@ namespace Mouse
         {
             wiPriveleges.Visible = false;
             Connecting = true;
+            // the parameters are read from the controls here, on the UI thread; VerifyConnect runs on m_ConnectionThread
+            if (m_Connection != null)
+                m_Connection.ConnInfo = ConnParam;
             m_ConnectionThread = new Thread(TryConnectVerification);
             m_ConnectionThread.IsBackground = true;
             m_ConnectionThread.Name = "TryingToConnect";
@@ -252,9 +255,10 @@ namespace Mouse
                 {
                     dtoConnParams.UseTNS = false;
                     dtoConnParams.HostName = teHost.Text;
-                    if (!String.IsNullOrEmpty(tePort.Text))
+                    int port;
+                    if (int.TryParse(tePort.Text, out port))
                     {
-                        dtoConnParams.Port = int.Parse(tePort.Text);
+                        dtoConnParams.Port = port;
                     }
                     if (ceServiceName.Checked)
                     {
