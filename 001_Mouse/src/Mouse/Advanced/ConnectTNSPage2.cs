@@ -559,10 +559,10 @@ namespace Mouse {
 
 		private bool VerifyConnect () {
 			try {
-				MConnection.Connect ();
+				m_Connection.Connect ();
 
 				if (this.mCheckPrivileges) {
-					MouseStateInd state = MConnection.GetMouseState (false);
+					MouseStateInd state = m_Connection.GetMouseState (false);
 					switch (state) {
                         case MouseStateInd.Connected:
 							return true;
@@ -596,7 +596,7 @@ namespace Mouse {
 			}
 			catch(Exception e) {
 				PLHelper.HandleException (this, e, ExceptionInd.Log);
-				XtraMessageBox.Show (e.Message, "Connect Fails", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+				this.Invoke (new ThreadStart(() => XtraMessageBox.Show (this, e.Message, "Connect Fails", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error)));
 
 				return false;
 			}
@@ -747,7 +747,7 @@ namespace Mouse {
 					{
 						if(string.IsNullOrEmpty(captureNames))
 							conf.RecentFiveCaptureNames = captureName;
-						else if(!captureNames.Contains(captureName))
+						else if(Array.IndexOf(captureNames.Split(','), captureName) < 0)
 						{
 							//remove the oldest capture name with its path
 							if((System.Text.RegularExpressions.Regex.Matches(captureNames,",")).Count == 4)
@@ -777,8 +777,9 @@ namespace Mouse {
 					{
 						conf.ConnectPara.UseTNS = false;
 						conf.ConnectPara.HostName = teHost.Text;
-						if(!string.IsNullOrEmpty(tePort.Text))
-							conf.ConnectPara.Port = int.Parse(tePort.Text);
+						int port;
+						if(int.TryParse(tePort.Text, out port))
+							conf.ConnectPara.Port = port;
 						if(this.ceServiceName.Checked)
 						{
 							conf.ConnectPara.UseServiceName = true;
@@ -871,6 +872,9 @@ namespace Mouse {
 
 				ShowWarning = false;
 
+				// the parameters are read from the controls here, on the UI thread; VerifyConnect runs on m_ConnectionThread
+				if (m_Connection != null)
+					m_Connection.ConnInfo = ConnParam;
 				m_ConnectionThread = new Thread(new ThreadStart(TryConnectVerification));
 				m_ConnectionThread.IsBackground = true;
 				m_ConnectionThread.Name = "TryingToConnect";
@@ -1037,8 +1041,9 @@ namespace Mouse {
                 {
                     value.UseTNS = false;
                     value.HostName = teHost.Text;
-                    if (!string.IsNullOrEmpty(tePort.Text))
-                        value.Port = int.Parse(tePort.Text);
+                    int port;
+                    if (int.TryParse(tePort.Text, out port))
+                        value.Port = port;
                     if (ceServiceName.Checked)
                     {
                         value.UseServiceName = true;
