@@ -162,8 +162,9 @@ namespace Mouse
                 s_form.connectTNSPage2.DisableDatabase = false;
                 isOk = DialogResult.OK == s_form.ShowDialog(owner);
             }
-            catch (Exception)
-            {                
+            catch (Exception ex)
+            {
+                PLHelper.HandleException(owner, ex);
             }            
             return isOk;
         }
