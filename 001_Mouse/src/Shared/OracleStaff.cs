@@ -84,7 +84,7 @@ namespace Mouse
                     {
                         if (s.StartsWith("HOME", StringComparison.InvariantCultureIgnoreCase))
                         {
-                            RegistryKey subKey = Registry.LocalMachine.OpenSubKey("Software\\ORACLE\\" + s);
+                            using (RegistryKey subKey = Registry.LocalMachine.OpenSubKey("Software\\ORACLE\\" + s))
                             if (subKey != null)
                             {
                                 oracleHomeName = (string)subKey.GetValue("ORACLE_HOME_NAME");
@@ -96,6 +96,7 @@ namespace Mouse
                             }
                         }
                     }
+                    register.Close();
                 }
                 register = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\ORACLE\\KEY_" + oracleHome.Name);
                 if(register != null)
@@ -110,6 +111,7 @@ namespace Mouse
                 return str;
             }
             catch { return null; }
+            finally { if (register != null) register.Close(); }
         }
 
         private static string OraFilePath(ToadOracleHome oracleHome,string fileName)
