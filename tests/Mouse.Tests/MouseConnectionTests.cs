@@ -130,6 +130,24 @@ namespace Mouse.Tests
             Assert.Equal(mService, scott.ConnInfo.ServiceName);
         }
 
+        [Fact]
+        public void RegistryValueTheKeyLacksIsAWrongValueName()
+        {
+            string subKey = @"Software\MouseTests" + mService;
+            using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(subKey))
+                key.SetValue("TNS_ADMIN", "/tmp");
+            try
+            {
+                Assert.Equal("/tmp", RegistryHelper.GetValue(@"HKEY_CURRENT_USER\" + subKey, "TNS_ADMIN"));
+                ApplicationException ex = Assert.Throws<ApplicationException>(() => RegistryHelper.GetValue(@"HKEY_CURRENT_USER\" + subKey, "ORACLE_HOME_NAME"));
+                Assert.Equal("Wrong value name 'ORACLE_HOME_NAME'", ex.Message);
+            }
+            finally
+            {
+                Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(subKey);
+            }
+        }
+
         private static string Status(MouseConnection connection)
         {
             Hashtable status = connection.GetProjectStatus();

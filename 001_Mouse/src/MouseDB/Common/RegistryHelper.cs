@@ -15,8 +15,9 @@ namespace Mouse
                 throw (new ApplicationException("Wrong registry key '" + Key + "'"));
             }
 
-            if (regKey.ValueCount == 0)
+            if (regKey.GetValue(ValueName) == null)
             {
+                regKey.Close();
                 throw (new ApplicationException("Wrong value name '" + ValueName + "'"));
             }
 
@@ -57,12 +58,12 @@ namespace Mouse
 
         private static string baseKey(string Key)
         {
-            return Key.Trim().Substring(0, Key.IndexOf(@"\"));
+            return Key.Trim().Substring(0, Key.Trim().IndexOf(@"\"));
         }
 
         private static string subKey(string Key)
         {
-            string bkey = Key.Trim().Substring(0, Key.IndexOf(@"\"));
+            string bkey = Key.Trim().Substring(0, Key.Trim().IndexOf(@"\"));
             return Key.Trim().Substring(bkey.Length + 1);
         }
 
