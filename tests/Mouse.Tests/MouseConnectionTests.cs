@@ -115,11 +115,11 @@ namespace Mouse.Tests
         public void LoginDialogChecksPrivilegesOnTheServerItConnectedTo()
         {
             MouseConnection scott = GrantedScott();
-            bool ok = false, clicked = false;
+            bool ok = false, clicked = false, failed = false;
             StandIn.WithWindows(() => ok = FormConnect.Exec(null, scott, true), form =>
             {
-                if (clicked)
-                    return form.Controls.Find("wiPriveleges", true)[0].Visible;
+                if (clicked) // a message box or the privilege warning fails the check; the dialog then closes too
+                    return failed |= !(form is FormConnect) || form.Controls.Find("wiPriveleges", true)[0].Visible;
                 // Ok, then the service field, which stays editable while the page connects, changes
                 clicked = true;
                 ((System.Windows.Forms.Button)form.AcceptButton).PerformClick();
