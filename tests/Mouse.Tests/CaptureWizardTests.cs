@@ -85,7 +85,11 @@ namespace Mouse.Tests
         [Fact]
         public void SubmitWritesTheProjectAndTheCaptureStarts()
         {
+            // a session of SCOTT's, which a filter on its module (in its own case) leaves out of the trace
+            StandIn.Connect(mService, "SCOTT", "scott").Connect();
+            string module = Rows(StandIn.Connect(mService, "SYSTEM", "system"), "SELECT MODULE FROM V$SESSION WHERE USERNAME = 'SCOTT'").Trim();
             FormCaptureWizard wizard = NewWizard("SYSTEM", "system", "CAPW");
+            wizard.Capture_Options.CaptureFilter.Add(new FilterItem(new Attribute(CaptureFilerInd.Module), new Condition(ConditionInd.Equal), module));
             Assert.True(ApplyPrivileges(wizard));
             Assert.True((bool)Call(wizard, "StartCapture"));
             wizard.CopyFromGUIToCaptureOptions();
@@ -115,21 +119,6 @@ namespace Mouse.Tests
             Assert.Equal("SYSTEM", ((ProjectState)status["CAPTURE_USER"]).Param_1);
             Assert.True(status.ContainsKey("CAPTURE_START_REAL_TIME"));
             Assert.True(status.ContainsKey("CAPTURE_PLANNED_STOP_TIME"));
-        }
-
-        [Fact]
-        public void AFilterOnAModuleExcludesItsSessions()
-        {
-            StandIn.Connect(mService, "SCOTT", "scott").Connect();
-            MouseConnection server = StandIn.Connect(mService, "SYSTEM", "system");
-            string module = Rows(server, "SELECT MODULE FROM V$SESSION WHERE USERNAME = 'SCOTT'").Trim();
-            FormCaptureWizard wizard = NewWizard("SYSTEM", "system", "CAPM");
-            wizard.Capture_Options.CaptureFilter.Add(new FilterItem(new Attribute(CaptureFilerInd.Module), new Condition(ConditionInd.Equal), module));
-            Assert.True(ApplyPrivileges(wizard));
-            Assert.True((bool)Call(wizard, "StartCapture"));
-
-            for (int i = 0; i < 40 && server.GetProjectStatus()["STATUS_CAPTURE"] is ProjectState state && state.Param_1 != "STOP_JOB_CREATED"; i++)
-                Thread.Sleep(250);
             Assert.Equal("DISABLED\n", Rows(server, "SELECT SQL_TRACE FROM V$SESSION WHERE USERNAME = 'SCOTT'"));
         }
 

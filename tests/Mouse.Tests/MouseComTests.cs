@@ -202,9 +202,17 @@ namespace Mouse.Tests
         [Fact]
         public void RecaptureOpensTheProjectThenTheWizardOnIt()
         {
-            SaveProject("CAPO", Stopped("CAPO"));
+            ProjectInfo project = SaveProject("CAPO", Stopped("CAPO"));
+            project.Capture_Options.StopCapAfter = "01:15:00";
+            project.Capture_Options.EncryptPwd = Config.DesEncrypt("perfstat");
+            project.Capture_Options.CreateSubDirectory = false;
+            project.Capture_Options.DefaultDiagnosticDest = mShare;
+            project.Capture_Options.AutoIncludedSchemas.Add(new AutoSchemas("HR"));
+            using (FileStream stream = File.Create(Path.Combine(mShare, "CAPO.mse")))
+                new XmlSerializer(typeof(ProjectInfo)).Serialize(stream, project);
 
             string summary = null, login = null, clientDir = null;
+            CaptureOptions shown = null;
             string result = StandIn.Dir;
             StandIn.WithWindows(() => result = mMouse.ExecuteRecapture(mShare, "CAPO"), form =>
             {
@@ -224,6 +232,9 @@ namespace Mouse.Tests
                     // the wizard on the project, left with its Cancel button
                     login = ((FormCaptureWizard)form).Capture_ServerInfo.Connection.ConnInfo.Login;
                     clientDir = ((ButtonEdit)typeof(FormCaptureWizard).GetField("beClientDir", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Text;
+                    // the wizard works on a copy of the project's options: it clears its auto-included lists when the chosen schemas change
+                    shown = ((FormCaptureWizard)form).Capture_Options;
+                    shown.AutoIncludedSchemas.Clear();
                     form.BeginInvoke(new MethodInvoker(((DevExpress.XtraWizard.WizardControl)form.Controls[0]).PerformCancel));
                 }
                 return false;
@@ -232,6 +243,13 @@ namespace Mouse.Tests
             Assert.Equal("SYSTEM", login);
             Assert.Equal(mShare, clientDir);
             Assert.Equal("", result);
+            Assert.Equal("01:15:00", shown.StopCapAfter);
+            Assert.Equal(Config.DesEncrypt("perfstat"), shown.EncryptPwd);
+            Assert.False(shown.CreateSubDirectory);
+            Assert.Equal(mShare, shown.DefaultDiagnosticDest);
+            object main = typeof(MouseCOM).GetField("mMain", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(mMouse);
+            ProjectInfo kept = (ProjectInfo)typeof(FormMain).GetField("m_GlobalInfo", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
+            Assert.Equal("HR", Assert.Single(kept.Capture_Options.AutoIncludedSchemas).Schemas);
         }
 
         [Fact]
@@ -366,47 +384,6 @@ namespace Mouse.Tests
             Assert.True(bundle.Visible);
             bundle.Hide();
             Assert.Contains("lost the plot", File.ReadAllText(PLHelper.LogFileName, System.Text.Encoding.Unicode));
-        }
-
-        [Fact]
-        public void RecaptureHandsTheWizardACopyOfTheProjectsOptions()
-        {
-            ProjectInfo project = SaveProject("CAPK", Stopped("CAPK"));
-            project.Capture_Options.StopCapAfter = "01:15:00";
-            project.Capture_Options.EncryptPwd = Config.DesEncrypt("perfstat");
-            project.Capture_Options.CreateSubDirectory = false;
-            project.Capture_Options.DefaultDiagnosticDest = mShare;
-            project.Capture_Options.AutoIncludedSchemas.Add(new AutoSchemas("HR"));
-            using (FileStream stream = File.Create(Path.Combine(mShare, "CAPK.mse")))
-                new XmlSerializer(typeof(ProjectInfo)).Serialize(stream, project);
-
-            CaptureOptions shown = null;
-            StandIn.WithWindows(() => mMouse.ExecuteRecapture(mShare, "CAPK"), form =>
-            {
-                if (form is FormOpenProject)
-                    form.DialogResult = DialogResult.OK;
-                else if (form.Text == "Confirmation")
-                {
-                    foreach (Control button in form.Controls)
-                        if (button.Text.Replace("&", "") == "Yes")
-                            ((Button)button).PerformClick();
-                }
-                else if (form is FormCaptureWizard && shown == null)
-                {
-                    shown = ((FormCaptureWizard)form).Capture_Options;
-                    // the wizard clears its auto-included lists when the chosen schemas change; then Cancel
-                    shown.AutoIncludedSchemas.Clear();
-                    form.BeginInvoke(new MethodInvoker(((DevExpress.XtraWizard.WizardControl)form.Controls[0]).PerformCancel));
-                }
-                return false;
-            });
-            Assert.Equal("01:15:00", shown.StopCapAfter);
-            Assert.Equal(Config.DesEncrypt("perfstat"), shown.EncryptPwd);
-            Assert.False(shown.CreateSubDirectory);
-            Assert.Equal(mShare, shown.DefaultDiagnosticDest);
-            object main = typeof(MouseCOM).GetField("mMain", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(mMouse);
-            ProjectInfo kept = (ProjectInfo)typeof(FormMain).GetField("m_GlobalInfo", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
-            Assert.Equal("HR", Assert.Single(kept.Capture_Options.AutoIncludedSchemas).Schemas);
         }
     }
 }
