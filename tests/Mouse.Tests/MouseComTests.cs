@@ -51,6 +51,16 @@ namespace Mouse.Tests
             return project;
         }
 
+        // SYSTEM's capture running on this test's server, with its project file.
+        private MouseConnection RunningCapture(string name)
+        {
+            MouseConnection system = StandIn.Connect(mService, "SYSTEM", "system");
+            StandIn.SubmitCapture(system, name);
+            system.StartCapture();
+            SaveProject(name, Stopped(name));
+            return system;
+        }
+
         private static Hashtable Stopped(string name)
         {
             Hashtable status = new Hashtable();
@@ -84,10 +94,7 @@ namespace Mouse.Tests
         [Fact]
         public void ViewStatusShowsTheCaptureTheServerRuns()
         {
-            MouseConnection system = StandIn.Connect(mService, "SYSTEM", "system");
-            StandIn.SubmitCapture(system, "CAPV");
-            system.StartCapture();
-            SaveProject("CAPV", Stopped("CAPV"));
+            RunningCapture("CAPV");
 
             StatusInd shown = StatusInd.None;
             string result = null;
@@ -120,10 +127,7 @@ namespace Mouse.Tests
         [Fact]
         public void AfterAStoppedCaptureTheNextOneCanBeStopped()
         {
-            MouseConnection system = StandIn.Connect(mService, "SYSTEM", "system");
-            StandIn.SubmitCapture(system, "CAPS");
-            system.StartCapture();
-            SaveProject("CAPS", Stopped("CAPS"));
+            RunningCapture("CAPS");
             bool clicked = false;
             StandIn.WithWindows(() => mMouse.ViewStatus(mShare, "CAPS"), form =>
             {
@@ -140,9 +144,7 @@ namespace Mouse.Tests
                 return clicked && state != StatusInd.Capturing && state != StatusInd.Stopping;
             });
 
-            StandIn.SubmitCapture(system, "CAPT");
-            system.StartCapture();
-            SaveProject("CAPT", Stopped("CAPT"));
+            RunningCapture("CAPT");
             StatusInd? shown = null;
             bool stopEnabled = false;
             StandIn.WithWindows(() => mMouse.ViewStatus(mShare, "CAPT"), form =>
@@ -165,10 +167,7 @@ namespace Mouse.Tests
         [Fact]
         public void AStopTheServerRefusesIsReportedAndTheWindowStays()
         {
-            MouseConnection system = StandIn.Connect(mService, "SYSTEM", "system");
-            StandIn.SubmitCapture(system, "CAPF");
-            system.StartCapture();
-            SaveProject("CAPF", Stopped("CAPF"));
+            MouseConnection system = RunningCapture("CAPF");
             bool clicked = false, unhandled = false;
             UnhandledExceptionEventHandler onUnhandled = (sender, e) => unhandled = true;
             AppDomain.CurrentDomain.UnhandledException += onUnhandled;
