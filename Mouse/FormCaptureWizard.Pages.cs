@@ -445,8 +445,8 @@ namespace Mouse
             // AWR and ADDM are there since Oracle 10g
             try
             {
-                CNSVersion version = new CNSVersion(PLExt.GetVersion(mCaptureServerInfo.Connection.GetCurrentOracleVersion()));
-                bool hasAWR = !(version < new CNSVersion(10, 0));
+                OracleVersion version = new OracleVersion(PLExt.GetVersion(mCaptureServerInfo.Connection.GetCurrentOracleVersion()));
+                bool hasAWR = !(version < new OracleVersion(10, 0));
                 ceAWR.Enabled = peAWR.Enabled = hasAWR;
                 ceADDM.Enabled = peADDM.Enabled = hasAWR;
                 if (!hasAWR && (ceAWR.Checked || ceADDM.Checked))

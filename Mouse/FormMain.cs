@@ -120,9 +120,9 @@ namespace Mouse
         {
             try
             {
-                CNSVersion currentOracleVersion = new CNSVersion(this.m_GlobalInfo.CaptureServerInfo.Connection.GetCurrentOracleVersion());
+                OracleVersion currentOracleVersion = new OracleVersion(this.m_GlobalInfo.CaptureServerInfo.Connection.GetCurrentOracleVersion());
                 string cmdText = string.Empty;
-                if (currentOracleVersion >= new CNSVersion(10, 0, 0))
+                if (currentOracleVersion >= new OracleVersion(10, 0, 0))
                 {
                     cmdText = "SELECT param_2 FROM quest_bmf_capture_project  where param_name = 'STATSPACK_REPORT_START_ID'";
                 }
@@ -143,9 +143,9 @@ namespace Mouse
         {
             try
             {
-                CNSVersion currentOracleVersion = new CNSVersion(this.m_GlobalInfo.CaptureServerInfo.Connection.GetCurrentOracleVersion());
+                OracleVersion currentOracleVersion = new OracleVersion(this.m_GlobalInfo.CaptureServerInfo.Connection.GetCurrentOracleVersion());
                 string cmdText = string.Empty;
-                if (currentOracleVersion >= new CNSVersion(10, 0, 0))
+                if (currentOracleVersion >= new OracleVersion(10, 0, 0))
                 {
                     cmdText = "SELECT param_2 FROM quest_bmf_capture_project  where param_name = 'STATSPACK_REPORT_STOP_ID'";
                 }
@@ -174,12 +174,12 @@ namespace Mouse
                 int length = startupPath.LastIndexOf(@"\");
                 string path = Application.StartupPath.Substring(0, length) + "\\SQL Scripts\\Oracle";
                 string sqlScriptPath = string.Empty;
-                CNSVersion version2 = new CNSVersion(this.m_GlobalInfo.CaptureServerInfo.Connection.GetCurrentOracleVersion());
-                if (version2 >= new CNSVersion(11, 0, 0))
+                OracleVersion version2 = new OracleVersion(this.m_GlobalInfo.CaptureServerInfo.Connection.GetCurrentOracleVersion());
+                if (version2 >= new OracleVersion(11, 0, 0))
                 {
                     path = System.IO.Path.Combine(path, "11");
                 }
-                else if (version2 >= new CNSVersion(10, 0, 0))
+                else if (version2 >= new OracleVersion(10, 0, 0))
                 {
                     path = System.IO.Path.Combine(path, "10");
                 }
@@ -1666,8 +1666,8 @@ namespace Mouse
                     }
                     this.m_GlobalInfo.LastPassedProjectInfo.Clear();
                     this.m_CurrentActivityStatus.TraceActivity.Clear();
-                    CNSVersion version = new CNSVersion(PLExt.GetVersion(this.m_GlobalInfo.CaptureServerInfo.Connection.GetCurrentOracleVersion()));
-                    bool isOldVersion = version < new CNSVersion(10, 2);
+                    OracleVersion version = new OracleVersion(PLExt.GetVersion(this.m_GlobalInfo.CaptureServerInfo.Connection.GetCurrentOracleVersion()));
+                    bool isOldVersion = version < new OracleVersion(10, 2);
                     if (this.m_GlobalInfo.Capture_Options.ExportPerform && (this.m_GlobalInfo.Capture_Options.ScheduleImmediatelyStart && (isOldVersion != false)))
                     {
                         this.pnlstatusInfo.MouseState = StatusInd.WaitingForExport;

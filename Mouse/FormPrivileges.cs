@@ -273,7 +273,7 @@ namespace Mouse
                 }
 
                 AddMouseDefaults(roles);
-                CNSVersion ver = new CNSVersion(PLExt.GetVersion(Connection.GetCurrentOracleVersion()));
+                OracleVersion ver = new OracleVersion(PLExt.GetVersion(Connection.GetCurrentOracleVersion()));
                 StringBuilder queryBuilder = new StringBuilder();
                 queryBuilder.Append("DECLARE v_ver NUMBER;\r\n");
                 queryBuilder.Append("        v_container NUMBER;\r\n");

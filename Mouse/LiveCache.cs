@@ -154,8 +154,8 @@ namespace Mouse
 
                     if (mConnection.IsConnectionCanBeOppend())
                     {
-                        CNSVersion oracleVersion = new CNSVersion(PLExt.GetVersion(mConnection.GetCurrentOracleVersion()));
-                        bool isOldVersion = oracleVersion < new CNSVersion(10, 2);
+                        OracleVersion oracleVersion = new OracleVersion(PLExt.GetVersion(mConnection.GetCurrentOracleVersion()));
+                        bool isOldVersion = oracleVersion < new OracleVersion(10, 2);
                         IDataReader rdr = null;
 
                         try

@@ -97,7 +97,7 @@ namespace Mouse
         {
             get
             {
-                string sql = OracleVersion < new CNSVersion(10, 0) ? "SELECT NAME FROM V$DATABASE" : "SELECT DB_UNIQUE_NAME FROM V$DATABASE";
+                string sql = OracleVersion < new OracleVersion(10, 0) ? "SELECT NAME FROM V$DATABASE" : "SELECT DB_UNIQUE_NAME FROM V$DATABASE";
                 return Convert.ToString(ExecuteScalar(ref sql));
             }
         }
@@ -439,7 +439,7 @@ namespace Mouse
         {
             sid = serial = 0;
             string sql = "SELECT SID, SERIAL# FROM V$SESSION WHERE USERNAME = USER AND (UPPER(PROGRAM) LIKE 'EXP%'" +
-                (OracleVersion < new CNSVersion(10, 0) ? ")" : " OR SADDR IN (SELECT SADDR FROM DBA_DATAPUMP_SESSIONS))");
+                (OracleVersion < new OracleVersion(10, 0) ? ")" : " OR SADDR IN (SELECT SADDR FROM DBA_DATAPUMP_SESSIONS))");
             IDataReader reader = ExecuteReader(ref sql);
             try
             {
@@ -535,9 +535,9 @@ namespace Mouse
             return Convert.ToString(ExecuteScalar(ref sql));
         }
 
-        private CNSVersion OracleVersion
+        private OracleVersion OracleVersion
         {
-            get { return new CNSVersion(PLExt.GetVersion(GetCurrentOracleVersion())); }
+            get { return new OracleVersion(PLExt.GetVersion(GetCurrentOracleVersion())); }
         }
 
         /// <summary>
@@ -545,11 +545,11 @@ namespace Mouse
         /// </summary>
         public bool OracleVersionFailed()
         {
-            CNSVersion version = OracleVersion;
-            CNSVersion[] minimums = { new CNSVersion(9, 2, 0, 7), new CNSVersion(10, 1, 0, 4), new CNSVersion(10, 2, 0, 4), new CNSVersion(11, 1, 0, 6), new CNSVersion(11, 2, 0, 1) };
+            OracleVersion version = OracleVersion;
+            OracleVersion[] minimums = { new OracleVersion(9, 2, 0, 7), new OracleVersion(10, 1, 0, 4), new OracleVersion(10, 2, 0, 4), new OracleVersion(11, 1, 0, 6), new OracleVersion(11, 2, 0, 1) };
             if (version < minimums[0])
                 return true;
-            foreach (CNSVersion minimum in minimums)
+            foreach (OracleVersion minimum in minimums)
                 if (version.Major == minimum.Major && version.Minor == minimum.Minor)
                     return version < minimum;
             return false;
@@ -560,7 +560,7 @@ namespace Mouse
         /// </summary>
         public bool IsV9PackageInstalled()
         {
-            return OracleVersion < new CNSVersion(10, 0);
+            return OracleVersion < new OracleVersion(10, 0);
         }
 
         public bool IsJVMExists()
@@ -637,7 +637,7 @@ namespace Mouse
 
         public bool IsUnix()
         {
-            string sql = OracleVersion < new CNSVersion(10, 0) ? "SELECT BANNER FROM V$VERSION WHERE BANNER LIKE 'TNS%'" : "SELECT PLATFORM_NAME FROM V$DATABASE";
+            string sql = OracleVersion < new OracleVersion(10, 0) ? "SELECT BANNER FROM V$VERSION WHERE BANNER LIKE 'TNS%'" : "SELECT PLATFORM_NAME FROM V$DATABASE";
             return Convert.ToString(ExecuteScalar(ref sql)).IndexOf("Windows", StringComparison.OrdinalIgnoreCase) < 0;
         }
 

@@ -238,11 +238,11 @@ namespace Mouse
     }
     #endregion
 
-    #region ICNSVersion Interface
+    #region IOracleVersion Interface
     /// <summary>
     /// Defines a general version object interface.
     /// </summary>
-    public interface ICNSVersion : System.ICloneable
+    public interface IOracleVersion : System.ICloneable
     {
         string Value { get; set; }
         int Major { get; }
@@ -250,9 +250,9 @@ namespace Mouse
         int BuildNumber { get; }
         int Revision { get; }
 
-        int CompareTo(ICNSVersion version);
+        int CompareTo(IOracleVersion version);
         int CompareTo(string version);
-        ICNSVersion Clone();
+        IOracleVersion Clone();
     }
     #endregion
 

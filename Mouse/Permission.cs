@@ -28,13 +28,13 @@ namespace Mouse
                 Isv9_JVMDBMS_JAVAExists = false;
             }
 
-            ConnectionVersion = new TELDARAVersion(PLExt.GetVersion(connection.GetCurrentOracleVersion()));
+            ConnectionVersion = new OracleVersion(PLExt.GetVersion(connection.GetCurrentOracleVersion()));
 
             InitPermissions(useFGA);
             InitQueries(useFGA);
         }
 
-        private TELDARAVersion ConnectionVersion { get; set; }
+        private OracleVersion ConnectionVersion { get; set; }
 
         public string User
         {
@@ -177,7 +177,7 @@ namespace Mouse
             Queries.Add(PermissionGroup.DBA_ROLE_PRIVS, GetQuery(PermissionGroup.DBA_ROLE_PRIVS));
             Queries.Add(PermissionGroup.DBA_ROLE_PRIVS_DEFAULT, GetQuery(PermissionGroup.DBA_ROLE_PRIVS_DEFAULT));
             Queries.Add(PermissionGroup.DBA_TAB_PRIVS, GetQuery(PermissionGroup.DBA_TAB_PRIVS));
-            if (ConnectionVersion >= new TELDARAVersion(10, 0, 0))
+            if (ConnectionVersion >= new OracleVersion(10, 0, 0))
             {
                 Queries.Add(PermissionGroup.DBA_TAB_DELETE_PRIVS, GetQuery(PermissionGroup.DBA_TAB_DELETE_PRIVS));
             }
@@ -290,82 +290,82 @@ namespace Mouse
         private void InitPermissions(bool useFGA)
         {
             //v8+
-            CreateItem("SELECT ANY DICTIONARY", new TELDARAVersion(8), new TELDARAVersion(25), PermissionGroup.DBA_SYS_PRIVS);
-            CreateItem("SELECT ANY TABLE", new TELDARAVersion(8), new TELDARAVersion(25), PermissionGroup.DBA_SYS_PRIVS);
-            CreateItem("CREATE ANY DIRECTORY", new TELDARAVersion(8), new TELDARAVersion(25), PermissionGroup.DBA_SYS_PRIVS);
-            CreateItem("DROP ANY DIRECTORY", new TELDARAVersion(8), new TELDARAVersion(25), PermissionGroup.DBA_SYS_PRIVS);
-            CreateItem("CREATE PUBLIC SYNONYM", new TELDARAVersion(8), new TELDARAVersion(25), PermissionGroup.DBA_SYS_PRIVS);
-            CreateItem("DROP PUBLIC SYNONYM", new TELDARAVersion(8), new TELDARAVersion(25), PermissionGroup.DBA_SYS_PRIVS);
+            CreateItem("SELECT ANY DICTIONARY", new OracleVersion(8), new OracleVersion(25), PermissionGroup.DBA_SYS_PRIVS);
+            CreateItem("SELECT ANY TABLE", new OracleVersion(8), new OracleVersion(25), PermissionGroup.DBA_SYS_PRIVS);
+            CreateItem("CREATE ANY DIRECTORY", new OracleVersion(8), new OracleVersion(25), PermissionGroup.DBA_SYS_PRIVS);
+            CreateItem("DROP ANY DIRECTORY", new OracleVersion(8), new OracleVersion(25), PermissionGroup.DBA_SYS_PRIVS);
+            CreateItem("CREATE PUBLIC SYNONYM", new OracleVersion(8), new OracleVersion(25), PermissionGroup.DBA_SYS_PRIVS);
+            CreateItem("DROP PUBLIC SYNONYM", new OracleVersion(8), new OracleVersion(25), PermissionGroup.DBA_SYS_PRIVS);
 
             if (useFGA == true)
             {
 
-                CreateItem("DBMS_FGA", new TELDARAVersion(10), new TELDARAVersion(25), PermissionGroup.DBA_TAB_PRIVS);
+                CreateItem("DBMS_FGA", new OracleVersion(10), new OracleVersion(25), PermissionGroup.DBA_TAB_PRIVS);
 
-                CreateItem("DBMS_SHARED_POOL", new TELDARAVersion(10), new TELDARAVersion(25), PermissionGroup.DBA_TAB_PRIVS);
+                CreateItem("DBMS_SHARED_POOL", new OracleVersion(10), new OracleVersion(25), PermissionGroup.DBA_TAB_PRIVS);
 
-                CreateItem("MERGE ANY VIEW", new TELDARAVersion(10), new TELDARAVersion(25), PermissionGroup.DBA_SYS_PRIVS);
+                CreateItem("MERGE ANY VIEW", new OracleVersion(10), new OracleVersion(25), PermissionGroup.DBA_SYS_PRIVS);
 
-                CreateItem("DBMS_CRYPTO", new TELDARAVersion(10), new TELDARAVersion(25), PermissionGroup.DBA_TAB_PRIVS);
+                CreateItem("DBMS_CRYPTO", new OracleVersion(10), new OracleVersion(25), PermissionGroup.DBA_TAB_PRIVS);
             }
             else
             {
-                CreateItem("ALTER SESSION", new TELDARAVersion(8), new TELDARAVersion(25), PermissionGroup.DBA_SYS_PRIVS);
-                CreateItem("ALTER SYSTEM", new TELDARAVersion(8), new TELDARAVersion(25), PermissionGroup.DBA_SYS_PRIVS);
-                CreateItem("DROP ANY TRIGGER", new TELDARAVersion(8), new TELDARAVersion(25), PermissionGroup.DBA_SYS_PRIVS);
-                CreateItem("CREATE TRIGGER", new TELDARAVersion(8), new TELDARAVersion(25), PermissionGroup.DBA_SYS_PRIVS);
-                CreateItem("ADMINISTER DATABASE TRIGGER", new TELDARAVersion(8), new TELDARAVersion(25), PermissionGroup.DBA_SYS_PRIVS);
-                CreateItem("DBMS_SYSTEM", new TELDARAVersion(8), new TELDARAVersion(25), PermissionGroup.DBA_TAB_PRIVS);
+                CreateItem("ALTER SESSION", new OracleVersion(8), new OracleVersion(25), PermissionGroup.DBA_SYS_PRIVS);
+                CreateItem("ALTER SYSTEM", new OracleVersion(8), new OracleVersion(25), PermissionGroup.DBA_SYS_PRIVS);
+                CreateItem("DROP ANY TRIGGER", new OracleVersion(8), new OracleVersion(25), PermissionGroup.DBA_SYS_PRIVS);
+                CreateItem("CREATE TRIGGER", new OracleVersion(8), new OracleVersion(25), PermissionGroup.DBA_SYS_PRIVS);
+                CreateItem("ADMINISTER DATABASE TRIGGER", new OracleVersion(8), new OracleVersion(25), PermissionGroup.DBA_SYS_PRIVS);
+                CreateItem("DBMS_SYSTEM", new OracleVersion(8), new OracleVersion(25), PermissionGroup.DBA_TAB_PRIVS);
             }
 
-            CreateItem("FGA_LOG$", new TELDARAVersion(10), new TELDARAVersion(25), PermissionGroup.DBA_TAB_DELETE_PRIVS);
+            CreateItem("FGA_LOG$", new OracleVersion(10), new OracleVersion(25), PermissionGroup.DBA_TAB_DELETE_PRIVS);
 
-            CreateItem("EXECUTE ANY PROCEDURE", new TELDARAVersion(8), new TELDARAVersion(25), PermissionGroup.DBA_SYS_PRIVS);
-            CreateItem("CREATE ANY JOB", new TELDARAVersion(10, 2), new TELDARAVersion(25), PermissionGroup.DBA_SYS_PRIVS);
-            CreateItem("EXPORT FULL DATABASE", new TELDARAVersion(10, 2), new TELDARAVersion(25), PermissionGroup.DBA_SYS_PRIVS);
-            CreateItem("IMPORT FULL DATABASE", new TELDARAVersion(10, 2), new TELDARAVersion(25), PermissionGroup.DBA_SYS_PRIVS);
-            CreateItem("CREATE EXTERNAL JOB", new TELDARAVersion(10, 2), new TELDARAVersion(25), PermissionGroup.DBA_SYS_PRIVS);
-            CreateItem("CREATE ANY TABLE", new TELDARAVersion(8), new TELDARAVersion(25), PermissionGroup.DBA_SYS_PRIVS);
+            CreateItem("EXECUTE ANY PROCEDURE", new OracleVersion(8), new OracleVersion(25), PermissionGroup.DBA_SYS_PRIVS);
+            CreateItem("CREATE ANY JOB", new OracleVersion(10, 2), new OracleVersion(25), PermissionGroup.DBA_SYS_PRIVS);
+            CreateItem("EXPORT FULL DATABASE", new OracleVersion(10, 2), new OracleVersion(25), PermissionGroup.DBA_SYS_PRIVS);
+            CreateItem("IMPORT FULL DATABASE", new OracleVersion(10, 2), new OracleVersion(25), PermissionGroup.DBA_SYS_PRIVS);
+            CreateItem("CREATE EXTERNAL JOB", new OracleVersion(10, 2), new OracleVersion(25), PermissionGroup.DBA_SYS_PRIVS);
+            CreateItem("CREATE ANY TABLE", new OracleVersion(8), new OracleVersion(25), PermissionGroup.DBA_SYS_PRIVS);
 
-            CreateItem("CREATE SESSION", new TELDARAVersion(8), new TELDARAVersion(25), PermissionGroup.DBA_SYS_PRIVS | PermissionGroup.ROLE_SYS_PRIVS);
-            CreateItem("CREATE TABLE", new TELDARAVersion(8), new TELDARAVersion(25), PermissionGroup.DBA_SYS_PRIVS | PermissionGroup.ROLE_SYS_PRIVS);
-            CreateItem("CREATE PROCEDURE", new TELDARAVersion(8), new TELDARAVersion(25), PermissionGroup.DBA_SYS_PRIVS | PermissionGroup.ROLE_SYS_PRIVS);
-            CreateItem("UNLIMITED TABLESPACE", new TELDARAVersion(8), new TELDARAVersion(25), PermissionGroup.DBA_SYS_PRIVS | PermissionGroup.ROLE_SYS_PRIVS);
+            CreateItem("CREATE SESSION", new OracleVersion(8), new OracleVersion(25), PermissionGroup.DBA_SYS_PRIVS | PermissionGroup.ROLE_SYS_PRIVS);
+            CreateItem("CREATE TABLE", new OracleVersion(8), new OracleVersion(25), PermissionGroup.DBA_SYS_PRIVS | PermissionGroup.ROLE_SYS_PRIVS);
+            CreateItem("CREATE PROCEDURE", new OracleVersion(8), new OracleVersion(25), PermissionGroup.DBA_SYS_PRIVS | PermissionGroup.ROLE_SYS_PRIVS);
+            CreateItem("UNLIMITED TABLESPACE", new OracleVersion(8), new OracleVersion(25), PermissionGroup.DBA_SYS_PRIVS | PermissionGroup.ROLE_SYS_PRIVS);
 
-            CreateItem("DATAPUMP_EXP_FULL_DATABASE", new TELDARAVersion(11), new TELDARAVersion(25), PermissionGroup.DBA_ROLE_PRIVS);
+            CreateItem("DATAPUMP_EXP_FULL_DATABASE", new OracleVersion(11), new OracleVersion(25), PermissionGroup.DBA_ROLE_PRIVS);
 
-            CreateItem("EXP_FULL_DATABASE", new TELDARAVersion(8), new TELDARAVersion(25), PermissionGroup.DBA_ROLE_PRIVS);
-            CreateItem("IMP_FULL_DATABASE", new TELDARAVersion(8), new TELDARAVersion(25), PermissionGroup.DBA_ROLE_PRIVS);
+            CreateItem("EXP_FULL_DATABASE", new OracleVersion(8), new OracleVersion(25), PermissionGroup.DBA_ROLE_PRIVS);
+            CreateItem("IMP_FULL_DATABASE", new OracleVersion(8), new OracleVersion(25), PermissionGroup.DBA_ROLE_PRIVS);
 
-            if (ConnectionVersion <= new TELDARAVersion(9, 2))
+            if (ConnectionVersion <= new OracleVersion(9, 2))
             {
-                CreateItem("DBA", new TELDARAVersion(8), new TELDARAVersion(10), PermissionGroup.DBA_ROLE_PRIVS);
+                CreateItem("DBA", new OracleVersion(8), new OracleVersion(10), PermissionGroup.DBA_ROLE_PRIVS);
             }
 
-            CreateItem("DEFAULT ROLE EXP_FULL_DATABASE", new TELDARAVersion(8), new TELDARAVersion(25), PermissionGroup.DBA_ROLE_PRIVS_DEFAULT);
-            CreateItem("DEFAULT ROLE IMP_FULL_DATABASE", new TELDARAVersion(8), new TELDARAVersion(25), PermissionGroup.DBA_ROLE_PRIVS_DEFAULT);
+            CreateItem("DEFAULT ROLE EXP_FULL_DATABASE", new OracleVersion(8), new OracleVersion(25), PermissionGroup.DBA_ROLE_PRIVS_DEFAULT);
+            CreateItem("DEFAULT ROLE IMP_FULL_DATABASE", new OracleVersion(8), new OracleVersion(25), PermissionGroup.DBA_ROLE_PRIVS_DEFAULT);
 
-            if (ConnectionVersion <= new TELDARAVersion(9, 2))
+            if (ConnectionVersion <= new OracleVersion(9, 2))
             {
-                CreateItem("DEFAULT ROLE DBA", new TELDARAVersion(8), new TELDARAVersion(10), PermissionGroup.DBA_ROLE_PRIVS_DEFAULT);
+                CreateItem("DEFAULT ROLE DBA", new OracleVersion(8), new OracleVersion(10), PermissionGroup.DBA_ROLE_PRIVS_DEFAULT);
             }
 
 
-            CreateItem("DBMS_WORKLOAD_REPOSITORY", new TELDARAVersion(10, 2), new TELDARAVersion(25), PermissionGroup.DBA_TAB_PRIVS);
-            CreateItem("UTL_FILE", new TELDARAVersion(8), new TELDARAVersion(25), PermissionGroup.DBA_TAB_PRIVS);
-            CreateItem("ADVISOR", new TELDARAVersion(10, 2), new TELDARAVersion(25), PermissionGroup.DBA_SYS_PRIVS);
+            CreateItem("DBMS_WORKLOAD_REPOSITORY", new OracleVersion(10, 2), new OracleVersion(25), PermissionGroup.DBA_TAB_PRIVS);
+            CreateItem("UTL_FILE", new OracleVersion(8), new OracleVersion(25), PermissionGroup.DBA_TAB_PRIVS);
+            CreateItem("ADVISOR", new OracleVersion(10, 2), new OracleVersion(25), PermissionGroup.DBA_SYS_PRIVS);
 
             if (Isv9_JVMDBMS_JAVAExists)
             {
                 //v8+
-                CreateItem("DBMS_JAVA.GRANT_PERMISSION: <<ALL FILES>>", new TELDARAVersion(8), new TELDARAVersion(25), PermissionGroup.DBA_JAVA_POLICY);
-                CreateItem("DBMS_JAVA.GRANT_PERMISSION: writeFileDescriptor", new TELDARAVersion(8), new TELDARAVersion(25), PermissionGroup.DBA_JAVA_POLICY);
-                CreateItem("DBMS_JAVA.GRANT_PERMISSION: readFileDescriptor", new TELDARAVersion(8), new TELDARAVersion(25), PermissionGroup.DBA_JAVA_POLICY);
+                CreateItem("DBMS_JAVA.GRANT_PERMISSION: <<ALL FILES>>", new OracleVersion(8), new OracleVersion(25), PermissionGroup.DBA_JAVA_POLICY);
+                CreateItem("DBMS_JAVA.GRANT_PERMISSION: writeFileDescriptor", new OracleVersion(8), new OracleVersion(25), PermissionGroup.DBA_JAVA_POLICY);
+                CreateItem("DBMS_JAVA.GRANT_PERMISSION: readFileDescriptor", new OracleVersion(8), new OracleVersion(25), PermissionGroup.DBA_JAVA_POLICY);
             }
 
         }
 
-        private void CreateItem(string name, TELDARAVersion from, TELDARAVersion to, PermissionGroup group)
+        private void CreateItem(string name, OracleVersion from, OracleVersion to, PermissionGroup group)
         {
             Permissions.Add(name, new PermissionItem(name, from, to, group));
         }

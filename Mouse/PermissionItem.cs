@@ -8,12 +8,12 @@ namespace Mouse
     public class PermissionItem
     {
         private readonly string mName;
-        private readonly TELDARAVersion mVersionFrom;
-        private readonly TELDARAVersion mVersionTo;
+        private readonly OracleVersion mVersionFrom;
+        private readonly OracleVersion mVersionTo;
         private readonly PermissionGroup mRequestedGroup;
         private PermissionGroup mCurrentGroup = PermissionGroup.None;
 
-        public PermissionItem(string name, TELDARAVersion from, TELDARAVersion to, PermissionGroup group)
+        public PermissionItem(string name, OracleVersion from, OracleVersion to, PermissionGroup group)
         {
             mName = name;
             mVersionFrom = from;
@@ -22,8 +22,8 @@ namespace Mouse
         }
 
         public string Name { get { return mName; } }
-        public TELDARAVersion Version_From { get { return mVersionFrom; } }
-        public TELDARAVersion Version_To { get { return mVersionTo; } }
+        public OracleVersion Version_From { get { return mVersionFrom; } }
+        public OracleVersion Version_To { get { return mVersionTo; } }
         public PermissionGroup RequestedGroup { get { return mRequestedGroup; } }
 
         public PermissionGroup CurrentGroup
@@ -35,7 +35,7 @@ namespace Mouse
         /// <summary>
         /// Passed when the server's version does not need it, or when it was found in one of the requested places.
         /// </summary>
-        public bool IsPassed(TELDARAVersion version)
+        public bool IsPassed(OracleVersion version)
         {
             if (version < mVersionFrom || version > mVersionTo)
                 return true;

@@ -23,7 +23,7 @@ namespace Mouse
         /// <summary>
         /// Database version
         /// </summary>
-        private CNSVersion mDBVersion;
+        private OracleVersion mDBVersion;
         /// <summary>
         /// Keywords to be defined in the text of the report
         /// </summary>
@@ -80,7 +80,7 @@ namespace Mouse
             LoadProfile = new Dictionary<string, RepLoadProfile>();
             WaitEvent = new Dictionary<string, RepWaitEvent>();
             Snapshot = new Dictionary<string, RepWaitEvent>();
-            DbVersion = new CNSVersion();
+            DbVersion = new OracleVersion();
 
             // init
             mSeekKeywords = new List<string>();
@@ -114,9 +114,9 @@ namespace Mouse
         }
 
         /// <summary>
-        /// Gets or sets database version as <see cref="CNSVersion"/>
+        /// Gets or sets database version as <see cref="OracleVersion"/>
         /// </summary>
-        public CNSVersion DbVersion
+        public OracleVersion DbVersion
         {
             get
             {

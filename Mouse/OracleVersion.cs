@@ -9,19 +9,19 @@ namespace Mouse
     /// Versions compare on the components both of them give, so 9.2.0.8 lies within "9.2" and "25" is above every 11.x.
     /// </summary>
     [Serializable]
-    public class CNSVersion : ICNSVersion, IComparable
+    public class OracleVersion : IOracleVersion, IComparable
     {
         private int[] mParts = new int[0];
 
         #region Constructors
-        public CNSVersion() { }
-        public CNSVersion(string version) { Value = version; }
-        public CNSVersion(params int[] parts) { mParts = (int[])parts.Clone(); }
-        public CNSVersion(int major, int minor) : this(new int[] { major, minor }) { }
-        public CNSVersion(int major, int minor, int build) : this(new int[] { major, minor, build }) { }
+        public OracleVersion() { }
+        public OracleVersion(string version) { Value = version; }
+        public OracleVersion(params int[] parts) { mParts = (int[])parts.Clone(); }
+        public OracleVersion(int major, int minor) : this(new int[] { major, minor }) { }
+        public OracleVersion(int major, int minor, int build) : this(new int[] { major, minor, build }) { }
         #endregion
 
-        #region ICNSVersion Members
+        #region IOracleVersion Members
         public string Value
         {
             get { return string.Join(".", Array.ConvertAll(mParts, p => p.ToString())); }
@@ -45,9 +45,9 @@ namespace Mouse
         public int BuildNumber { get { return Part(2); } }
         public int Revision { get { return Part(3); } }
 
-        public int CompareTo(ICNSVersion version)
+        public int CompareTo(IOracleVersion version)
         {
-            CNSVersion other = version as CNSVersion ?? new CNSVersion(version.Value);
+            OracleVersion other = version as OracleVersion ?? new OracleVersion(version.Value);
             for (int i = 0; i < Math.Min(mParts.Length, other.mParts.Length); i++)
             {
                 if (mParts[i] != other.mParts[i])
@@ -58,17 +58,17 @@ namespace Mouse
 
         public int CompareTo(string version)
         {
-            return CompareTo(new CNSVersion(version));
+            return CompareTo(new OracleVersion(version));
         }
 
         public int CompareTo(object obj)
         {
-            return CompareTo((ICNSVersion)obj);
+            return CompareTo((IOracleVersion)obj);
         }
 
-        public ICNSVersion Clone()
+        public IOracleVersion Clone()
         {
-            return new CNSVersion(mParts);
+            return new OracleVersion(mParts);
         }
 
         object ICloneable.Clone()
@@ -88,10 +88,10 @@ namespace Mouse
         }
 
         #region Operators
-        public static bool operator <(CNSVersion a, CNSVersion b) { return a.CompareTo(b) < 0; }
-        public static bool operator >(CNSVersion a, CNSVersion b) { return a.CompareTo(b) > 0; }
-        public static bool operator <=(CNSVersion a, CNSVersion b) { return a.CompareTo(b) <= 0; }
-        public static bool operator >=(CNSVersion a, CNSVersion b) { return a.CompareTo(b) >= 0; }
+        public static bool operator <(OracleVersion a, OracleVersion b) { return a.CompareTo(b) < 0; }
+        public static bool operator >(OracleVersion a, OracleVersion b) { return a.CompareTo(b) > 0; }
+        public static bool operator <=(OracleVersion a, OracleVersion b) { return a.CompareTo(b) <= 0; }
+        public static bool operator >=(OracleVersion a, OracleVersion b) { return a.CompareTo(b) >= 0; }
         #endregion
     }
 }
