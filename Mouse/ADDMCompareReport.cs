@@ -433,10 +433,10 @@ namespace Mouse
 		void InitServerInfo()
 		{
 			XRTableRow tableRow = null;
-			XRTableCell cell = null;
-			XRTableCell cell1 = null;
-			XRTableCell cell2 = null;
-			bool flag = true;
+			XRTableCell nameCell = null;
+			XRTableCell sourceCell = null;
+			XRTableCell targetCell = null;
+			bool shaded = true;
 			float firstWidth = 192f;
 			float secondWidth = 268f;
 			float thirdWidth = 268f;
@@ -445,26 +445,26 @@ namespace Mouse
 			foreach (KeyValuePair<string, string> pair in this.ADDMSummaryReport.Source.ServerInfo)
 			{
 				tableRow = new XRTableRow();
-				cell = new XRTableCell();
-				cell.Text = pair.Key;
-				cell.SizeF = new SizeF(firstWidth, height);
-				tableRow.Cells.Add(cell);
-				cell1 = new XRTableCell();
-				cell1.Text = pair.Value;
-				cell1.SizeF = new SizeF(secondWidth, height);
-				cell1.TextAlignment = TextAlignment.MiddleCenter;
-				tableRow.Cells.Add(cell1);
-				cell2 = new XRTableCell();
-				cell2.Text = this.ADDMSummaryReport.Target.ServerInfo[pair.Key];
-				cell2.SizeF = new SizeF(thirdWidth, height);
-				cell2.TextAlignment = TextAlignment.MiddleCenter;
-				tableRow.Cells.Add(cell2);
-				if (flag)
+				nameCell = new XRTableCell();
+				nameCell.Text = pair.Key;
+				nameCell.SizeF = new SizeF(firstWidth, height);
+				tableRow.Cells.Add(nameCell);
+				sourceCell = new XRTableCell();
+				sourceCell.Text = pair.Value;
+				sourceCell.SizeF = new SizeF(secondWidth, height);
+				sourceCell.TextAlignment = TextAlignment.MiddleCenter;
+				tableRow.Cells.Add(sourceCell);
+				targetCell = new XRTableCell();
+				targetCell.Text = this.ADDMSummaryReport.Target.ServerInfo[pair.Key];
+				targetCell.SizeF = new SizeF(thirdWidth, height);
+				targetCell.TextAlignment = TextAlignment.MiddleCenter;
+				tableRow.Cells.Add(targetCell);
+				if (shaded)
 				{
 					//frequence color
 					tableRow.BackColor = Color.LightBlue;
 				}
-				flag = !flag;
+				shaded = !shaded;
 				this.xrTableServer.Rows.Add(tableRow);
 			}
 		}
@@ -482,7 +482,7 @@ namespace Mouse
 			XRTableCell secondCell = null;
 			XRTableCell thirdCell = null;
 			XRTableCell fourthCell = null;
-			bool flag = true;
+			bool shaded = true;
 
 			float firstWidth = 80f;
 			float secondWidth = 120f;
@@ -531,11 +531,11 @@ namespace Mouse
 				fourthCell.SizeF = new SizeF(fourthWidth, height);
 				fourthCell.TextAlignment = TextAlignment.MiddleCenter;
 				tableRow.Cells.Add(fourthCell);
-				if (flag)
+				if (shaded)
 				{
 					tableRow.BackColor = Color.LightBlue;
 				}
-				flag = !flag;
+				shaded = !shaded;
 				this.xrTableSummary.Rows.Add(tableRow);
 
 				tableRow = new XRTableRow();
@@ -557,11 +557,11 @@ namespace Mouse
 				fourthCell.SizeF = new SizeF(fourthWidth, height);
 				fourthCell.TextAlignment = TextAlignment.MiddleCenter;
 				tableRow.Cells.Add(fourthCell);
-				if (flag)
+				if (shaded)
 				{
 					tableRow.BackColor = Color.LightBlue;
 				}
-				flag = !flag;
+				shaded = !shaded;
 				this.xrTableSummary.Rows.Add(tableRow);
 			}
 		}
@@ -569,63 +569,63 @@ namespace Mouse
 		void InitFindingRecommend()
 		{
 			int index = 0;
-			XRTableRow tableRow = new XRTableRow();
-			XRTableCell cell = new XRTableCell();
-			cell.Text = " ";
-			tableRow.Cells.Add(cell);
-			this.xrTableSourceFinding.Rows.Add(tableRow);
+			XRTableRow sourceBlankRow = new XRTableRow();
+			XRTableCell sourceBlankCell = new XRTableCell();
+			sourceBlankCell.Text = " ";
+			sourceBlankRow.Cells.Add(sourceBlankCell);
+			this.xrTableSourceFinding.Rows.Add(sourceBlankRow);
 
 			foreach (KeyValuePair<string, System.Text.StringBuilder> pair in this.ADDMSummaryReport.Source.FindingInfo)
 			{
-				XRTableRow tableRow2 = new XRTableRow();
-				XRTableCell cell2 = new XRTableCell();
-				cell2.Text = "Finding " + (index + 1).ToString() + ":" + pair.Key;
-				cell2.Name = "SourceFindContent_" + index.ToString();
-				cell2.HtmlItemCreated += new HtmlEventHandler(this.xrFindContent_HtmlItemCreated);
+				XRTableRow titleRow = new XRTableRow();
+				XRTableCell titleCell = new XRTableCell();
+				titleCell.Text = "Finding " + (index + 1).ToString() + ":" + pair.Key;
+				titleCell.Name = "SourceFindContent_" + index.ToString();
+				titleCell.HtmlItemCreated += new HtmlEventHandler(this.xrFindContent_HtmlItemCreated);
 				string titleName = "SourceFindTitle_" + index.ToString();
-				this.FindTitleContent.Add(titleName, cell2.Name);
+				this.FindTitleContent.Add(titleName, titleCell.Name);
 				index++;
-				cell2.Multiline = true;
-				cell2.Font = new Font(cell2.Font, cell2.Font.Style | FontStyle.Bold);
-				tableRow2.Cells.Add(cell2);
-				this.xrTableSourceFinding.Rows.Add(tableRow2);
+				titleCell.Multiline = true;
+				titleCell.Font = new Font(titleCell.Font, titleCell.Font.Style | FontStyle.Bold);
+				titleRow.Cells.Add(titleCell);
+				this.xrTableSourceFinding.Rows.Add(titleRow);
 
-				XRTableRow tableRow3 = new XRTableRow();
-				XRTableCell cell3 = new XRTableCell();
-				cell3.Text = pair.Value.ToString();
-				cell3.Multiline = true;
-				tableRow3.Cells.Add(cell3);
-				this.xrTableSourceFinding.Rows.Add(tableRow3);
+				XRTableRow textRow = new XRTableRow();
+				XRTableCell textCell = new XRTableCell();
+				textCell.Text = pair.Value.ToString();
+				textCell.Multiline = true;
+				textRow.Cells.Add(textCell);
+				this.xrTableSourceFinding.Rows.Add(textRow);
 			}
 
 			index = 0;
-			XRTableRow tableRow4 = new XRTableRow();
-			XRTableCell cell4 = new XRTableCell();
-			cell4.Text = " ";
-			tableRow4.Cells.Add(cell4);
-			this.xrTableTargetFinding.Rows.Add(tableRow4);
+			XRTableRow targetBlankRow = new XRTableRow();
+			XRTableCell targetBlankCell = new XRTableCell();
+			targetBlankCell.Text = " ";
+			targetBlankRow.Cells.Add(targetBlankCell);
+			this.xrTableTargetFinding.Rows.Add(targetBlankRow);
 
 			foreach (KeyValuePair<string, System.Text.StringBuilder> pair in this.ADDMSummaryReport.Target.FindingInfo)
 			{
-				XRTableRow tableRow2 = new XRTableRow();
-				XRTableCell cell2 = new XRTableCell();
-				cell2.Text = "Finding " + (index + 1).ToString() + ":" + pair.Key;
-				cell2.Name = "TargetFindContent_" + index.ToString();
-				cell2.HtmlItemCreated += new HtmlEventHandler(this.xrFindContent_HtmlItemCreated);
+				XRTableRow titleRow = new XRTableRow();
+				XRTableCell titleCell = new XRTableCell();
+				titleCell.Text = "Finding " + (index + 1).ToString() + ":" + pair.Key;
+				titleCell.Name = "TargetFindContent_" + index.ToString();
+				titleCell.HtmlItemCreated += new HtmlEventHandler(this.xrFindContent_HtmlItemCreated);
 				string titleName = "TargetFindTitle_" + index.ToString();
-				this.FindTitleContent.Add(titleName, cell2.Name);
+				this.FindTitleContent.Add(titleName, titleCell.Name);
 				index++;
-				cell2.Multiline = true;
-				cell2.Font = new Font(cell2.Font, cell2.Font.Style | FontStyle.Bold);
-				tableRow2.Cells.Add(cell2);
-				this.xrTableTargetFinding.Rows.Add(tableRow2);
+				titleCell.Multiline = true;
+				titleCell.Font = new Font(titleCell.Font, titleCell.Font.Style | FontStyle.Bold);
+				titleRow.Cells.Add(titleCell);
+				this.xrTableTargetFinding.Rows.Add(titleRow);
 
-				XRTableRow tableRow3 = new XRTableRow();
-				XRTableCell cell3 = new XRTableCell();
-				cell3.Text = pair.Value.ToString();
-				cell3.Multiline = true;
-				tableRow3.Cells.Add(cell3);
-				this.xrTableTargetFinding.Rows.Add(tableRow3);
+				XRTableRow textRow = new XRTableRow();
+				XRTableCell textCell = new XRTableCell();
+				textCell.Text = pair.Value.ToString();
+				textCell.Multiline = true;
+				textRow.Cells.Add(textCell);
+				this.xrTableTargetFinding.Rows.Add(textRow);
 			}
 		}
 

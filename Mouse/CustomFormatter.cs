@@ -10,8 +10,7 @@ namespace Mouse
         }
         public string Format(string format, object arg, IFormatProvider formatProvider)
         {
-            string obj = arg.ToString();
-            return obj.ToUpper();
+            return arg.ToString().ToUpper();
         }
     }
 }

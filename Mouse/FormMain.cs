@@ -2575,7 +2575,7 @@ namespace Mouse
                             {
                                 throw new ApplicationException(string.Format("Source statistic file '{0}' was not found", node.InnerText));
                             }
-                            this.m_GlobalInfo.SummaryReport.SourceStaticsFilePath = node.InnerText;
+                            this.m_GlobalInfo.SummaryReport.SourceStatsFilePath = node.InnerText;
                             this.m_GlobalInfo.SummaryReport.Source.LoadFromFile(node.InnerText);
                             if (this.m_GlobalInfo.SummaryReport.Source.ReportType == ReportTypeInd.Unknown)
                             {
@@ -2589,7 +2589,7 @@ namespace Mouse
                             {
                                 throw new ApplicationException(string.Format("Target statistic file '{0}' was not found", node.InnerText));
                             }
-                            this.m_GlobalInfo.SummaryReport.TargetStaticsFilePath = node.InnerText;
+                            this.m_GlobalInfo.SummaryReport.TargetStatsFilePath = node.InnerText;
                             this.m_GlobalInfo.SummaryReport.Target.LoadFromFile(node.InnerText);
                             if (this.m_GlobalInfo.SummaryReport.Target.ReportType == ReportTypeInd.Unknown)
                             {

@@ -56,7 +56,7 @@ namespace Mouse
 
     public class RepTablespaceIO
     {
-        public string TS { get; set; }
+        public string Tablespace { get; set; }
         public string AvRead { get; set; }
         public string AvWrite { get; set; }
         public string BufferWaits { get; set; }

@@ -4,13 +4,13 @@ namespace Mouse
     {
         public string Name { get; set; }
         public string Total { get; set; }
-        public string Item1 { get; set; }
-        public string Item2 { get; set; }
-        public string Item3 { get; set; }
-        public string Item4 { get; set; }
-        public string Item5 { get; set; }
-        public string Item6 { get; set; }
-        public string Item7 { get; set; }
-        public string Item8 { get; set; }
+        public string Below1ms { get; set; }
+        public string Below2ms { get; set; }
+        public string Below4ms { get; set; }
+        public string Below8ms { get; set; }
+        public string Below16ms { get; set; }
+        public string Below32ms { get; set; }
+        public string UpTo1s { get; set; }
+        public string Over1s { get; set; }
     }
 }

@@ -52,11 +52,11 @@ namespace Mouse
         /// <summary>
         /// Represents a 'Tablespace IO' parameter
         /// </summary>
-        private IDictionary _mTsIo;
+        private IDictionary mTablespaceIO;
         /// <summary>
         /// Represents a 'Wait Event Histogram' parameter
         /// </summary>
-        private IDictionary _mWaitEvntHistogram;
+        private IDictionary mWaitEventHistogram;
         /// <summary>
         /// Represents a 'Top 5 Timed Events' parameter
         /// </summary>
@@ -72,8 +72,8 @@ namespace Mouse
         /// </summary>
         public StatsReport()
         {
-            TSIo = new Dictionary<string, RepTablespaceIO>();
-            WaitEvntHistogram = new Dictionary<string, RepWaitEventHistogram>();
+            TablespaceIO = new Dictionary<string, RepTablespaceIO>();
+            WaitEventHistogram = new Dictionary<string, RepWaitEventHistogram>();
             TimedEvents = new Dictionary<string, RepTimedEvent>();
             TopSqlbyCpu = new Dictionary<string, RepSQLByCPU>();
             InitParameters = new Dictionary<string, string>();
@@ -228,31 +228,31 @@ namespace Mouse
         public string BufferHit { get; set; }
 
         /// <summary>
-        /// Gets or sets TSIo as <see cref="IDictionary"/>
+        /// Gets or sets TablespaceIO as <see cref="IDictionary"/>
         /// </summary>
-        public IDictionary TSIo
+        public IDictionary TablespaceIO
         {
             get
             {
-                return _mTsIo;
+                return mTablespaceIO;
             }
             set
             {
-                _mTsIo = value;
+                mTablespaceIO = value;
             }
         }
         /// <summary>
-        /// Gets or sets WaitEvntHistogram as <see cref="IDictionary"/>
+        /// Gets or sets WaitEventHistogram as <see cref="IDictionary"/>
         /// </summary>
-        public IDictionary WaitEvntHistogram
+        public IDictionary WaitEventHistogram
         {
             get
             {
-                return _mWaitEvntHistogram;
+                return mWaitEventHistogram;
             }
             set
             {
-                _mWaitEvntHistogram = value;
+                mWaitEventHistogram = value;
             }
         }
         /// <summary>
@@ -390,23 +390,23 @@ namespace Mouse
                                     lines[i + 2].StartsWith("Phys Memory"))
                                 {
                                     int j = 0;
-                                    string[] temp = new string[(i + 3)];
+                                    string[] headerLines = new string[(i + 3)];
 
-                                    for (int n = 0; n < (temp.Length + 1); n++)
+                                    for (int n = 0; n < (headerLines.Length + 1); n++)
                                     {
                                         if ((i + 1) != n)
                                         {
-                                            temp[j] = lines[n];
+                                            headerLines[j] = lines[n];
                                             j++;
                                         }
                                     }
-                                    HostName = GetHostName(temp, i);
+                                    HostName = GetHostName(headerLines, i);
                                     mSeekKeywords.Remove("HOST");
 
-                                    NumOfCpu = GetNumOfCPU(temp, i);
+                                    NumOfCpu = GetNumOfCPU(headerLines, i);
                                     mSeekKeywords.Remove("NUMOFCPU");
 
-                                    Memory = GetMemory(temp, i);
+                                    Memory = GetMemory(headerLines, i);
                                     mSeekKeywords.Remove("MEMORY");
                                 }
                             }
@@ -605,9 +605,9 @@ namespace Mouse
 
                 foreach (Match item in mc)
                 {
-                    string tempString = GetSubstring(lines[pos], item.Index, item.Length).ToUpper();
+                    string caption = GetSubstring(lines[pos], item.Index, item.Length).ToUpper();
 
-                    if (tempString.ToUpper().Contains("HOST"))
+                    if (caption.Contains("HOST"))
                     {
                         return GetSubstring(lines[pos + 2], item.Index, item.Length).Trim();
                     }
@@ -619,9 +619,9 @@ namespace Mouse
 
                 foreach (Match item in mc)
                 {
-                    string tempString = GetSubstring(lines[pos], item.Index, item.Length).ToUpper();
+                    string caption = GetSubstring(lines[pos], item.Index, item.Length).ToUpper();
 
-                    if (tempString.ToUpper().Contains("NAME"))
+                    if (caption.Contains("NAME"))
                     {
                         return GetSubstring(lines[pos + 2], item.Index, item.Length).Trim();
                     }
@@ -656,9 +656,9 @@ namespace Mouse
 
                 foreach (Match item in mc)
                 {
-                    string tempString = GetSubstring(lines[pos], item.Index, item.Length).ToUpper();
+                    string caption = GetSubstring(lines[pos], item.Index, item.Length).ToUpper();
 
-                    if (tempString.ToUpper().Contains("CPUS"))
+                    if (caption.Contains("CPUS"))
                     {
                         string temp = GetSubstring(lines[pos + 2], item.Index, item.Length).Trim();
                         if (!string.IsNullOrEmpty(temp))
@@ -667,16 +667,14 @@ namespace Mouse
                         }
                         if (mc.Count == 7)
                         {
-                            temp = GetSubstring(lines[pos + 2], mc[3].Index, mc[3].Length).Trim();
-                            return temp;
+                            return GetSubstring(lines[pos + 2], mc[3].Index, mc[3].Length).Trim();
                         }
                         return noValue;
                     }
                 }
                 if (mc.Count == 7)
                 {
-                    string temp = GetSubstring(lines[pos + 2], mc[3].Index, mc[3].Length).Trim();
-                    return temp;
+                    return GetSubstring(lines[pos + 2], mc[3].Index, mc[3].Length).Trim();
                 }
             }
 
@@ -722,9 +720,9 @@ namespace Mouse
 
                 foreach (Match item in mc)
                 {
-                    string tempString = GetSubstring(lines[pos], item.Index, item.Length).ToUpper();
+                    string caption = GetSubstring(lines[pos], item.Index, item.Length).ToUpper();
 
-                    if (tempString.ToUpper().Contains("MEMORY"))
+                    if (caption.Contains("MEMORY"))
                     {
                         string temp = GetSubstring(lines[pos + 2], item.Index, item.Length).Trim();
                         if (!string.IsNullOrEmpty(temp))
@@ -736,8 +734,7 @@ namespace Mouse
                 }
                 if (mc.Count == 7)
                 {
-                    string temp = GetSubstring(lines[pos + 2], mc[mc.Count - 1].Index, mc[mc.Count - 1].Length).Trim();
-                    return temp + "G";
+                    return GetSubstring(lines[pos + 2], mc[mc.Count - 1].Index, mc[mc.Count - 1].Length).Trim() + "G";
                 }
             }
 
@@ -810,7 +807,7 @@ namespace Mouse
             LoadProfile.Clear();
             StringBuilder sb = new StringBuilder();
             int sePos = -1;
-            int port = -1;
+            int headPos = -1;
             if (lines.Length > pos)
             {
                 for (int n = pos + 1; n < lines.Length; n++)
@@ -818,19 +815,19 @@ namespace Mouse
                     if (Regex.IsMatch(lines[n], @"^\s*[~|-]*[\s|~|-]+(\r|\n|\z)",
                         RegexOptions.IgnoreCase))
                     {
-                        port = n;
+                        headPos = n;
                         break;
                     }
                 }
             }
-            if (port == -1)
+            if (headPos == -1)
             {
                 return;
             }
 
-            if (lines.Length > port)
+            if (lines.Length > headPos)
             {
-                for (int n = port + 1; n < lines.Length; n++)
+                for (int n = headPos + 1; n < lines.Length; n++)
                 {
                     if (Regex.IsMatch(lines[n], @"^\s*(\r|\n|\z)",
                         RegexOptions.IgnoreCase))
@@ -856,18 +853,18 @@ namespace Mouse
 
             RepLoadProfile rep;
 
-            MatchCollection mc = Regex.Matches(lines[port], @"(?<=\s*)[-]+", RegexOptions.IgnoreCase);
-            MatchCollection mc1 = Regex.Matches(lines[port + 1], ":", RegexOptions.IgnoreCase);
+            MatchCollection mc = Regex.Matches(lines[headPos], @"(?<=\s*)[-]+", RegexOptions.IgnoreCase);
+            MatchCollection colons = Regex.Matches(lines[headPos + 1], ":", RegexOptions.IgnoreCase);
 
             for (int i = 0; i < content.Length; i++)
             {
                 rep = new RepLoadProfile();
 
-                if (mc1.Count > 0)
+                if (colons.Count > 0)
                 {
-                    if (content[i].Length >= mc1[0].Index)
+                    if (content[i].Length >= colons[0].Index)
                     {
-                        rep.Name = GetSubstring(content[i], 0, mc1[0].Index).Trim().TrimEnd(':');
+                        rep.Name = GetSubstring(content[i], 0, colons[0].Index).Trim().TrimEnd(':');
                     }
                 }
                 if (mc.Count > 0)
@@ -1180,7 +1177,7 @@ namespace Mouse
         /// <param name="pos">Position of lines to be analyse, passed as <see cref="int"/></param>
         private void GetStatTablespaceIOParameter(string[] lines, int pos)
         {
-            TSIo.Clear();
+            TablespaceIO.Clear();
             StringBuilder sb = new StringBuilder();
             MatchCollection mc;
 
@@ -1266,7 +1263,7 @@ namespace Mouse
                 {
                     i++;
                     rep = new RepTablespaceIO();
-                    rep.TS = temp;
+                    rep.Tablespace = temp;
                     if (mc.Count > 2)
                     {
                         if (content[i].Length >= mc[2].Index)
@@ -1289,9 +1286,9 @@ namespace Mouse
                         }
                     }
 
-                    if (!TSIo.Contains(rep.TS))
+                    if (!TablespaceIO.Contains(rep.Tablespace))
                     {
-                        TSIo.Add(rep.TS, rep);
+                        TablespaceIO.Add(rep.Tablespace, rep);
                     }
                 }
             }
@@ -1303,7 +1300,7 @@ namespace Mouse
         /// <param name="pos">Position of lines to be analyse, passed as <see cref="int"/></param>
         private void GetStatWaitEventHistogramParameter(string[] lines, int pos)
         {
-            WaitEvntHistogram.Clear();
+            WaitEventHistogram.Clear();
             StringBuilder sb = new StringBuilder();
 
             int sePos = -1;
@@ -1379,62 +1376,62 @@ namespace Mouse
                 {
                     if (content[i].Length >= mc[2].Index)
                     {
-                        rep.Item1 = GetSubstring(content[i], mc[2].Index, mc[2].Length).Trim();
+                        rep.Below1ms = GetSubstring(content[i], mc[2].Index, mc[2].Length).Trim();
                     }
                 }
                 if (mc.Count > 3)
                 {
                     if (content[i].Length >= mc[3].Index)
                     {
-                        rep.Item2 = GetSubstring(content[i], mc[3].Index, mc[3].Length).Trim();
+                        rep.Below2ms = GetSubstring(content[i], mc[3].Index, mc[3].Length).Trim();
                     }
                 }
                 if (mc.Count > 4)
                 {
                     if (content[i].Length >= mc[4].Index)
                     {
-                        rep.Item3 = GetSubstring(content[i], mc[4].Index, mc[4].Length).Trim();
+                        rep.Below4ms = GetSubstring(content[i], mc[4].Index, mc[4].Length).Trim();
                     }
                 }
                 if (mc.Count > 5)
                 {
                     if (content[i].Length >= mc[5].Index)
                     {
-                        rep.Item4 = GetSubstring(content[i], mc[5].Index, mc[5].Length).Trim();
+                        rep.Below8ms = GetSubstring(content[i], mc[5].Index, mc[5].Length).Trim();
                     }
                 }
                 if (mc.Count > 6)
                 {
                     if (content[i].Length >= mc[6].Index)
                     {
-                        rep.Item5 = GetSubstring(content[i], mc[6].Index, mc[6].Length).Trim();
+                        rep.Below16ms = GetSubstring(content[i], mc[6].Index, mc[6].Length).Trim();
                     }
                 }
                 if (mc.Count > 7)
                 {
                     if (content[i].Length >= mc[7].Index)
                     {
-                        rep.Item6 = GetSubstring(content[i], mc[7].Index, mc[7].Length).Trim();
+                        rep.Below32ms = GetSubstring(content[i], mc[7].Index, mc[7].Length).Trim();
                     }
                 }
                 if (mc.Count > 8)
                 {
                     if (content[i].Length >= mc[8].Index)
                     {
-                        rep.Item7 = GetSubstring(content[i], mc[8].Index, mc[8].Length).Trim();
+                        rep.UpTo1s = GetSubstring(content[i], mc[8].Index, mc[8].Length).Trim();
                     }
                 }
                 if (mc.Count > 9)
                 {
                     if (content[i].Length >= mc[9].Index)
                     {
-                        rep.Item8 = GetSubstring(content[i], mc[9].Index, mc[9].Length).Trim();
+                        rep.Over1s = GetSubstring(content[i], mc[9].Index, mc[9].Length).Trim();
                     }
                 }
 
-                if (!WaitEvntHistogram.Contains(rep.Name))
+                if (!WaitEventHistogram.Contains(rep.Name))
                 {
-                    WaitEvntHistogram.Add(rep.Name, rep);
+                    WaitEventHistogram.Add(rep.Name, rep);
                 }
             }
         }
@@ -1560,13 +1557,13 @@ namespace Mouse
         /// </summary>
         /// <param name="lines">Report text, passed as <see cref="string[]"/></param>
         /// <param name="pos">Array address, passed as <see cref="int"/></param>
-        /// <param name="report">Report type, passed as <see cref="ReportTypeInd"/></param>
-        private void GetStatSQLByCPUParameter(string[] lines, int pos, ReportTypeInd report)
+        /// <param name="reportType">Report type, passed as <see cref="ReportTypeInd"/></param>
+        private void GetStatSQLByCPUParameter(string[] lines, int pos, ReportTypeInd reportType)
         {
             TopSqlbyCpu.Clear();
             StringBuilder sb = new StringBuilder();
 
-            int setPos = -1;
+            int sePos = -1;
             int headPos = -1;
             if (lines.Length > pos)
             {
@@ -1593,14 +1590,14 @@ namespace Mouse
                     if (Regex.IsMatch(lines[n], @"\s+[-\0]+\s*(\r|\n|\z)",
                         RegexOptions.IgnoreCase))
                     {
-                        setPos = n;
+                        sePos = n;
                         break;
                     }
                     sb.AppendLine(lines[n]);
                 }
             }
 
-            if (setPos == -1)
+            if (sePos == -1)
             {
                 return;
             }
@@ -1664,7 +1661,7 @@ namespace Mouse
                         {
                             if (contentSubArray[i].Length >= mc[1].Index)
                             {
-                                if (report == ReportTypeInd.Statspack)
+                                if (reportType == ReportTypeInd.Statspack)
                                 {
                                     rep.Executions = GetSubstring(contentSubArray[i], mc[1].Index, mc[1].Length).Trim();
                                 }
@@ -1678,7 +1675,7 @@ namespace Mouse
                         {
                             if (contentSubArray[i].Length >= mc[2].Index)
                             {
-                                if (report == ReportTypeInd.Statspack)
+                                if (reportType == ReportTypeInd.Statspack)
                                 {
                                     rep.CPUPerExec = GetSubstring(contentSubArray[i], mc[2].Index, mc[2].Length).Trim();
                                 }
@@ -1692,7 +1689,7 @@ namespace Mouse
                         {
                             if (contentSubArray[i].Length >= mc[3].Index)
                             {
-                                if (report == ReportTypeInd.Statspack)
+                                if (reportType == ReportTypeInd.Statspack)
                                 {
                                     rep.Total = GetSubstring(contentSubArray[i], mc[3].Index, mc[3].Length).Trim();
                                 }
@@ -1706,7 +1703,7 @@ namespace Mouse
                         {
                             if (contentSubArray[i].Length >= mc[4].Index)
                             {
-                                if (report == ReportTypeInd.Statspack)
+                                if (reportType == ReportTypeInd.Statspack)
                                 {
                                     rep.ElapsedTime = GetSubstring(contentSubArray[i], mc[4].Index, mc[4].Length).Trim();
                                 }
@@ -1753,9 +1750,9 @@ namespace Mouse
         /// </summary>
         /// <param name="input">Initial string, passed as <see cref="string"/></param>
         /// <param name="index">Start position, passed as <see cref="int"/></param>
-        /// <param name="pos">Length, passed as <see cref="int"/></param>
+        /// <param name="length">Length, passed as <see cref="int"/></param>
         /// <returns>String value with extracted parameters</returns>
-        private string GetSubstring(string input, int index, int pos)
+        private string GetSubstring(string input, int index, int length)
         {
             if (index > input.Length)
             {
@@ -1763,13 +1760,13 @@ namespace Mouse
             }
             else
             {
-                if ((index + pos) > input.Length)
+                if ((index + length) > input.Length)
                 {
                     return input.Substring(index);
                 }
                 else
                 {
-                    return input.Substring(index, pos);
+                    return input.Substring(index, length);
                 }
             }
         }

@@ -29,8 +29,8 @@ namespace Mouse
         public bool ShowPreview { get; set; }
         public bool RemoveSlashes { get; set; }
 
-		public string SourceStaticsFilePath { get; set; }
-		public string TargetStaticsFilePath { get; set; }
+		public string SourceStatsFilePath { get; set; }
+		public string TargetStatsFilePath { get; set; }
 
         private StatsReport mSource;
         public StatsReport Source
@@ -106,13 +106,13 @@ namespace Mouse
 			/* Wait Event Histogram */
 			this.WaitEventHistogram = new Dictionary<string, RepPairItem>();
 
-            ProcessWaitEventHistogramPair(this.WaitEventHistogram, this.Source.WaitEvntHistogram,
-                this.Target.WaitEvntHistogram, 10);
+            ProcessWaitEventHistogramPair(this.WaitEventHistogram, this.Source.WaitEventHistogram,
+                this.Target.WaitEventHistogram, 10);
 
 			/* Tablespace IO Stats */
 			this.TablespaceIO = new Dictionary<RepPairID, RepPairItem>();
 
-            ProcessTablespaceIOPair(this.TablespaceIO, this.Source.TSIo, this.Target.TSIo,
+            ProcessTablespaceIOPair(this.TablespaceIO, this.Source.TablespaceIO, this.Target.TablespaceIO,
                 500);
 
 			/* Top 5 Wait Events */
@@ -124,25 +124,25 @@ namespace Mouse
 			/*Statistics Snapshot Summary */
 			this.Snapshot = new Dictionary<string, RepPairItem>();
 
-            ProcessStatisticPair(this.Snapshot, this.Source.Snapshot, this.Target.Snapshot,
+            ProcessSnapshotPair(this.Snapshot, this.Source.Snapshot, this.Target.Snapshot,
                 12);
 		}
 
-        private object GetValueByLengthKey(System.Collections.IDictionary iDictionary,
-            string keyParameter, int pos)
+        private object GetValueByTruncatedKey(System.Collections.IDictionary dictionary,
+            string keyParameter, int length)
         {
-            if (iDictionary.Contains(keyParameter))
+            if (dictionary.Contains(keyParameter))
 			{
-                return iDictionary[keyParameter];
+                return dictionary[keyParameter];
 			}
 
-            if (keyParameter.Length > pos)
+            if (keyParameter.Length > length)
             {
-                string s = GetSubstring(keyParameter, 0, pos);
+                string s = GetSubstring(keyParameter, 0, length);
 
-                if (iDictionary.Contains(s))
+                if (dictionary.Contains(s))
                 {
-                    return iDictionary[s];
+                    return dictionary[s];
                 }
                 else
                 {
@@ -155,19 +155,19 @@ namespace Mouse
             }
 		}
 
-        private object GetValueByLengthKey2(System.Collections.IDictionary iDictionary,
+        private object GetValueByKeyPrefix(System.Collections.IDictionary dictionary,
             string keyParameter)
         {
-            if (iDictionary.Contains(keyParameter))
+            if (dictionary.Contains(keyParameter))
             {
-                return iDictionary[keyParameter];
+                return dictionary[keyParameter];
             }
 
-            foreach (string key in iDictionary.Keys)
+            foreach (string key in dictionary.Keys)
             {
                 if (key.StartsWith(keyParameter))
                 {
-                    return iDictionary[key];
+                    return dictionary[key];
                 }
             }
 
@@ -175,7 +175,7 @@ namespace Mouse
         }
 
         // Key of the target entry paired with keySource: the same name, else the longer target name it begins
-        // (GetValueByLengthKey2), else the source name cut to the target names' length (GetValueByLengthKey)
+        // (GetValueByKeyPrefix), else the source name cut to the target names' length (GetValueByTruncatedKey)
         private string GetPairedKey(System.Collections.IDictionary target, string keySource, int len)
         {
             if (target.Contains(keySource))
@@ -253,21 +253,21 @@ namespace Mouse
 
             if (currentLength > 0)
             {
-                List<string> processed = new List<string>();
-                List<string> processed2 = new List<string>();
+                List<string> processedSource = new List<string>();
+                List<string> processedTarget = new List<string>();
 
                 object valTarget;
                 foreach (string keySource in source.Keys)
                 {
-                    if (processed.Count >= limit) break;
+                    if (processedSource.Count >= limit) break;
 
                     if (lengthSource >= lengthTarget)
                     {
-                        valTarget = GetValueByLengthKey(target, keySource, currentLength);
+                        valTarget = GetValueByTruncatedKey(target, keySource, currentLength);
                     }
                     else
                     {
-                        valTarget = GetValueByLengthKey2(target, keySource);
+                        valTarget = GetValueByKeyPrefix(target, keySource);
                     }
 
                     RepPairItem itemPair = new RepPairItem(source[keySource], valTarget);
@@ -280,20 +280,20 @@ namespace Mouse
                     else
                     {
                         pair.Add(keySource, itemPair);
-                        processed.Add(keySource);
+                        processedSource.Add(keySource);
 
                         if (itemPair.Target != null)
                         {
-                            processed2.Add(GetPairedKey(target, keySource, currentLength));
+                            processedTarget.Add(GetPairedKey(target, keySource, currentLength));
                         }
                     }
                 }
 
                 foreach (string keyTarget in target.Keys)
                 {
-                    if (processed2.Count >= limit) break;
+                    if (processedTarget.Count >= limit) break;
 
-                    if (!processed2.Contains(keyTarget) && !source.Contains(keyTarget))
+                    if (!processedTarget.Contains(keyTarget) && !source.Contains(keyTarget))
                     {
                         string sValue = target[keyTarget] as string;
                         if (sValue != null && (sValue.Contains("\\") || sValue.Contains("/")) /* also eliminate nulls */)
@@ -304,7 +304,7 @@ namespace Mouse
                         {
                             RepPairItem iPair = new RepPairItem(null, target[keyTarget]);
                             pair.Add(keyTarget, iPair);
-                            processed2.Add(keyTarget);
+                            processedTarget.Add(keyTarget);
                         }
                     }
                 }
@@ -353,19 +353,19 @@ namespace Mouse
 
             if (currentLength > 0)
             {
-                List<string> processed = new List<string>();
-                List<string> processed2 = new List<string>();
+                List<string> processedSource = new List<string>();
+                List<string> processedTarget = new List<string>();
 
                 RepLoadProfile valTarget, sourceLP;
                 foreach (string keySource in source.Keys)
                 {
                     if (lengthSource >= lengthTarget)
                     {
-                        valTarget = (RepLoadProfile)GetValueByLengthKey(target, keySource, currentLength);
+                        valTarget = (RepLoadProfile)GetValueByTruncatedKey(target, keySource, currentLength);
                     }
                     else
                     {
-                        valTarget = (RepLoadProfile)GetValueByLengthKey2(target, keySource);
+                        valTarget = (RepLoadProfile)GetValueByKeyPrefix(target, keySource);
                     }
                     sourceLP = (RepLoadProfile)source[keySource];
 
@@ -380,11 +380,11 @@ namespace Mouse
                         s = keySource + " (per transaction)";
                         pair.Add(s, itemPair);
 
-                        processed.Add(keySource);
+                        processedSource.Add(keySource);
 
                         if (itemPair.Target != null)
                         {
-                            processed2.Add(GetPairedKey(target, keySource, currentLength));
+                            processedTarget.Add(GetPairedKey(target, keySource, currentLength));
                         }
                     }
                     else
@@ -397,13 +397,13 @@ namespace Mouse
                         s = keySource + " (per transaction)";
                         pair.Add(s, itemPair);
 
-                        processed.Add(keySource);
+                        processedSource.Add(keySource);
                     }
                 }
 
                 foreach (string keyTarget in target.Keys)
                 {
-                    if (!processed2.Contains(keyTarget) && !source.Contains(keyTarget))
+                    if (!processedTarget.Contains(keyTarget) && !source.Contains(keyTarget))
                     {
                         valTarget = (RepLoadProfile)target[keyTarget];
 
@@ -415,7 +415,7 @@ namespace Mouse
                         s = keyTarget + " (per transaction)";
                         pair.Add(s, itemPair);
 
-                        processed2.Add(keyTarget);
+                        processedTarget.Add(keyTarget);
 
                         if (pair.Count >= limit) return;
                     }
@@ -465,87 +465,87 @@ namespace Mouse
 
             if (currentLength > 0)
             {
-                List<string> processed = new List<string>();
-                List<string> processed2 = new List<string>();
+                List<string> processedSource = new List<string>();
+                List<string> processedTarget = new List<string>();
 
                 RepWaitEventHistogram valTarget, sourceEH;
                 foreach (string keySource in source.Keys)
                 {
-                    if (processed.Count >= limit) break;
+                    if (processedSource.Count >= limit) break;
 
                     if (lengthSource >= lengthTarget)
                     {
-                        valTarget = (RepWaitEventHistogram)GetValueByLengthKey(target, keySource, currentLength);
+                        valTarget = (RepWaitEventHistogram)GetValueByTruncatedKey(target, keySource, currentLength);
                     }
                     else
                     {
-                        valTarget = (RepWaitEventHistogram)GetValueByLengthKey2(target, keySource);
+                        valTarget = (RepWaitEventHistogram)GetValueByKeyPrefix(target, keySource);
                     }
                     sourceEH = (RepWaitEventHistogram)source[keySource];
 
                     RepPairItem itemPair;
                     if (valTarget != null)
                     {
-                        List<string> newList1 = new List<string>();
-                        newList1.Add(sourceEH.Item1);
-                        newList1.Add(sourceEH.Item2);
-                        newList1.Add(sourceEH.Item3);
-                        newList1.Add(sourceEH.Item4);
-                        newList1.Add(sourceEH.Item5);
-                        newList1.Add(sourceEH.Item6);
-                        newList1.Add(sourceEH.Item7);
-                        newList1.Add(sourceEH.Item8);
-                        List<string> newList2 = new List<string>();
-                        newList2.Add(valTarget.Item1);
-                        newList2.Add(valTarget.Item2);
-                        newList2.Add(valTarget.Item3);
-                        newList2.Add(valTarget.Item4);
-                        newList2.Add(valTarget.Item5);
-                        newList2.Add(valTarget.Item6);
-                        newList2.Add(valTarget.Item7);
-                        newList2.Add(valTarget.Item8);
-                        itemPair = new RepPairItem(newList1, newList2);
+                        List<string> sourceBuckets = new List<string>();
+                        sourceBuckets.Add(sourceEH.Below1ms);
+                        sourceBuckets.Add(sourceEH.Below2ms);
+                        sourceBuckets.Add(sourceEH.Below4ms);
+                        sourceBuckets.Add(sourceEH.Below8ms);
+                        sourceBuckets.Add(sourceEH.Below16ms);
+                        sourceBuckets.Add(sourceEH.Below32ms);
+                        sourceBuckets.Add(sourceEH.UpTo1s);
+                        sourceBuckets.Add(sourceEH.Over1s);
+                        List<string> targetBuckets = new List<string>();
+                        targetBuckets.Add(valTarget.Below1ms);
+                        targetBuckets.Add(valTarget.Below2ms);
+                        targetBuckets.Add(valTarget.Below4ms);
+                        targetBuckets.Add(valTarget.Below8ms);
+                        targetBuckets.Add(valTarget.Below16ms);
+                        targetBuckets.Add(valTarget.Below32ms);
+                        targetBuckets.Add(valTarget.UpTo1s);
+                        targetBuckets.Add(valTarget.Over1s);
+                        itemPair = new RepPairItem(sourceBuckets, targetBuckets);
                         pair.Add(keySource, itemPair);
 
-                        processed.Add(keySource);
+                        processedSource.Add(keySource);
 
                         if (itemPair.Target != null)
                         {
-                            processed2.Add(GetPairedKey(target, keySource, currentLength));
+                            processedTarget.Add(GetPairedKey(target, keySource, currentLength));
                         }
                     }
                     else
                     {
                         itemPair = new RepPairItem(new List<string>() 
-						{ sourceEH.Item1, sourceEH.Item2, sourceEH.Item3, sourceEH.Item4,
-						sourceEH.Item5, sourceEH.Item6, sourceEH.Item7, sourceEH.Item8 }, null);
+						{ sourceEH.Below1ms, sourceEH.Below2ms, sourceEH.Below4ms, sourceEH.Below8ms,
+						sourceEH.Below16ms, sourceEH.Below32ms, sourceEH.UpTo1s, sourceEH.Over1s }, null);
                         pair.Add(keySource, itemPair);
 
-                        processed.Add(keySource);
+                        processedSource.Add(keySource);
                     }
                 }
 
                 foreach (string keyTarget in target.Keys)
                 {
-                    if (processed2.Count >= limit) break;
+                    if (processedTarget.Count >= limit) break;
 
-                    if (!processed2.Contains(keyTarget) && !pair.ContainsKey(keyTarget))
+                    if (!processedTarget.Contains(keyTarget) && !pair.ContainsKey(keyTarget))
                     {
                         valTarget = (RepWaitEventHistogram)target[keyTarget];
 
-                        List<string> newList = new List<string>();
-                        newList.Add(valTarget.Item1);
-                        newList.Add(valTarget.Item2);
-                        newList.Add(valTarget.Item3);
-                        newList.Add(valTarget.Item4);
-                        newList.Add(valTarget.Item5);
-                        newList.Add(valTarget.Item6);
-                        newList.Add(valTarget.Item7);
-                        newList.Add(valTarget.Item8);
-                        RepPairItem itemPair = new RepPairItem(null, newList);
+                        List<string> targetBuckets = new List<string>();
+                        targetBuckets.Add(valTarget.Below1ms);
+                        targetBuckets.Add(valTarget.Below2ms);
+                        targetBuckets.Add(valTarget.Below4ms);
+                        targetBuckets.Add(valTarget.Below8ms);
+                        targetBuckets.Add(valTarget.Below16ms);
+                        targetBuckets.Add(valTarget.Below32ms);
+                        targetBuckets.Add(valTarget.UpTo1s);
+                        targetBuckets.Add(valTarget.Over1s);
+                        RepPairItem itemPair = new RepPairItem(null, targetBuckets);
                         pair.Add(keyTarget, itemPair);
 
-                        processed2.Add(keyTarget);
+                        processedTarget.Add(keyTarget);
 
                         if (pair.Count >= limit) return;
                     }
@@ -557,8 +557,8 @@ namespace Mouse
             System.Collections.IDictionary source, System.Collections.IDictionary target,
             int limit)
         {
-            List<string> processed = new List<string>();
-            List<string> processed2 = new List<string>();
+            List<string> processedSource = new List<string>();
+            List<string> processedTarget = new List<string>();
 
             RepPairItem itemPair;
             RepPairID rpId;
@@ -588,9 +588,9 @@ namespace Mouse
                     rpId = new RepPairID(keys[2], keySource);
                     pair.Add(rpId, itemPair);
 
-                    processed.Add(keySource);
+                    processedSource.Add(keySource);
 
-                    processed2.Add(keySource);
+                    processedTarget.Add(keySource);
 
                     if (pair.Count >= limit) return;
                 }
@@ -608,7 +608,7 @@ namespace Mouse
                     rpId = new RepPairID(keys[2], keySource);
                     pair.Add(rpId, itemPair);
 
-                    processed.Add(keySource);
+                    processedSource.Add(keySource);
 
                     if (pair.Count >= limit) return;
                 }
@@ -616,7 +616,7 @@ namespace Mouse
 
             foreach (string keyTarget in target.Keys)
             {
-                if (!processed2.Contains(keyTarget) && !source.Contains(keyTarget))
+                if (!processedTarget.Contains(keyTarget) && !source.Contains(keyTarget))
                 {
                     RepTablespaceIO targetTSIO = (RepTablespaceIO)target[keyTarget];
 
@@ -632,7 +632,7 @@ namespace Mouse
                     rpId = new RepPairID(keys[2], keyTarget);
                     pair.Add(rpId, itemPair);
 
-                    processed2.Add(keyTarget);
+                    processedTarget.Add(keyTarget);
 
                     if (pair.Count >= limit) return;
                 }
@@ -711,22 +711,22 @@ namespace Mouse
 
             if (currentLength > 0)
             {
-                List<string> processed = new List<string>();
-                List<string> processed2 = new List<string>();
+                List<string> processedSource = new List<string>();
+                List<string> processedTarget = new List<string>();
 
                 RepPairItem itemPair;
                 RepWaitEvent valTarget, sourceWE;
                 foreach (string keySource in source.Keys)
                 {
-                    if (processed.Count >= limit) break;
+                    if (processedSource.Count >= limit) break;
 
                     if (lengthSource >= lengthTarget)
                     {
-                        valTarget = (RepWaitEvent)GetValueByLengthKey(target, keySource, currentLength);
+                        valTarget = (RepWaitEvent)GetValueByTruncatedKey(target, keySource, currentLength);
                     }
                     else
                     {
-                        valTarget = (RepWaitEvent)GetValueByLengthKey2(target, keySource);
+                        valTarget = (RepWaitEvent)GetValueByKeyPrefix(target, keySource);
                     }
                     sourceWE = (RepWaitEvent)source[keySource];
 
@@ -738,11 +738,11 @@ namespace Mouse
                         {
                             pair.Add(sourceWE.Name, itemPair);
 
-                            processed.Add(keySource);
+                            processedSource.Add(keySource);
 
                             if (itemPair.Target != null)
                             {
-                                processed2.Add(GetPairedKey(target, keySource, currentLength));
+                                processedTarget.Add(GetPairedKey(target, keySource, currentLength));
                             }
                         }
                     }
@@ -753,16 +753,16 @@ namespace Mouse
                         {
                             pair.Add(sourceWE.Name, itemPair);
 
-                            processed.Add(keySource);
+                            processedSource.Add(keySource);
                         }
                     }
                 }
 
                 foreach (string keyTarget in target.Keys)
                 {
-                    if (!processed2.Contains(keyTarget) && !source.Contains(keyTarget))
+                    if (!processedTarget.Contains(keyTarget) && !source.Contains(keyTarget))
                     {
-                        if (processed2.Count >= limit) break;
+                        if (processedTarget.Count >= limit) break;
 
                         valTarget = (RepWaitEvent)target[keyTarget];
 
@@ -771,14 +771,14 @@ namespace Mouse
                         {
                             pair.Add(valTarget.Name, itemPair);
 
-                            processed2.Add(keyTarget);
+                            processedTarget.Add(keyTarget);
                         }
                     }
                 }
             }
         }
 
-        private void ProcessStatisticPair(Dictionary<string, RepPairItem> pair,
+        private void ProcessSnapshotPair(Dictionary<string, RepPairItem> pair,
             System.Collections.IDictionary source, System.Collections.IDictionary target,
             int limit)
         {
@@ -818,7 +818,7 @@ namespace Mouse
                 }
             }
 
-            string sWaitSource = "";
+            string sTimeSource = "";
             string sIDSource = "";
             foreach (string collKey in source.Keys)
             {
@@ -827,7 +827,7 @@ namespace Mouse
                 {
                     if (k.ToUpper().Contains("SNAP TIME"))
                     {
-                        sWaitSource = k;
+                        sTimeSource = k;
                         break;
                     }
                 }
@@ -842,7 +842,7 @@ namespace Mouse
                 break;
             }
 
-            string sWaitTarget = "";
+            string sTimeTarget = "";
             string sIDTarget = "";
             foreach (string collKey in target.Keys)
             {
@@ -851,7 +851,7 @@ namespace Mouse
                 {
                     if (k.ToUpper().Contains("SNAP TIME"))
                     {
-                        sWaitTarget = k;
+                        sTimeTarget = k;
                         break;
                     }
                 }
@@ -868,38 +868,38 @@ namespace Mouse
 
             if (currentLength > 0)
             {
-                List<string> processed = new List<string>();
-                List<string> processed2 = new List<string>();
+                List<string> processedSource = new List<string>();
+                List<string> processedTarget = new List<string>();
 
                 RepPairItem itemPair;
                 RepWaitEvent valTarget, sourceWE;
                 foreach (string keySource in source.Keys)
                 {
-                    if (processed.Count >= limit) break;
+                    if (processedSource.Count >= limit) break;
 
                     if (lengthSource >= lengthTarget)
                     {
-                        valTarget = (RepWaitEvent)GetValueByLengthKey(target, keySource, currentLength);
+                        valTarget = (RepWaitEvent)GetValueByTruncatedKey(target, keySource, currentLength);
                     }
                     else
                     {
-                        valTarget = (RepWaitEvent)GetValueByLengthKey2(target, keySource);
+                        valTarget = (RepWaitEvent)GetValueByKeyPrefix(target, keySource);
                     }
                     sourceWE = (RepWaitEvent)source[keySource];
 
                     if (valTarget != null)
                     {
-                        itemPair = new RepPairItem(sourceWE.Columns[sWaitSource],
-                            valTarget.Columns[sWaitTarget]);
+                        itemPair = new RepPairItem(sourceWE.Columns[sTimeSource],
+                            valTarget.Columns[sTimeTarget]);
                         if (!pair.ContainsKey(sourceWE.Name))
                         {
                             pair.Add(sourceWE.Name, itemPair);
 
-                            processed.Add(keySource);
+                            processedSource.Add(keySource);
 
                             if (itemPair.Target != null)
                             {
-                                processed2.Add(GetPairedKey(target, keySource, currentLength));
+                                processedTarget.Add(GetPairedKey(target, keySource, currentLength));
                             }
                         }
 
@@ -925,12 +925,12 @@ namespace Mouse
                     }
                     else
                     {
-                        itemPair = new RepPairItem(sourceWE.Columns[sWaitSource], null);
+                        itemPair = new RepPairItem(sourceWE.Columns[sTimeSource], null);
                         if (!pair.ContainsKey(sourceWE.Name))
                         {
                             pair.Add(sourceWE.Name, itemPair);
 
-                            processed.Add(keySource);
+                            processedSource.Add(keySource);
                         }
 
                         if (keySource.ToUpper() == "BEGIN SNAP:")
@@ -957,18 +957,18 @@ namespace Mouse
 
                 foreach (string keyTarget in target.Keys)
                 {
-                    if (!processed2.Contains(keyTarget) && !source.Contains(keyTarget))
+                    if (!processedTarget.Contains(keyTarget) && !source.Contains(keyTarget))
                     {
-                        if (processed2.Count >= limit) break;
+                        if (processedTarget.Count >= limit) break;
 
                         valTarget = (RepWaitEvent)target[keyTarget];
 
-                        itemPair = new RepPairItem(null, valTarget.Columns[sWaitTarget]);
+                        itemPair = new RepPairItem(null, valTarget.Columns[sTimeTarget]);
                         if (!pair.ContainsKey(valTarget.Name))
                         {
                             pair.Add(valTarget.Name, itemPair);
 
-                            processed2.Add(keyTarget);
+                            processedTarget.Add(keyTarget);
                         }
 
                         if (keyTarget.ToUpper() == "BEGIN SNAP:")

@@ -40,11 +40,11 @@ namespace Mouse {
         private DevExpress.XtraReports.UI.ReportHeaderBand ReportHeader;
         private XRSubreport xrSubWaitEvents;
         private XRSubreport xrSubAnalisys;
-        private XRLabel xrOverloadText;
+        private XRLabel xrOverallText;
         private XRPictureBox xrPBResult;
-        private XRLabel xrOverloadPercent;
+        private XRLabel xrOverallPercent;
         private ImageList ilReport;
-        private XRLabel xrOverloadPercentValue;
+        private XRLabel xrOverallPercentValue;
         private bool mWorkloadInitialized;
 
         public StatspackReport() {
@@ -56,32 +56,32 @@ namespace Mouse {
         private void InitializeWorkloadText() {
             string workloadText = SummaryReport.WorkloadText;
             string outputFile = SummaryReport.OutputFile;
-            string tracePath = string.Empty;
+            string outputPrefix = string.Empty;
             if (Regex.IsMatch(workloadText, @".*(Mix|Scalability).*userload.*")) {
                 // Remove the \n\r symbols so the texts can show in two lines
                 workloadText = workloadText.Replace('\r', ' ');
                 workloadText = workloadText.Replace('\n', ' ');
 
-                // Get the prefix of log file
-                tracePath = Regex.Match(outputFile, @".*(?=_UL)").Value;
+                // Get the prefix of the output file
+                outputPrefix = Regex.Match(outputFile, @".*(?=_UL)").Value;
  
                 // Create a label and cutomized the parameters
                 XRLabel myLabelDescription = new XRLabel();
                 ReportHeader.Controls.Add(myLabelDescription);
-                string myRegedWorkLoadText = string.Empty;
+                string workloadDescription = string.Empty;
                 string userloads = string.Empty;
 
                 // Cutomize the label properties by the differents produce type(Mix, Scalability)
                 if (workloadText.Contains("Mix")) {
 
-                    myRegedWorkLoadText = Regex.Match(workloadText, @"Mix.*of").Value;
+                    workloadDescription = Regex.Match(workloadText, @"Mix.*of").Value;
 
                     userloads = Regex.Match(workloadText, @"(?<=userload\(s\).*of).*").Value;
 
                     myLabelDescription.LocationF = new PointF(230f, 144f);
                     myLabelDescription.SizeF = new SizeF(272f, 23f);
                 } else {
-                    myRegedWorkLoadText = Regex.Match(workloadText, @" Scalability .*of").Value;
+                    workloadDescription = Regex.Match(workloadText, @" Scalability .*of").Value;
 
                     userloads = Regex.Match(workloadText, @"(?<=userload\(s\).*of).*").Value;
 
@@ -92,7 +92,7 @@ namespace Mouse {
                 myLabelDescription.Name = "MyLabelDescription";
                 myLabelDescription.Padding = new PaddingInfo(2, 2, 0, 0, 100F);
                 myLabelDescription.StylePriority.UseTextAlignment = false;
-                myLabelDescription.Text = myRegedWorkLoadText;
+                myLabelDescription.Text = workloadDescription;
                 myLabelDescription.TextAlignment = TextAlignment.TopCenter;
 
                 // Split the userloads to an string array
@@ -107,7 +107,7 @@ namespace Mouse {
                         float x = 502f;
                         float y = 144f;
                         x = x + 31 * i;
-                        CreateLabelControl(x, y, i, userloadArray, tracePath);
+                        CreateLabelControl(x, y, i, userloadArray, outputPrefix);
                     }
                     MoveOtherControl(30f);
                 } else {
@@ -115,10 +115,10 @@ namespace Mouse {
                         float x = 502f;
                         float y = 144f;
                         x = x + 31 * i;
-                        CreateLabelControl(x, y, i, userloadArray, tracePath);
+                        CreateLabelControl(x, y, i, userloadArray, outputPrefix);
                     }
                     MoveOtherControl(30f);
-                    CreateMoreLabelControl(userloadArray, tracePath);
+                    CreateMoreLabelControl(userloadArray, outputPrefix);
                 }
             } else {
                 xrWorkloadText.Text = SummaryReport.WorkloadText;
@@ -159,15 +159,15 @@ namespace Mouse {
             } else {
                 myLabel.Text = userload[index] + ",";
             }
-            if (!string.IsNullOrEmpty(SummaryReport.SourceStaticsFilePath) && !string.IsNullOrEmpty(SummaryReport.TargetStaticsFilePath)) {
-                string prefixByStaticsFile = Regex.Match(SummaryReport.SourceStaticsFilePath, @"(?<=.*_UL).*(?=\.LST)", RegexOptions.IgnoreCase).Value;
-                string blukPrefix = Regex.Match(SummaryReport.SourceStaticsFilePath, @".*_UL").Value;
-                string targetBlukPrefix = Regex.Match(SummaryReport.TargetStaticsFilePath, @".*_UL").Value;
-                string targetStaticsFile = string.Format("{0}{1}.LST", blukPrefix, userload[index]);
-                string sourceStaticsFile = string.Format("{0}{1}.LST", targetBlukPrefix, userload[index]);
-                if (File.Exists(targetStaticsFile) && File.Exists(sourceStaticsFile)) {
+            if (!string.IsNullOrEmpty(SummaryReport.SourceStatsFilePath) && !string.IsNullOrEmpty(SummaryReport.TargetStatsFilePath)) {
+                string sourceUserload = Regex.Match(SummaryReport.SourceStatsFilePath, @"(?<=.*_UL).*(?=\.LST)", RegexOptions.IgnoreCase).Value;
+                string sourcePrefix = Regex.Match(SummaryReport.SourceStatsFilePath, @".*_UL").Value;
+                string targetPrefix = Regex.Match(SummaryReport.TargetStatsFilePath, @".*_UL").Value;
+                string sourceStatsFile = string.Format("{0}{1}.LST", sourcePrefix, userload[index]);
+                string targetStatsFile = string.Format("{0}{1}.LST", targetPrefix, userload[index]);
+                if (File.Exists(sourceStatsFile) && File.Exists(targetStatsFile)) {
                     myLabel.NavigateUrl = prefix + "_UL" + userload[index] + ".HTML";
-                    if (prefixByStaticsFile == userload[index]) {
+                    if (sourceUserload == userload[index]) {
                         myLabel.Font = new Font("Times New Roman", 13f, FontStyle.Bold);
                     } else {
                         myLabel.Font = new Font("Times New Roman", 9.75f, FontStyle.Bold | FontStyle.Underline);
@@ -177,10 +177,10 @@ namespace Mouse {
         }
 
         private void MoveOtherControl(float y) {
-            xrOverloadPercent.LocationF = new PointF(xrOverloadPercent.LocationF.X, xrOverloadPercent.LocationF.Y + y);
+            xrOverallPercent.LocationF = new PointF(xrOverallPercent.LocationF.X, xrOverallPercent.LocationF.Y + y);
             xrPBResult.LocationF = new PointF(xrPBResult.LocationF.X, xrPBResult.LocationF.Y + y);
-            xrOverloadPercentValue.LocationF = new PointF(xrOverloadPercentValue.LocationF.X, xrOverloadPercentValue.LocationF.Y + y);
-            xrOverloadText.LocationF = new PointF(xrOverloadText.LocationF.X, xrOverloadText.LocationF.Y + y);
+            xrOverallPercentValue.LocationF = new PointF(xrOverallPercentValue.LocationF.X, xrOverallPercentValue.LocationF.Y + y);
+            xrOverallText.LocationF = new PointF(xrOverallText.LocationF.X, xrOverallText.LocationF.Y + y);
         }
 
         private void ReportHeader_BeforePrint(object sender, PrintEventArgs e) {
@@ -193,22 +193,22 @@ namespace Mouse {
                 mWorkloadInitialized = true;
             }
 
-            xrOverloadText.Text = string.Format("{0}", SummaryReport.PerformanceText);
+            xrOverallText.Text = string.Format("{0}", SummaryReport.PerformanceText);
             bool visible = !string.IsNullOrEmpty(SummaryReport.OverallResult);
-            decimal overloadPercent;
-            bool parsed = Decimal.TryParse(SummaryReport.OverallResult, out overloadPercent);
+            decimal overallPercent;
+            bool parsed = Decimal.TryParse(SummaryReport.OverallResult, out overallPercent);
             visible = visible && parsed;
             xrPBResult.Visible = visible;
-            xrOverloadPercentValue.Visible = visible;
-            xrOverloadPercent.Visible = visible;
-            if (visible && overloadPercent != new decimal(0)) {
-                if (overloadPercent < new decimal(0)) {
+            xrOverallPercentValue.Visible = visible;
+            xrOverallPercent.Visible = visible;
+            if (visible && overallPercent != decimal.Zero) {
+                if (overallPercent < decimal.Zero) {
                     xrPBResult.Image = ilReport.Images[0];
                 } else {
                     xrPBResult.Image = ilReport.Images[1];
                 }
             }
-            xrOverloadPercentValue.Text = Math.Abs(overloadPercent).ToString() + "%";
+            xrOverallPercentValue.Text = Math.Abs(overallPercent).ToString() + "%";
         }
 
         #region sub report fillers
@@ -333,7 +333,7 @@ namespace Mouse {
             foreach (string key in SummaryReport.WaitEventHistogram.Keys) {
                 List<string> valSource = SummaryReport.WaitEventHistogram[key].Source as List<string>;
                 List<string> valTarget = SummaryReport.WaitEventHistogram[key].Target as List<string>;
-                string[] waitEvent = { "<1ms", "<2ms", "<4ms", "<8ms", "<16ms", "<32ms", "<=1s", ">1s" };
+                string[] buckets = { "<1ms", "<2ms", "<4ms", "<8ms", "<16ms", "<32ms", "<=1s", ">1s" };
                 double[] dblSource = { 0, 0, 0, 0, 0, 0, 0, 0 };
                 double[] dblTarget = { 0, 0, 0, 0, 0, 0, 0, 0 };
                 ChartItemExtended itm = new ChartItemExtended();
@@ -348,7 +348,7 @@ namespace Mouse {
                     if (valTarget != null) {
                         dblTarget[i] = GetDoubleFromString(valTarget[i]);
                     }
-                    itm.ChartData.Add(new ChartReportItem(waitEvent[i], dblSource[i], dblTarget[i]));
+                    itm.ChartData.Add(new ChartReportItem(buckets[i], dblSource[i], dblTarget[i]));
                 }
                 reportItems.Add(itm);
             }
@@ -440,9 +440,9 @@ namespace Mouse {
                     string advice = GetAdvice(advisorsRule, waitEvent.Name);
                     if (!string.IsNullOrEmpty(advice)) {
 
-                        AnalisysReportItem itm1 = new AnalisysReportItem("Source", "Wait Event: " + waitEvent.Name, false, advice);
+                        AnalisysReportItem itm = new AnalisysReportItem("Source", "Wait Event: " + waitEvent.Name, false, advice);
 
-                        reportItems.Add(itm1);
+                        reportItems.Add(itm);
                         break;
                     }
                 }
@@ -460,8 +460,8 @@ namespace Mouse {
                 if (waitEvent != null) {
                     string advice = GetAdvice(advisorsRule, waitEvent.Name);
                     if (!string.IsNullOrEmpty(advice)) {
-                        AnalisysReportItem itm2 = new AnalisysReportItem("Target", "Wait Event: " + waitEvent.Name, false, advice);
-                        reportItems.Add(itm2);
+                        AnalisysReportItem itm = new AnalisysReportItem("Target", "Wait Event: " + waitEvent.Name, false, advice);
+                        reportItems.Add(itm);
                         break;
                     }
                 }
@@ -475,16 +475,16 @@ namespace Mouse {
             subRep.Header = "Results Analysis Advice";
         }
 
-        private string GetAdvice(string adv, string id) {
+        private string GetAdvice(string advices, string eventName) {
             XmlDocument xmlDoc = new XmlDocument();
             try {
-                xmlDoc.LoadXml(adv);
+                xmlDoc.LoadXml(advices);
                 XmlNodeList nodes = xmlDoc.SelectNodes(@"/Advices/Advice");
                 if (nodes != null) {
                     foreach (XmlNode node in nodes) {
                         XmlNode tip = node.SelectSingleNode(@"Tip");
                         XmlNode name = node.SelectSingleNode(@"Name");
-                        if (name != null && name.InnerText.Trim() == id) {
+                        if (name != null && name.InnerText.Trim() == eventName) {
                             if (tip != null) {
                                 return tip.InnerText;
                             }
@@ -530,10 +530,10 @@ namespace Mouse {
             this.topMarginBand1 = new DevExpress.XtraReports.UI.TopMarginBand();
             this.bottomMarginBand1 = new DevExpress.XtraReports.UI.BottomMarginBand();
             this.ReportHeader = new DevExpress.XtraReports.UI.ReportHeaderBand();
-            this.xrOverloadPercentValue = new DevExpress.XtraReports.UI.XRLabel();
+            this.xrOverallPercentValue = new DevExpress.XtraReports.UI.XRLabel();
             this.xrPBResult = new DevExpress.XtraReports.UI.XRPictureBox();
-            this.xrOverloadPercent = new DevExpress.XtraReports.UI.XRLabel();
-            this.xrOverloadText = new DevExpress.XtraReports.UI.XRLabel();
+            this.xrOverallPercent = new DevExpress.XtraReports.UI.XRLabel();
+            this.xrOverallText = new DevExpress.XtraReports.UI.XRLabel();
             this.ilReport = new System.Windows.Forms.ImageList(this.components);
             ((System.ComponentModel.ISupportInitialize)(this)).BeginInit();
             // 
@@ -702,10 +702,10 @@ namespace Mouse {
             // ReportHeader
             // 
             this.ReportHeader.Controls.AddRange(new DevExpress.XtraReports.UI.XRControl[] {
-            this.xrOverloadPercentValue,
+            this.xrOverallPercentValue,
             this.xrPBResult,
-            this.xrOverloadPercent,
-            this.xrOverloadText,
+            this.xrOverallPercent,
+            this.xrOverallText,
             this.xrLabel1,
             this.xrProjectName,
             this.xrBMFVersion,
@@ -715,17 +715,17 @@ namespace Mouse {
             this.ReportHeader.Name = "ReportHeader";
             this.ReportHeader.BeforePrint += new System.Drawing.Printing.PrintEventHandler(this.ReportHeader_BeforePrint);
             // 
-            // xrOverloadPercentValue
+            // xrOverallPercentValue
             // 
-            this.xrOverloadPercentValue.Font = new System.Drawing.Font("Times New Roman", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
-            this.xrOverloadPercentValue.LocationFloat = new DevExpress.Utils.PointFloat(385.625F, 140.9584F);
-            this.xrOverloadPercentValue.Name = "xrOverloadPercentValue";
-            this.xrOverloadPercentValue.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
-            this.xrOverloadPercentValue.SizeF = new System.Drawing.SizeF(352.375F, 31.99997F);
-            this.xrOverloadPercentValue.StylePriority.UseFont = false;
-            this.xrOverloadPercentValue.StylePriority.UseTextAlignment = false;
-            this.xrOverloadPercentValue.Text = "12%";
-            this.xrOverloadPercentValue.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopRight;
+            this.xrOverallPercentValue.Font = new System.Drawing.Font("Times New Roman", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+            this.xrOverallPercentValue.LocationFloat = new DevExpress.Utils.PointFloat(385.625F, 140.9584F);
+            this.xrOverallPercentValue.Name = "xrOverallPercentValue";
+            this.xrOverallPercentValue.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
+            this.xrOverallPercentValue.SizeF = new System.Drawing.SizeF(352.375F, 31.99997F);
+            this.xrOverallPercentValue.StylePriority.UseFont = false;
+            this.xrOverallPercentValue.StylePriority.UseTextAlignment = false;
+            this.xrOverallPercentValue.Text = "12%";
+            this.xrOverallPercentValue.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopRight;
             // 
             // xrPBResult
             // 
@@ -733,29 +733,29 @@ namespace Mouse {
             this.xrPBResult.Name = "xrPBResult";
             this.xrPBResult.SizeF = new System.Drawing.SizeF(32F, 32F);
             // 
-            // xrOverloadPercent
+            // xrOverallPercent
             // 
-            this.xrOverloadPercent.Font = new System.Drawing.Font("Times New Roman", 14.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
-            this.xrOverloadPercent.LocationFloat = new DevExpress.Utils.PointFloat(10.00001F, 140.9584F);
-            this.xrOverloadPercent.Name = "xrOverloadPercent";
-            this.xrOverloadPercent.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
-            this.xrOverloadPercent.SizeF = new System.Drawing.SizeF(343.6249F, 32F);
-            this.xrOverloadPercent.StylePriority.UseFont = false;
-            this.xrOverloadPercent.StylePriority.UseTextAlignment = false;
-            this.xrOverloadPercent.Text = "Overall Results: ";
-            this.xrOverloadPercent.TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleLeft;
+            this.xrOverallPercent.Font = new System.Drawing.Font("Times New Roman", 14.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+            this.xrOverallPercent.LocationFloat = new DevExpress.Utils.PointFloat(10.00001F, 140.9584F);
+            this.xrOverallPercent.Name = "xrOverallPercent";
+            this.xrOverallPercent.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
+            this.xrOverallPercent.SizeF = new System.Drawing.SizeF(343.6249F, 32F);
+            this.xrOverallPercent.StylePriority.UseFont = false;
+            this.xrOverallPercent.StylePriority.UseTextAlignment = false;
+            this.xrOverallPercent.Text = "Overall Results: ";
+            this.xrOverallPercent.TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleLeft;
             // 
-            // xrOverloadText
+            // xrOverallText
             // 
-            this.xrOverloadText.Font = new System.Drawing.Font("Times New Roman", 14.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
-            this.xrOverloadText.LocationFloat = new DevExpress.Utils.PointFloat(10.00001F, 172.9584F);
-            this.xrOverloadText.Name = "xrOverloadText";
-            this.xrOverloadText.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
-            this.xrOverloadText.SizeF = new System.Drawing.SizeF(728F, 34.58325F);
-            this.xrOverloadText.StylePriority.UseFont = false;
-            this.xrOverloadText.StylePriority.UseTextAlignment = false;
-            this.xrOverloadText.Text = "The target system performed XX % better/worse than the source system.";
-            this.xrOverloadText.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopCenter;
+            this.xrOverallText.Font = new System.Drawing.Font("Times New Roman", 14.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+            this.xrOverallText.LocationFloat = new DevExpress.Utils.PointFloat(10.00001F, 172.9584F);
+            this.xrOverallText.Name = "xrOverallText";
+            this.xrOverallText.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
+            this.xrOverallText.SizeF = new System.Drawing.SizeF(728F, 34.58325F);
+            this.xrOverallText.StylePriority.UseFont = false;
+            this.xrOverallText.StylePriority.UseTextAlignment = false;
+            this.xrOverallText.Text = "The target system performed XX % better/worse than the source system.";
+            this.xrOverallText.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopCenter;
             // 
             // ilReport
             // 

@@ -41,9 +41,9 @@ namespace Mouse.Tests
         private StatsReportSummary Summary(string source, string target, string workload)
         {
             StatsReportSummary summary = new StatsReportSummary();
-            summary.SourceStaticsFilePath = Data(source);
+            summary.SourceStatsFilePath = Data(source);
             summary.Source.LoadFromFile(Data(source));
-            summary.TargetStaticsFilePath = Data(target);
+            summary.TargetStatsFilePath = Data(target);
             summary.Target.LoadFromFile(Data(target));
             summary.OutputFile = Path.Combine(mDir, "report_UL5.HTML");
             summary.ProjectName = "Replay 42";
