@@ -69,9 +69,7 @@ namespace Mouse
                 // '- Specify custom binder, supporting loading saved binaries with older/different version.
                 bf.Binder = new DeserializationBinder();
 
-                CaptureSchedule sched = (CaptureSchedule)bf.Deserialize(fs);
-
-                return sched;
+                return (CaptureSchedule)bf.Deserialize(fs);
             }
         }
 

@@ -17,11 +17,11 @@ namespace Mouse
             mCondition = new Condition(ConditionInd.Equal);
         }
 
-        public FilterItem (Attribute mAttribute, Condition mCondition, string mString)
+        public FilterItem (Attribute attribute, Condition condition, string value)
         {
-          this.mAttribute = mAttribute;
-          this.mCondition = mCondition; 
-          mValue = mString;
+          mAttribute = attribute;
+          mCondition = condition; 
+          mValue = value;
         }
          
         #endregion

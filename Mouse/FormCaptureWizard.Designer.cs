@@ -77,7 +77,7 @@ namespace Mouse
             this.lblStart = new DevExpress.XtraEditors.LabelControl();
             this.zTBCHours = new DevExpress.XtraEditors.ZoomTrackBarControl();
             this.lblCapStart = new DevExpress.XtraEditors.LabelControl();
-            this.lblCaptureSatrtWithExport = new DevExpress.XtraEditors.LabelControl();
+            this.lblCaptureStartWithExport = new DevExpress.XtraEditors.LabelControl();
             this.lblSeparateStop = new DevExpress.XtraEditors.LabelControl();
             this.ceImmediateCaptureAfterExport = new DevExpress.XtraEditors.CheckEdit();
             this.lblStartCapture = new DevExpress.XtraEditors.LabelControl();
@@ -201,7 +201,7 @@ namespace Mouse
             this.beClientDir = new DevExpress.XtraEditors.ButtonEdit();
             this.wiCaptureType = new WarningInfo();
             this.wpApplyPrivilege = new DevExpress.XtraWizard.WizardPage();
-            this.gbSysdbacount = new GroupBox();
+            this.gbSysdbaAccount = new GroupBox();
             this.sbTestConnect = new DevExpress.XtraEditors.SimpleButton();
             this.lblInstance = new DevExpress.XtraEditors.LabelControl();
             this.lblConnectRole = new DevExpress.XtraEditors.LabelControl();
@@ -301,7 +301,7 @@ namespace Mouse
             ((System.ComponentModel.ISupportInitialize)(this.beSharedDir.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.beClientDir.Properties)).BeginInit();
             this.wpApplyPrivilege.SuspendLayout();
-            this.gbSysdbacount.SuspendLayout();
+            this.gbSysdbaAccount.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.tePwd.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.teUser.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.pcWarnApplyPriv)).BeginInit();
@@ -613,7 +613,7 @@ namespace Mouse
             this.ceSchemas.Size = new System.Drawing.Size(421, 19);
             this.ceSchemas.TabIndex = 6;
             this.ceSchemas.TabStop = false;
-            this.ceSchemas.CheckedChanged += new System.EventHandler(this.ceAlreadyExported_CheckedChanged);
+            this.ceSchemas.CheckedChanged += new System.EventHandler(this.ceCaptureScope_CheckedChanged);
             // 
             // ceCaptureDatabase
             // 
@@ -625,7 +625,7 @@ namespace Mouse
             this.ceCaptureDatabase.Properties.RadioGroupIndex = 0;
             this.ceCaptureDatabase.Size = new System.Drawing.Size(421, 19);
             this.ceCaptureDatabase.TabIndex = 7;
-            this.ceCaptureDatabase.CheckedChanged += new System.EventHandler(this.ceAlreadyExported_CheckedChanged);
+            this.ceCaptureDatabase.CheckedChanged += new System.EventHandler(this.ceCaptureScope_CheckedChanged);
             // 
             // wiCapture
             // 
@@ -693,7 +693,7 @@ namespace Mouse
             this.panelControl7.Controls.Add(this.lblStart);
             this.panelControl7.Controls.Add(this.zTBCHours);
             this.panelControl7.Controls.Add(this.lblCapStart);
-            this.panelControl7.Controls.Add(this.lblCaptureSatrtWithExport);
+            this.panelControl7.Controls.Add(this.lblCaptureStartWithExport);
             this.panelControl7.Controls.Add(this.lblSeparateStop);
             this.panelControl7.Controls.Add(this.ceImmediateCaptureAfterExport);
             this.panelControl7.Controls.Add(this.lblStartCapture);
@@ -774,13 +774,13 @@ namespace Mouse
             this.lblCapStart.Size = new System.Drawing.Size(530, 10);
             this.lblCapStart.TabIndex = 24;
             // 
-            // lblCaptureSatrtWithExport
+            // lblCaptureStartWithExport
             // 
-            this.lblCaptureSatrtWithExport.Location = new System.Drawing.Point(3, 150);
-            this.lblCaptureSatrtWithExport.Name = "lblCaptureSatrtWithExport";
-            this.lblCaptureSatrtWithExport.Size = new System.Drawing.Size(235, 13);
-            this.lblCaptureSatrtWithExport.TabIndex = 23;
-            this.lblCaptureSatrtWithExport.Text = "Capture Start (if exporting it must complete first)";
+            this.lblCaptureStartWithExport.Location = new System.Drawing.Point(3, 150);
+            this.lblCaptureStartWithExport.Name = "lblCaptureStartWithExport";
+            this.lblCaptureStartWithExport.Size = new System.Drawing.Size(235, 13);
+            this.lblCaptureStartWithExport.TabIndex = 23;
+            this.lblCaptureStartWithExport.Text = "Capture Start (if exporting it must complete first)";
             // 
             // lblSeparateStop
             // 
@@ -825,7 +825,7 @@ namespace Mouse
             new DevExpress.XtraEditors.Controls.EditorButton()});
             this.deDate.Size = new System.Drawing.Size(80, 20);
             this.deDate.TabIndex = 8;
-            this.deDate.Validating += new System.ComponentModel.CancelEventHandler(this.teLogin_Validating);
+            this.deDate.Validating += new System.ComponentModel.CancelEventHandler(this.scheduleField_Validating);
             // 
             // lblDate
             // 
@@ -899,7 +899,7 @@ namespace Mouse
             new DevExpress.XtraEditors.Controls.EditorButton()});
             this.teTime.Size = new System.Drawing.Size(90, 20);
             this.teTime.TabIndex = 10;
-            this.teTime.Validating += new System.ComponentModel.CancelEventHandler(this.teLogin_Validating);
+            this.teTime.Validating += new System.ComponentModel.CancelEventHandler(this.scheduleField_Validating);
             // 
             // teJobName
             // 
@@ -909,7 +909,7 @@ namespace Mouse
             this.teJobName.Name = "teJobName";
             this.teJobName.Size = new System.Drawing.Size(225, 20);
             this.teJobName.TabIndex = 4;
-            this.teJobName.Validating += new System.ComponentModel.CancelEventHandler(this.teLogin_Validating);
+            this.teJobName.Validating += new System.ComponentModel.CancelEventHandler(this.scheduleField_Validating);
             // 
             // ceManuallyStartCaptureAfterExport
             // 
@@ -1311,7 +1311,7 @@ namespace Mouse
             this.teReportCommand.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Glyph, "Check", 44, true, true, false, DevExpress.XtraEditors.ImageLocation.MiddleCenter, null, new DevExpress.Utils.KeyShortcut(System.Windows.Forms.Keys.None), serializableAppearanceObject1, "", null, null, true)});
             this.teReportCommand.Properties.PasswordChar = '*';
-            this.teReportCommand.Properties.ButtonClick += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(this.buttonEdit1_Properties_ButtonClick);
+            this.teReportCommand.Properties.ButtonClick += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(this.teReportCommand_Properties_ButtonClick);
             this.teReportCommand.Size = new System.Drawing.Size(299, 20);
             this.teReportCommand.TabIndex = 4;
             conditionValidationRule1.ConditionOperator = DevExpress.XtraEditors.DXErrorProvider.ConditionOperator.IsNotBlank;
@@ -1728,7 +1728,7 @@ namespace Mouse
             this.sbDoActionOne.TabIndex = 20;
             this.sbDoActionOne.Text = "Action1";
             this.sbDoActionOne.Visible = false;
-            this.sbDoActionOne.Click += new System.EventHandler(this.sbDoActionOne_Click);
+            this.sbDoActionOne.Click += new System.EventHandler(this.sbAbortCapture_Click);
             // 
             // pbCaptureMethodPage
             // 
@@ -1750,7 +1750,7 @@ namespace Mouse
             this.sbDoActionTwo.TabIndex = 19;
             this.sbDoActionTwo.Text = "Action2";
             this.sbDoActionTwo.Visible = false;
-            this.sbDoActionTwo.Click += new System.EventHandler(this.sbDoActionTwo_Click);
+            this.sbDoActionTwo.Click += new System.EventHandler(this.sbViewResults_Click);
             // 
             // lblWarnCaptureMethodPage
             // 
@@ -2041,7 +2041,7 @@ namespace Mouse
             // 
             // wpApplyPrivilege
             // 
-            this.wpApplyPrivilege.Controls.Add(this.gbSysdbacount);
+            this.wpApplyPrivilege.Controls.Add(this.gbSysdbaAccount);
             this.wpApplyPrivilege.Controls.Add(this.pcWarnApplyPriv);
             this.wpApplyPrivilege.Controls.Add(this.sbScript);
             this.wpApplyPrivilege.DescriptionText = "The supplied user needs additional privileges in order to perform the desired cap" +
@@ -2052,25 +2052,25 @@ namespace Mouse
             this.wpApplyPrivilege.Text = "Apply Privileges";
             this.wpApplyPrivilege.Visible = false;
             // 
-            // gbSysdbacount
+            // gbSysdbaAccount
             // 
-            this.gbSysdbacount.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
+            this.gbSysdbaAccount.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.gbSysdbacount.Controls.Add(this.sbTestConnect);
-            this.gbSysdbacount.Controls.Add(this.lblInstance);
-            this.gbSysdbacount.Controls.Add(this.lblConnectRole);
-            this.gbSysdbacount.Controls.Add(this.lblConnectAs);
-            this.gbSysdbacount.Controls.Add(this.tePwd);
-            this.gbSysdbacount.Controls.Add(this.lblInstanceName);
-            this.gbSysdbacount.Controls.Add(this.teUser);
-            this.gbSysdbacount.Controls.Add(this.lblUsername);
-            this.gbSysdbacount.Controls.Add(this.lblPwd);
-            this.gbSysdbacount.Location = new System.Drawing.Point(15, 16);
-            this.gbSysdbacount.Name = "gbSysdbacount";
-            this.gbSysdbacount.Size = new System.Drawing.Size(520, 220);
-            this.gbSysdbacount.TabIndex = 21;
-            this.gbSysdbacount.TabStop = false;
-            this.gbSysdbacount.Text = "SYSDBA Account";
+            this.gbSysdbaAccount.Controls.Add(this.sbTestConnect);
+            this.gbSysdbaAccount.Controls.Add(this.lblInstance);
+            this.gbSysdbaAccount.Controls.Add(this.lblConnectRole);
+            this.gbSysdbaAccount.Controls.Add(this.lblConnectAs);
+            this.gbSysdbaAccount.Controls.Add(this.tePwd);
+            this.gbSysdbaAccount.Controls.Add(this.lblInstanceName);
+            this.gbSysdbaAccount.Controls.Add(this.teUser);
+            this.gbSysdbaAccount.Controls.Add(this.lblUsername);
+            this.gbSysdbaAccount.Controls.Add(this.lblPwd);
+            this.gbSysdbaAccount.Location = new System.Drawing.Point(15, 16);
+            this.gbSysdbaAccount.Name = "gbSysdbaAccount";
+            this.gbSysdbaAccount.Size = new System.Drawing.Size(520, 220);
+            this.gbSysdbaAccount.TabIndex = 21;
+            this.gbSysdbaAccount.TabStop = false;
+            this.gbSysdbaAccount.Text = "SYSDBA Account";
             // 
             // sbTestConnect
             // 
@@ -2171,7 +2171,7 @@ namespace Mouse
             this.sbDoAction1.TabIndex = 20;
             this.sbDoAction1.Text = "Action1";
             this.sbDoAction1.Visible = false;
-            this.sbDoAction1.Click += new System.EventHandler(this.sbDoActionOne_Click);
+            this.sbDoAction1.Click += new System.EventHandler(this.sbAbortCapture_Click);
             // 
             // pbWarningNote
             // 
@@ -2191,7 +2191,7 @@ namespace Mouse
             this.sbDoAction2.TabIndex = 19;
             this.sbDoAction2.Text = "Action2";
             this.sbDoAction2.Visible = false;
-            this.sbDoAction2.Click += new System.EventHandler(this.sbDoActionTwo_Click);
+            this.sbDoAction2.Click += new System.EventHandler(this.sbViewResults_Click);
             // 
             // lblWarnAppPri
             // 
@@ -2336,8 +2336,8 @@ namespace Mouse
             ((System.ComponentModel.ISupportInitialize)(this.beSharedDir.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.beClientDir.Properties)).EndInit();
             this.wpApplyPrivilege.ResumeLayout(false);
-            this.gbSysdbacount.ResumeLayout(false);
-            this.gbSysdbacount.PerformLayout();
+            this.gbSysdbaAccount.ResumeLayout(false);
+            this.gbSysdbaAccount.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.tePwd.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.teUser.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.pcWarnApplyPriv)).EndInit();

@@ -27,7 +27,7 @@ namespace Mouse
     public partial class FormCaptureWizard : DevExpress.XtraEditors.XtraForm
     {
         #region Event function
-        private void buttonEdit1_Properties_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
+        private void teReportCommand_Properties_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
         {
             FormCheckConnection fcc = new FormCheckConnection();
             fcc.Connection = new MouseConnection();
@@ -59,14 +59,14 @@ namespace Mouse
             if (bSYSDATEWasProcessed == false)
             {
                 // Bug #21261 SYSDATE без преобразования в char. Для того, чтобы Mouse понимал Server_Time_Zone
-                string mcsCurDateSQL = "SELECT SYSDATE FROM DUAL";
+                string sql = "SELECT SYSDATE FROM DUAL";
                 
                 try
                 {
                     if (mCaptureServerInfo.Connection.Connection.State != ConnectionState.Open)
                         return;
                     object tmpCurrentOracleTime = mCaptureServerInfo.Connection
-                        .ExecuteScalar(ref mcsCurDateSQL);
+                        .ExecuteScalar(ref sql);
 
                     lock (mCurrentOracleTimeLock)
                     {
@@ -89,7 +89,7 @@ namespace Mouse
             lock (mCurrentOracleTimeLock)
             {
                 lblCurrOraDate.Text = mCurrentOracleTime.ToString();
-                mCurrentOracleTime = ((DateTime)mCurrentOracleTime).AddSeconds(1);
+                mCurrentOracleTime = mCurrentOracleTime.AddSeconds(1);
             }
         }
         private void btnRestoreDefaults_Click(object sender, EventArgs e)
@@ -100,7 +100,7 @@ namespace Mouse
         private void teTracePattern_KeyPress(object sender, KeyPressEventArgs e)
         {
             e.Handled = true;
-            if (char.IsLetterOrDigit(e.KeyChar) || e.KeyChar == '_' || e.KeyChar == 8)
+            if (char.IsLetterOrDigit(e.KeyChar) || e.KeyChar == '_' || e.KeyChar == (char)Keys.Back)
             {
                 e.Handled = false;
 
@@ -143,7 +143,7 @@ namespace Mouse
 
         private void peTraceFiles_Click(object sender, EventArgs e)
         {
-            toopTips.Show("Oracle Trace Files\r\n" +
+            toolTips.Show("Oracle Trace Files\r\n" +
                 "  Capture workload using trace files written to \r\n" +
                 "  a specified server directory.Oracle trace files\r\n" +
                 "  captures activity at the session level", peTraceFiles);
@@ -151,7 +151,7 @@ namespace Mouse
 
         private void peFGA_Click(object sender, EventArgs e)
         {
-            toopTips.Show("FGAC\r\n" +
+            toolTips.Show("FGAC\r\n" +
                 "   Capture workload using the Oracle Fine Grained\r\n" +
                 "   Access Control (FGAC) objects to capture activity at \r\n" +
                 "   the database table/view level",
@@ -160,7 +160,7 @@ namespace Mouse
 
         private void peServerDir_Click(object sender, EventArgs e)
         {
-            toopTips.Show("Shared Directory\r\n" +
+            toolTips.Show("Shared Directory\r\n" +
                 "   Shared Directory is a directory or a network\r\n" +
                 "   share where Oracle server will be putting trace \r\n" +
                 "   and export files.", peServerDir);
@@ -168,7 +168,7 @@ namespace Mouse
 
         private void peClientDir_Click(object sender, EventArgs e)
         {
-            toopTips.Show("Client path to shared directory\r\n   This path is used for replay from client PC.", peClientDir);
+            toolTips.Show("Client path to shared directory\r\n   This path is used for replay from client PC.", peClientDir);
 
         }
 
@@ -195,7 +195,7 @@ namespace Mouse
      *Undo Advisor
      *Segment Advisor";
 
-            toopTips.Show(tmpMsg, peAWR);
+            toolTips.Show(tmpMsg, peAWR);
         }
 
         private void peStatspack_Click(object sender, EventArgs e)
@@ -221,23 +221,23 @@ namespace Mouse
  sqlplus ""/ as sysdba"" @spcreate.sql  --Enter tablespace names when 
  prompted";
 
-            toopTips.Show(tmpMsg, peStatspack);
+            toolTips.Show(tmpMsg, peStatspack);
         }
 
         private void peNone_Click(object sender, EventArgs e)
         {
-            toopTips.Show("Don't generate report.", peNone);
+            toolTips.Show("Don't generate report.", peNone);
         }
 
         private void peCaptureName_Click(object sender, EventArgs e)
         {
-            toopTips.Show("Template name\r\n" +
+            toolTips.Show("Template name\r\n" +
                 "   This name will be used as template for trace and export files.", peCaptureName);
         }
 
         private void peFilter_Click(object sender, EventArgs e)
         {
-            toopTips.Show("Exclude Filter\r\n" +
+            toolTips.Show("Exclude Filter\r\n" +
                 "   Exclude filter is set of conditions to excluded from \r\n" +
                 "   capture unwanted activities", peFilter);
         }
@@ -286,16 +286,16 @@ namespace Mouse
                 fp.Connection = connectTNSPage2.MConnection;
                 fp.UseFGA = ceFGA.Checked;
                 fp.InitialCheckPrivileges();
-                string Path = System.IO.Path.GetTempFileName();
+                string scriptFile = System.IO.Path.GetTempFileName();
 
-                using (System.IO.StreamWriter sw = new System.IO.StreamWriter(Path,
+                using (System.IO.StreamWriter sw = new System.IO.StreamWriter(scriptFile,
                     false, Encoding.UTF8))
                     sw.Write(fp.GetRequiredScript());
-                System.Diagnostics.Process.Start("notepad", Path);
+                System.Diagnostics.Process.Start("notepad", scriptFile);
             }
-            catch (System.Exception tmpE)
+            catch (System.Exception ex)
             {
-                PLHelper.HandleException(this, tmpE, ExceptionInd.Log);
+                PLHelper.HandleException(this, ex, ExceptionInd.Log);
             }
         }
 
@@ -312,14 +312,14 @@ namespace Mouse
 
         private void AbortExistCapture()
         {
-            string dropXmlFile = "DROP PUBLIC SYNONYM QUEST_BMF_CAPTURE_PROJ_PUBLIC";
+            string dropSynonymSql = "DROP PUBLIC SYNONYM QUEST_BMF_CAPTURE_PROJ_PUBLIC";
             try
             {
                 if (ExistFGACapture == true)
                 {
                     mCaptureServerInfo.Connection.CancelCreateXmlFile();
                 }
-                mCaptureServerInfo.Connection.ExecuteNonQuery(ref dropXmlFile);
+                mCaptureServerInfo.Connection.ExecuteNonQuery(ref dropSynonymSql);
             }
             catch (System.Exception ex)
             {
@@ -327,7 +327,7 @@ namespace Mouse
             }
         }
 
-        private void sbDoActionOne_Click(object sender, EventArgs e)
+        private void sbAbortCapture_Click(object sender, EventArgs e)
         {
             Cursor.Current = Cursors.WaitCursor;
             try
@@ -353,7 +353,7 @@ namespace Mouse
             }
         }
 
-        private void sbDoActionTwo_Click(object sender, EventArgs e)
+        private void sbViewResults_Click(object sender, EventArgs e)
         {
             mViewResultsInvoked = true;
             this.mLoadedProject = this.LoadProjectFromDB();
@@ -400,27 +400,27 @@ namespace Mouse
         {
             List<AutoSchemas> lst = new List<AutoSchemas>();
             string SQL = @"SELECT DISTINCT grantee  FROM dba_tab_privs
-                             WHERE     NOT EXISTS (SELECT 1 FROM dba_roles WHERE role = grantee)
+                             WHERE     NOT EXISTS (SELECT 1 FROM dba_roles WHERE schema = grantee)
                              AND EXISTS (SELECT 1 FROM dba_users WHERE username = grantee)
                              AND owner = '{0}'";
 
             string tmpSQL;
             DataTable dt;
-            AutoSchemas role;
-            Schema tmpSchema;
+            AutoSchemas schema;
+            Schema grantee;
             foreach (var item in owners)
             {
                 tmpSQL = string.Format(SQL, item.Name.ToUpper().Replace("'", "''"));
                 dt = mCaptureServerInfo.Connection.ExecuteQuery(ref tmpSQL);
                 foreach (DataRow row in dt.Rows)
                 {
-                    role = new AutoSchemas((string)row["GRANTEE"]);
-                    tmpSchema = new Schema((string)row["GRANTEE"]);
-                    if (!lst.Contains(role))
+                    schema = new AutoSchemas((string)row["GRANTEE"]);
+                    grantee = new Schema((string)row["GRANTEE"]);
+                    if (!lst.Contains(schema))
                     {
-                        if (owners.Contains(tmpSchema) || mAllCaptureSchemas.Contains(tmpSchema))
+                        if (owners.Contains(grantee) || mAllCaptureSchemas.Contains(grantee))
                         {
-                            lst.Add(role);
+                            lst.Add(schema);
                         }
                     }
                 }
@@ -432,42 +432,42 @@ namespace Mouse
 
         private bool IsSelectedSchemasChanged(bool isRole)
         {
-            bool d = false;
-            List<Schema> ls = isRole ? tmpSchemaForAutoRole : tmpSchemaForAutoSchema;
-            if (ls.Count == 0)
+            bool changed = false;
+            List<Schema> lastOwners = isRole ? ownersOfAutoRoles : ownersOfAutoSchemas;
+            if (lastOwners.Count == 0)
             {
                 foreach (var item in this.mCaptureOptions.ChoosenSchemas)
                 {
-                    ls.Add(new Schema(item.Name));
+                    lastOwners.Add(new Schema(item.Name));
                 }
             }
             else
             {
-                if (ls.Count != mCaptureOptions.ChoosenSchemas.Count)
+                if (lastOwners.Count != mCaptureOptions.ChoosenSchemas.Count)
                 {
-                    d = true;
+                    changed = true;
                 }
                 else
                 {
                     foreach (var item in mCaptureOptions.ChoosenSchemas)
                     {
-                        if (!ls.Contains(item))
+                        if (!lastOwners.Contains(item))
                         {
-                            d = true;
+                            changed = true;
                         }
                     }
                 }
 
-                if (d)
+                if (changed)
                 {
-                    ls.Clear();
+                    lastOwners.Clear();
                     foreach (var item in this.mCaptureOptions.ChoosenSchemas)
                     {
-                        ls.Add(new Schema(item.Name));
+                        lastOwners.Add(new Schema(item.Name));
                     }
                 }
             }
-            return d;
+            return changed;
         }
         private void btnAutoRoles_Click(object sender, EventArgs e)
         {
@@ -549,7 +549,7 @@ This lets Oracle Database diagnose its own performance and
 determine how identified problems could be resolved.It runs
 automatically after each AWR statistics capture, making the
 performance diagnostic data readily available.";
-            toopTips.Show(tmpMsg, peADDM);
+            toolTips.Show(tmpMsg, peADDM);
         }
         #endregion Event function
 

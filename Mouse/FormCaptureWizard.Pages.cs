@@ -381,7 +381,7 @@ namespace Mouse
         /// Checks the directories.
         /// </summary>
         /// <returns>0 - ok, else the warning id (4-8) of GetWarningByID</returns>
-        private int DoCheckCaptureTypePage()
+        private int DoCheckDirectoryPage()
         {
             if (string.IsNullOrEmpty(beSharedDir.Text) ||
                 !mCaptureServerInfo.Connection.IsDirExist_UTL_FILE(beSharedDir.Text, false))
@@ -408,7 +408,7 @@ namespace Mouse
             }
             try
             {
-                if (!mCaptureServerInfo.Connection.IsDirExist_UTL_FILE(UpdateTestShareDir, false))
+                if (!mCaptureServerInfo.Connection.IsDirExist_UTL_FILE(TestSharedDirectory, false))
                     return 8;
             }
             finally
@@ -490,7 +490,7 @@ namespace Mouse
             if (ceStatsPack.Checked && !mCaptureServerInfo.Connection.IsPERFSTATSEUserPassed(this, teReportCommand.Text))
                 return 10;
 
-            int id = DoCheckCaptureTypePage();
+            int id = DoCheckDirectoryPage();
             if (id != 0)
                 return id;
 
@@ -515,7 +515,7 @@ namespace Mouse
                     return 7;
                 }
             }
-            if (!mCaptureServerInfo.Connection.IsDirExist_UTL_FILE(UpdatedSharedDirectory, false))
+            if (!mCaptureServerInfo.Connection.IsDirExist_UTL_FILE(CaptureSharedDirectory, false))
                 return 8;
             return 0;
         }
@@ -606,7 +606,7 @@ namespace Mouse
             DoValidateCapturePage();
         }
 
-        private void ceAlreadyExported_CheckedChanged(object sender, EventArgs e)
+        private void ceCaptureScope_CheckedChanged(object sender, EventArgs e)
         {
             DoValidateCapturePage();
         }
@@ -873,7 +873,7 @@ namespace Mouse
 
             // The capture may wait for the export only when there is one
             bool export = ExportEntireDB || ExportSelectedSchema;
-            lblCaptureSatrtWithExport.Visible = export;
+            lblCaptureStartWithExport.Visible = export;
             ceImmediateCaptureAfterExport.Visible = export;
             ceManuallyStartCaptureAfterExport.Visible = export;
             lblSeparateMid.Visible = export;
@@ -890,7 +890,7 @@ namespace Mouse
             DoSchedulePageValidation();
         }
 
-        private void teLogin_Validating(object sender, CancelEventArgs e)
+        private void scheduleField_Validating(object sender, CancelEventArgs e)
         {
             e.Cancel = string.IsNullOrEmpty(((Control)sender).Text);
         }

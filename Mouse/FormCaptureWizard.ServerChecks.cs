@@ -26,13 +26,13 @@ namespace Mouse
             }
             try
             {
-                string tmpPath = Path.Combine(beClientDir.Text, teTracePattern.Text);
-                if (Directory.Exists(tmpPath))
+                string clientSubDir = Path.Combine(beClientDir.Text, teTracePattern.Text);
+                if (Directory.Exists(clientSubDir))
                 {
-                    string[] files = Directory.GetFiles(tmpPath);
+                    string[] files = Directory.GetFiles(clientSubDir);
                     if (files.Length == 0)
                     {
-                        Directory.Delete(tmpPath);
+                        Directory.Delete(clientSubDir);
                     }
                 }
             }
@@ -189,7 +189,7 @@ namespace Mouse
                     return string.Format("Sub Directory '{0}' contains files.", teTracePattern.Text);
 
                 case 10:
-                    return string.Format("Password for user PERFSTAT is invalid or expired.");
+                    return "Password for user PERFSTAT is invalid or expired.";
             }
             return "";
         }
@@ -235,8 +235,8 @@ namespace Mouse
             string capStatus = String.Empty;
             string plannedStopTime = String.Empty;
             bool canView = false;
-            string machine = "Running Capture is detected on the server.";
-            machine += Environment.NewLine;
+            string message = "Running Capture is detected on the server.";
+            message += Environment.NewLine;
             try
             {
                 Hashtable capProj = connect.GetCapturingProjStatus();
@@ -244,7 +244,7 @@ namespace Mouse
                 if (capProj.ContainsKey("CAPTURE_USER"))
                 {
                     capUser = ((ProjectState)capProj["CAPTURE_USER"]).Param_1;
-                    canView = capUser.ToUpper() == connectTNSPage2.GetLoginUserName() ? true : false;
+                    canView = capUser.ToUpper() == connectTNSPage2.GetLoginUserName();
                 }
                 if (capProj.ContainsKey("CAPTURE_NAME"))
                 {
@@ -266,7 +266,7 @@ namespace Mouse
                 {
                     plannedStopTime = Environment.NewLine + "Planed Stop Time:" + plannedStopTime;
                 }
-                machine += "Capture User: " + capUser + Environment.NewLine + "Capture Name: " + capName + Environment.NewLine + "Capture Method: " + capMethod + Environment.NewLine + "Status: " + capStatus + plannedStopTime;
+                message += "Capture User: " + capUser + Environment.NewLine + "Capture Name: " + capName + Environment.NewLine + "Capture Method: " + capMethod + Environment.NewLine + "Status: " + capStatus + plannedStopTime;
                 if (capMethod == "FGA")
                 {
                     ExistFGACapture = true;
@@ -285,14 +285,14 @@ namespace Mouse
                 }
                 if (canView)
                 {
-                    machine = "You already have a capture in progress,you can click button \"View Results\" to view results" + Environment.NewLine + "or click button \"Abort Capture\" to abort the existing capture and continue with the new capture";
+                    message = "You already have a capture in progress,you can click button \"View Results\" to view results" + Environment.NewLine + "or click button \"Abort Capture\" to abort the existing capture and continue with the new capture";
                 }
             }
             catch(Exception ex)
             {
                 PLHelper.HandleException(this, ex, ExceptionInd.Log);
             }
-            XtraMessageBox.Show(this, machine, "Capture Exist", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            XtraMessageBox.Show(this, message, "Capture Exist", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
         }
 
         private bool VerifyMouseState(MouseConnection connect, ref string warnMsg)
@@ -390,13 +390,13 @@ namespace Mouse
             mConnect = connectTNSPage2.MConnection;
             
             string warnMsg = string.Empty;
-            bool flag=true;
+            bool passed=true;
             if (mConnect.OracleVersionFailed())
             {
                 pcWarnCapMethod.Visible = true;
                 lblWarnCaptureMethodPage.Text = "Benchmark Factory Capture and Replay supports one version shy of each" + Environment.NewLine + 
                     "terminal release - hence 9.2.0.7, 10.1.0.4, 10.2.0.4, 11.0.1.6, 11.2.0.1.";
-                flag=false;
+                passed=false;
             }
 
             else if (mConnect.PrivelegesPassed(useFGA))
@@ -405,41 +405,41 @@ namespace Mouse
                 {
                     if (this.VerifyMouseState(mConnect, ref  warnMsg))
                     {
-                        flag= true;
+                        passed= true;
                     }
                     else
                     {
                         pcWarnCapMethod.Visible = true;
                         lblWarnCaptureMethodPage.Text = warnMsg;
-                        flag= false;
+                        passed= false;
                     }
                 }
             }
             Cursor.Current = Cursors.Default;
-            return flag;
+            return passed;
         }
 
         private bool CaptureApplyPriPagePassed(bool useFGA)
         {
             Cursor.Current = Cursors.WaitCursor;            
             string warnMsg = string.Empty;
-            bool flag = true;
+            bool passed = true;
             if (!ApplyPrivileges())
             {
-                flag = false;
+                passed = false;
             }
             else if (this.VerifyMouseState(mConnect, ref warnMsg))
             {
-                flag= true;
+                passed= true;
             }
             else
             {
                 pcWarnApplyPriv.Visible = true;
                 lblWarnAppPri.Text = warnMsg;
-                flag = false;
+                passed = false;
             }
             Cursor.Current = Cursors.Default;
-            return flag;
+            return passed;
         }
 
         private bool ApplyPrivileges()

@@ -18,15 +18,14 @@ namespace Mouse
             }
             else
             {
-                strSharedDir = UpdatedSharedDirectory;
+                strSharedDir = CaptureSharedDirectory;
             }
 
             if (!(mCaptureServerInfo.Connection.IsPlugableDatabase() && ceTraceFile.Checked))
             {
                 PumpHistoryList historyList = new PumpHistoryList(mCaptureServerInfo.Connection);
                 historyList.UpdateFileHistory();
-                bool bIsAcceptable = historyList.IsCaptureAcceptable();
-                if (!bIsAcceptable)
+                if (!historyList.IsCaptureAcceptable())
                 {
                     FormEmergency frmEmergency = new FormEmergency();
                     frmEmergency.HistoryList = historyList;
@@ -39,18 +38,18 @@ namespace Mouse
                 }
             }
 
-            int nProcID;
-            int nSessionSerNo;
+            int sid;
+            int serial;
             if ((this.ExportEntireDB || this.ExportSelectedSchema))
             {
                 if (mCaptureServerInfo.Connection.IsV9PackageInstalled() &&
-                    (mCaptureServerInfo.Connection.IsExportInProgressAlready(out nProcID, out nSessionSerNo)))
+                    (mCaptureServerInfo.Connection.IsExportInProgressAlready(out sid, out serial)))
                 {
                     DevExpress.XtraEditors.XtraMessageBox.Show(this,
                         String.Format("You have already export activity for user: '{0}'" + Environment.NewLine +
                                       "On session: SID = {1}, SERIAL# = {2}" + Environment.NewLine +
                                       "Please wait for its completion before further processing.",
-                                  mCaptureServerInfo.Connection.ConnInfo.Login.ToUpper(), nProcID, nSessionSerNo),
+                                  mCaptureServerInfo.Connection.ConnInfo.Login.ToUpper(), sid, serial),
                         "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return false;
                 }
@@ -81,15 +80,15 @@ namespace Mouse
                 command.CommandType = System.Data.CommandType.StoredProcedure;
                 commands.Add(command);
 
-                string strStatPack = string.Empty;
+                string statReport = string.Empty;
                 if (ceStatsPack.Checked && ceAWR.Checked)
-                    strStatPack = "STATSPACKANDAWR";
+                    statReport = "STATSPACKANDAWR";
                 else if (ceStatsPack.Checked && !ceAWR.Checked)
-                    strStatPack = "STATSPACK";
+                    statReport = "STATSPACK";
                 else if (ceAWR.Checked && !ceStatsPack.Checked)
-                    strStatPack = "AWR";
+                    statReport = "AWR";
                 else if (ceADDM.Checked)
-                    strStatPack = "ADDM";
+                    statReport = "ADDM";
 
                 commands.Add(new OracleCommand(string.Format(
                         "INSERT INTO QUEST_BMF_CAPTURE_PROJECT (PARAM_NAME, PARAM_NUM, PARAM_1) VALUES ('{0}', {1}, '{2}')",
@@ -99,7 +98,7 @@ namespace Mouse
                 {
                     commands.Add(new OracleCommand(string.Format(
                         "INSERT INTO QUEST_BMF_CAPTURE_PROJECT (PARAM_NAME, PARAM_NUM, PARAM_1) VALUES ('{0}', {1}, '{2}')",
-                        "SERVER_SHARED_DIR", 1, EscapeSqlLiteral(UpdatedSharedDirectory))));
+                        "SERVER_SHARED_DIR", 1, EscapeSqlLiteral(CaptureSharedDirectory))));
                 }
                 
                 if (ceLocalAccess.Checked)
@@ -118,7 +117,7 @@ namespace Mouse
 
                 commands.Add(new OracleCommand(string.Format(
                         "INSERT INTO QUEST_BMF_CAPTURE_PROJECT (PARAM_NAME, PARAM_NUM, PARAM_1) VALUES ('{0}', {1}, '{2}')",
-                        "STAT_REPORT", 1, strStatPack)));
+                        "STAT_REPORT", 1, statReport)));
 
                 commands.Add(new OracleCommand(string.Format(
                         "INSERT INTO QUEST_BMF_CAPTURE_PROJECT (PARAM_NAME, PARAM_NUM, PARAM_1) VALUES ('{0}', {1}, '{2}')",
@@ -298,13 +297,13 @@ namespace Mouse
                         {
                             command.Parameters.AddWithValue("p_filename", "startexp.bat");
                             command.Parameters.AddWithValue("p_content",
-                                String.Format("cd \"{0}\" \r\n\"" + mCaptureServerInfo.Connection.GetHome() + "\\bin\\exp\" {1} \r\nexit;", strSharedDir, GetExportV9Description(bIsUnix)));
+                                String.Format("cd \"{0}\" \r\n\"" + mCaptureServerInfo.Connection.GetHome() + "\\bin\\exp\" {1} \r\nexit;", strSharedDir, GetExportV9Arguments(bIsUnix)));
                         }
                         else
                         {
                             command.Parameters.AddWithValue("p_filename", "startexp.sh");
                             command.Parameters.AddWithValue("p_content",
-                                String.Format("cd \"{0}\" \n\"" + mCaptureServerInfo.Connection.GetHome() + "/bin/exp\" {1} \nexit;", strSharedDir, GetExportV9Description(bIsUnix)));
+                                String.Format("cd \"{0}\" \n\"" + mCaptureServerInfo.Connection.GetHome() + "/bin/exp\" {1} \nexit;", strSharedDir, GetExportV9Arguments(bIsUnix)));
                         }
                         command.CommandType = System.Data.CommandType.StoredProcedure;
                         commands.Add(command);
@@ -332,7 +331,7 @@ namespace Mouse
                     commands.Add(command);
                 }
 
-                GetFilterCommands(commands);
+                AddFilterCommands(commands);
 
                 command = new OracleCommand("COMMIT");
                 command.CommandType = System.Data.CommandType.Text;
@@ -352,7 +351,7 @@ namespace Mouse
                 if (mCaptureServerInfo.Connection.IsPlugableDatabase() && ceTraceFile.Checked)
                 {
                     commands.Add(new OracleCommand("ALTER SESSION SET CONTAINER=CDB$ROOT"));
-                    commands.Add(new OracleCommand(string.Format("ALTER SYSTEM SET diagnostic_dest = '{0}'", EscapeSqlLiteral(ceLocalAccess.Checked ? beSharedDir.Text : UpdatedSharedDirectory))));
+                    commands.Add(new OracleCommand(string.Format("ALTER SYSTEM SET diagnostic_dest = '{0}'", EscapeSqlLiteral(ceLocalAccess.Checked ? beSharedDir.Text : CaptureSharedDirectory))));
                     mCaptureServerInfo.SysConnection.Connect();
                     mCaptureServerInfo.SysConnection.ExecuteCommands(commands);
                     commands.Clear();
@@ -366,7 +365,7 @@ namespace Mouse
                 }
                 else
                 {
-                    CreateStartCaptureDBMS_JOB(commands);
+                    CreateStartCaptureSchedulerJob(commands);
                 }
 
                 command = new OracleCommand("COMMIT");
@@ -394,7 +393,7 @@ namespace Mouse
                 {
                     PLHelper.HandleException(this, ex, ExceptionInd.Log);
                     DevExpress.XtraEditors.XtraMessageBox.Show(
-                        String.Format("Error 'ORA-20102': You already have trace activity" + Environment.NewLine + "Please stop it before further processing.", teTracePattern.Text),
+                        "Error 'ORA-20102': You already have trace activity" + Environment.NewLine + "Please stop it before further processing.",
                         "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     this.ShowEmergency(EmergencyDefaultPageInd.Trace);
                 }
@@ -402,7 +401,7 @@ namespace Mouse
                 {
                     PLHelper.HandleException(this, ex, ExceptionInd.Log);
                     DevExpress.XtraEditors.XtraMessageBox.Show(
-                        String.Format("Error 'ORA-20103': You have Mouse trigger to catch trace activity in some schema(s)." + Environment.NewLine + "Please delete it before further processing.", teTracePattern.Text),
+                        "Error 'ORA-20103': You have Mouse trigger to catch trace activity in some schema(s)." + Environment.NewLine + "Please delete it before further processing.",
                         "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     this.ShowEmergency(EmergencyDefaultPageInd.Trace);
                 }
@@ -445,9 +444,9 @@ namespace Mouse
 
         private String GetExportParamsText(bool isUnix, bool isEntireDB)
         {
-            String appendString = "";
+            String owners = "";
             String result;
-            System.Data.IDataReader mReader = null;
+            System.Data.IDataReader reader = null;
             string directory = string.Empty;
             if (ceLocalAccess.Checked)
             {
@@ -455,7 +454,7 @@ namespace Mouse
             }
             else
             {
-                directory = UpdatedSharedDirectory;
+                directory = CaptureSharedDirectory;
             }
 
             if (!isEntireDB)
@@ -463,12 +462,12 @@ namespace Mouse
                 String query = "SELECT USER_NAME FROM QUEST_BMF_CAPTURE_export_users WHERE own_objects = 1";
                 try
                 {
-                    mReader = mCaptureServerInfo.Connection.ExecuteReader(ref query, null);
-                    while (mReader.Read())
+                    reader = mCaptureServerInfo.Connection.ExecuteReader(ref query, null);
+                    while (reader.Read())
                     {
-                        appendString += "'" + mReader["USER_NAME"] + "', ";
+                        owners += "'" + reader["USER_NAME"] + "', ";
                     }
-                    appendString = appendString.TrimEnd().TrimEnd(',');
+                    owners = owners.TrimEnd().TrimEnd(',');
                 }
                 catch (System.Exception e)
                 {
@@ -476,8 +475,8 @@ namespace Mouse
                 }
                 finally
                 {
-                    if (mReader != null)
-                        mReader.Close();
+                    if (reader != null)
+                        reader.Close();
                 }
             }
 
@@ -490,7 +489,7 @@ namespace Mouse
                 }
                 else
                 {
-                    result = string.Format("FILE='{0}/dba.dmp'\nOWNER=" + appendString + "\nLOG='{0}/MOUSE.LOG'\nCONSISTENT=y", directory);
+                    result = string.Format("FILE='{0}/dba.dmp'\nOWNER=" + owners + "\nLOG='{0}/MOUSE.LOG'\nCONSISTENT=y", directory);
                 }
             }
             else
@@ -501,21 +500,21 @@ namespace Mouse
                 }
                 else
                 {
-                    result = string.Format("FILE='{0}\\dba.dmp'\r\nOWNER=" + appendString + "\r\nLOG='{0}\\MOUSE.LOG'\r\nCONSISTENT=y", directory);
+                    result = string.Format("FILE='{0}\\dba.dmp'\r\nOWNER=" + owners + "\r\nLOG='{0}\\MOUSE.LOG'\r\nCONSISTENT=y", directory);
                 }
             }
 
             return result;
         }
 
-        private String GetDirectConectDescription()
+        private String GetDirectConnectDescription()
         {
             return String.Format("(DESCRIPTION=" +
                                  "(ADDRESS=(PROTOCOL=TCP)(HOST={0})(PORT={1}))" +
                                  "(CONNECT_DATA=(SERVER={2})(SID={3})))", "127.0.0.1", mCaptureServerInfo.Connection.Connection.Port, "default", mCaptureServerInfo.Connection.ServerDB_UNIQUE_NAME);
         }
 
-        private String GetExportV9Description(bool bIsUnix)
+        private String GetExportV9Arguments(bool bIsUnix)
         {
             string directory = string.Empty;
             if (ceLocalAccess.Checked)
@@ -524,13 +523,13 @@ namespace Mouse
             }
             else
             {
-                directory = UpdatedSharedDirectory;
+                directory = CaptureSharedDirectory;
             }
 
             if (!bIsUnix)
-                return String.Format("'{0}/{1}@{2}' PARFILE = '{3}\\params.dat'", mCaptureServerInfo.Connection.ConnInfo.Login, mCaptureServerInfo.Connection.ConnInfo.Password, GetDirectConectDescription(), directory);
+                return String.Format("'{0}/{1}@{2}' PARFILE = '{3}\\params.dat'", mCaptureServerInfo.Connection.ConnInfo.Login, mCaptureServerInfo.Connection.ConnInfo.Password, GetDirectConnectDescription(), directory);
             else
-                return String.Format("'{0}/{1}@{2}' PARFILE = '{3}/params.dat'", mCaptureServerInfo.Connection.ConnInfo.Login, mCaptureServerInfo.Connection.ConnInfo.Password, GetDirectConectDescription(), directory);
+                return String.Format("'{0}/{1}@{2}' PARFILE = '{3}/params.dat'", mCaptureServerInfo.Connection.ConnInfo.Login, mCaptureServerInfo.Connection.ConnInfo.Password, GetDirectConnectDescription(), directory);
         }
 
         private void ShowEmergency(EmergencyDefaultPageInd page)
@@ -548,19 +547,19 @@ namespace Mouse
 
         private void DoUpdateUserMatrix()
         {
-            System.Data.IDataReader mReader = null;
+            System.Data.IDataReader reader = null;
             String query = "select u.USERNAME, u.USER_ID  from dba_users  u INNER JOIN " +
                            " QUEST_BMF_CAPTURE_TRACE_USERS m ON U.USERNAME = M.USER_NAME";
             try
             {
-                mReader = mCaptureServerInfo.Connection.ExecuteReader(ref query, null);
+                reader = mCaptureServerInfo.Connection.ExecuteReader(ref query, null);
                 Capture_Options.Users.Clear();
-                while (mReader.Read())
+                while (reader.Read())
                 {
-                    var uid = new UserMatrix();
-                    uid.User_Name = mReader["USERNAME"].ToString();
-                    uid.Uid = Convert.ToInt32(mReader["USER_ID"]);
-                    Capture_Options.Users.Add(uid);
+                    var user = new UserMatrix();
+                    user.User_Name = reader["USERNAME"].ToString();
+                    user.Uid = Convert.ToInt32(reader["USER_ID"]);
+                    Capture_Options.Users.Add(user);
                 }
             }
             catch (System.Exception ex)
@@ -569,12 +568,12 @@ namespace Mouse
             }
             finally
             {
-                if (mReader != null)
-                    mReader.Close();
+                if (reader != null)
+                    reader.Close();
             }
         }
 
-        private void CreateStartCaptureDBMS_JOB(List<OracleCommand> commands)
+        private void CreateStartCaptureSchedulerJob(List<OracleCommand> commands)
         {
             String script = ResourceHelper.GetFromResources("Mouse.Scripts.DBMS_SCHEDULER_JOB.SQL");
             script = String.Format(script, "CAPTURE_SUBMIT", PLExt.GetOracleDate(mCaptureOptions.JobStartTime), "yyyy/mm/dd hh24:mi:ss");

@@ -154,7 +154,7 @@ namespace Mouse
             wiSubmit.Visible = false;
         }
 
-        private void GetFilterCommands(System.Collections.Generic.List<OracleCommand> commands)
+        private void AddFilterCommands(System.Collections.Generic.List<OracleCommand> commands)
         {
             OracleCommand command;
             //Add default filter Fro BFACTORY
@@ -179,27 +179,27 @@ namespace Mouse
         {
             item.Value = item.Value.Replace("'", "");
             string result = string.Empty;
-            string temps = "";
+            string sqlOperator = "";
             switch (item.Condition.Filter)
             {
                 case ConditionInd.Equal:
-                    temps = "=";
+                    sqlOperator = "=";
                     break;
                 case ConditionInd.NotEqual:
-                    temps = "<>";
+                    sqlOperator = "<>";
                     break;
                 case ConditionInd.Like:
-                    temps = "LIKE";
+                    sqlOperator = "LIKE";
                     break;
                 case ConditionInd.NotLike:
-                    temps = "NOT LIKE";
+                    sqlOperator = "NOT LIKE";
                     break;
             }
 
             if (item.Attribute.Filter == CaptureFilerInd.Role)
             {
-                string noSP = "(SELECT user_name FROM QUEST_BMF_CAPTURE_TRACE_USERS)";
-                result = string.Format("SELECT COUNT(1) FROM V$SESSION WHERE (AUDSID = :1) \r\n                      AND (USERNAME NOT IN {0})\r\n                      AND (USERNAME IN (SELECT grantee FROM  dba_role_privs WHERE GRANTED_ROLE {1} ''{2}''))", noSP, temps, item.Value.ToUpper());
+                string tracedUsersQuery = "(SELECT user_name FROM QUEST_BMF_CAPTURE_TRACE_USERS)";
+                result = string.Format("SELECT COUNT(1) FROM V$SESSION WHERE (AUDSID = :1) \r\n                      AND (USERNAME NOT IN {0})\r\n                      AND (USERNAME IN (SELECT grantee FROM  dba_role_privs WHERE GRANTED_ROLE {1} ''{2}''))", tracedUsersQuery, sqlOperator, item.Value.ToUpper());
                 if (mCaptureServerInfo.Connection.IsCluster())
                 {
                     result = result.Replace("V$SESSION", "GV$SESSION");
@@ -229,8 +229,8 @@ namespace Mouse
                     field = "USERNAME";
                     break;
             }
-            string tempr = "''";
-            result = field + " " + temps + " " + string.Format("{1}{0}{1}", item.Value.ToUpper(), tempr);
+            string quote = "''";
+            result = field + " " + sqlOperator + " " + string.Format("{1}{0}{1}", item.Value.ToUpper(), quote);
 
             result = string.Format("SELECT COUNT(1) FROM V$SESSION WHERE (AUDSID = :1) AND ({0})", result);
             if (mCaptureServerInfo.Connection.IsCluster())
