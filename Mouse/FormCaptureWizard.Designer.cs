@@ -159,9 +159,9 @@ namespace Mouse
             this.erScheduleType = new DevExpress.XtraVerticalGrid.Rows.EditorRow();
             this.erScheduleStartName = new DevExpress.XtraVerticalGrid.Rows.EditorRow();
             this.erStartTime = new DevExpress.XtraVerticalGrid.Rows.EditorRow();
-            this.erManuallyStopCaptureAfterExport = new DevExpress.XtraVerticalGrid.Rows.EditorRow();
+            this.erManuallyStartCaptureAfterExport = new DevExpress.XtraVerticalGrid.Rows.EditorRow();
             this.erScheduleStopAfter = new DevExpress.XtraVerticalGrid.Rows.EditorRow();
-            this.erDropPackageAtCompetition = new DevExpress.XtraVerticalGrid.Rows.EditorRow();
+            this.erDropPackageAtCompletion = new DevExpress.XtraVerticalGrid.Rows.EditorRow();
             this.erHost = new DevExpress.XtraVerticalGrid.Rows.EditorRow();
             this.erPort = new DevExpress.XtraVerticalGrid.Rows.EditorRow();
             this.erServiceName = new DevExpress.XtraVerticalGrid.Rows.EditorRow();
@@ -1567,9 +1567,9 @@ namespace Mouse
             this.erScheduleType,
             this.erScheduleStartName,
             this.erStartTime,
-            this.erManuallyStopCaptureAfterExport,
+            this.erManuallyStartCaptureAfterExport,
             this.erScheduleStopAfter,
-            this.erDropPackageAtCompetition});
+            this.erDropPackageAtCompletion});
             this.crSchedule.Name = "crSchedule";
             this.crSchedule.Properties.Caption = "Schedule";
             // 
@@ -1588,20 +1588,20 @@ namespace Mouse
             this.erStartTime.Name = "erStartTime";
             this.erStartTime.Properties.Caption = "Start Time";
             // 
-            // erManuallyStopCaptureAfterExport
+            // erManuallyStartCaptureAfterExport
             // 
-            this.erManuallyStopCaptureAfterExport.Name = "erManuallyStopCaptureAfterExport";
-            this.erManuallyStopCaptureAfterExport.Properties.Caption = "Manually Start Capture After Export";
+            this.erManuallyStartCaptureAfterExport.Name = "erManuallyStartCaptureAfterExport";
+            this.erManuallyStartCaptureAfterExport.Properties.Caption = "Manually Start Capture After Export";
             // 
             // erScheduleStopAfter
             // 
             this.erScheduleStopAfter.Name = "erScheduleStopAfter";
             this.erScheduleStopAfter.Properties.Caption = "Stop Capture After";
             // 
-            // erDropPackageAtCompetition
+            // erDropPackageAtCompletion
             // 
-            this.erDropPackageAtCompetition.Name = "erDropPackageAtCompetition";
-            this.erDropPackageAtCompetition.Properties.Caption = "Drop Package at Competition";
+            this.erDropPackageAtCompletion.Name = "erDropPackageAtCompletion";
+            this.erDropPackageAtCompletion.Properties.Caption = "Drop Package at Competition";
             // 
             // erHost
             // 

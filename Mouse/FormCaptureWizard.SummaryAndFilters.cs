@@ -145,10 +145,10 @@ namespace Mouse
                 erStartTime.Visible = true;
                 erStartTime.Properties.Value = ((DateTime)deDate.EditValue).Date.Add(teTime.EditValue is TimeSpan ? (TimeSpan)teTime.EditValue : ((DateTime)teTime.EditValue).TimeOfDay).ToString();
             }
-            erManuallyStopCaptureAfterExport.Properties.Value = ceManuallyStartCaptureAfterExport.Checked ? "Yes" : "No";
+            erManuallyStartCaptureAfterExport.Properties.Value = ceManuallyStartCaptureAfterExport.Checked ? "Yes" : "No";
             erScheduleStopAfter.Properties.Value = string.Format("{0}:{1}", zTBCHours.Value, zTBCMinutes.Value);
 
-            erDropPackageAtCompetition.Properties.Value = ceAutoDropPackage.Checked ? "Yes" : "No";
+            erDropPackageAtCompletion.Properties.Value = ceAutoDropPackage.Checked ? "Yes" : "No";
 
             filterItemBindingSource.DataSource = mCaptureOptions.CaptureFilter;
             wiSubmit.Visible = false;

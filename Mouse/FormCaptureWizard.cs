@@ -192,8 +192,8 @@ namespace Mouse
         private DevExpress.XtraVerticalGrid.Rows.EditorRow erExportSchemas;
         private DevExpress.XtraVerticalGrid.Rows.EditorRow erExportAddRelated;
         private DevExpress.XtraVerticalGrid.Rows.EditorRow erScheduleType;
-        private DevExpress.XtraVerticalGrid.Rows.EditorRow erManuallyStopCaptureAfterExport;
-        private DevExpress.XtraVerticalGrid.Rows.EditorRow erDropPackageAtCompetition;
+        private DevExpress.XtraVerticalGrid.Rows.EditorRow erManuallyStartCaptureAfterExport;
+        private DevExpress.XtraVerticalGrid.Rows.EditorRow erDropPackageAtCompletion;
         private DevExpress.XtraVerticalGrid.Rows.EditorRow erState;
         private DevExpress.XtraVerticalGrid.Rows.EditorRow erEndTime;
         private ButtonEdit teReportCommand;
@@ -668,7 +668,7 @@ namespace Mouse
             ceAutoDropPackage.Checked = mCaptureOptions.AutoDropPackageAtCompletion;
             ceManuallyStartCaptureAfterExport.Checked = mCaptureOptions.ManuallyStartCaptureAfterExport;
 
-            FormMain.remainTime = mCaptureOptions.StopCaptureAfter.Hours * 3600 + mCaptureOptions.StopCaptureAfter.Minutes * 60;
+            FormMain.captureDurationSeconds = mCaptureOptions.StopCaptureAfter.Hours * 3600 + mCaptureOptions.StopCaptureAfter.Minutes * 60;
         }
 
         private void ApplyJobParams()

@@ -56,13 +56,13 @@ namespace Mouse
         private bool CanBeRefreshed = true;
         private ImageList ilBF;
         private ImageList ilBFSmall;
-        public static int remainTime;
+        public static int captureDurationSeconds;
         private PanelControl pnlStatus;
         private LabelControl lblDBInfo;
         private PictureBox pbDatabase;
         private PanelControl pnlBottom;
         private StatusInfo pnlstatusInfo;
-        private int intervalTime = 10;
+        private int refreshIntervalSeconds = 10;
         private PanelControl pnlBack;
         private XtraTabPage xtpExport;
         private SimpleButton btnStopCapture;
@@ -91,14 +91,14 @@ namespace Mouse
         private EditorRow erScheduleType;
         private EditorRow erScheduleStartName;
         private EditorRow erStartTime;
-        private EditorRow erManuallyStopCaptureAfterExport;
+        private EditorRow erManuallyStartCaptureAfterExport;
         private EditorRow erScheduleStopAfter;
-        private EditorRow erDropPackageAtCompetition;
+        private EditorRow erDropPackageAtCompletion;
         private EditorRow erRefreshTime;
         private SimpleButton btnHide;
         private ProgressBarControl progRemainTime;
-        private SpinEdit seRemainTime;
-        private LabelControl lblRemainTime;
+        private SpinEdit seRefreshInterval;
+        private LabelControl lblRefreshInterval;
         private EditorRow erHost;
         private EditorRow erPort;
         private EditorRow erServiceName;
@@ -174,12 +174,12 @@ namespace Mouse
                 int length = startupPath.LastIndexOf(@"\");
                 string path = Application.StartupPath.Substring(0, length) + "\\SQL Scripts\\Oracle";
                 string sqlScriptPath = string.Empty;
-                OracleVersion version2 = new OracleVersion(this.m_GlobalInfo.CaptureServerInfo.Connection.GetCurrentOracleVersion());
-                if (version2 >= new OracleVersion(11, 0, 0))
+                OracleVersion oracleVersion = new OracleVersion(this.m_GlobalInfo.CaptureServerInfo.Connection.GetCurrentOracleVersion());
+                if (oracleVersion >= new OracleVersion(11, 0, 0))
                 {
                     path = System.IO.Path.Combine(path, "11");
                 }
-                else if (version2 >= new OracleVersion(10, 0, 0))
+                else if (oracleVersion >= new OracleVersion(10, 0, 0))
                 {
                     path = System.IO.Path.Combine(path, "10");
                 }
@@ -250,9 +250,9 @@ namespace Mouse
                 PLHelper.HandleException(this, exception, ExceptionInd.Log);
                 return false;
             }
-            catch (Exception exception2)
+            catch (Exception exception)
             {
-                PLHelper.HandleException(this, exception2, ExceptionInd.Log);
+                PLHelper.HandleException(this, exception, ExceptionInd.Log);
                 return false;
             }
             finally
@@ -272,16 +272,15 @@ namespace Mouse
         {
             try
             {
-                string patterns = string.Empty;
-                patterns = System.IO.Path.Combine(this.m_GlobalInfo.Capture_Options.ClientPathToSharedDir, this.m_GlobalInfo.Capture_Options.TraceNamePatters);
-                string path = System.IO.Path.Combine(patterns, "MOUSE_STATSPACK.LST");
+                string captureDirectory = System.IO.Path.Combine(this.m_GlobalInfo.Capture_Options.ClientPathToSharedDir, this.m_GlobalInfo.Capture_Options.TraceNamePatters);
+                string path = System.IO.Path.Combine(captureDirectory, "MOUSE_STATSPACK.LST");
                 if (File.Exists(path))
                 {
                     return true;
                 }
                 string appDataPath = COMApplication.CommonAppDataPath;
                 string fileName = System.IO.Path.Combine(appDataPath, "capture_performance_snapshot.bat");
-                if (this.CreateStatspackScript(patterns, appDataPath))
+                if (this.CreateStatspackScript(captureDirectory, appDataPath))
                 {
                     Process process = Process.Start(new ProcessStartInfo { FileName = fileName, UseShellExecute = false, RedirectStandardInput = true, WindowStyle = ProcessWindowStyle.Hidden, CreateNoWindow = true });
                     process.StandardInput.WriteLine(this.m_GlobalInfo.Capture_Options.PerfstatPassword);
@@ -297,7 +296,7 @@ namespace Mouse
             }
         }
 
-        private void InitStaicEvents()
+        private void InitStaticEvents()
         {
             System.Windows.Forms.Application.ThreadException += new System.Threading.ThreadExceptionEventHandler(this.ApplicationThreadException);
             AppDomain.CurrentDomain.UnhandledException += new UnhandledExceptionEventHandler(this.AppDomainUnhandledException);
@@ -311,7 +310,7 @@ namespace Mouse
 
         private void InitOnCreate()
         {
-            this.InitStaicEvents();
+            this.InitStaticEvents();
             Config.RegisterExtraSkins();
             this.m_Config.LoadOptions();
             this.m_Config.InvalidateGUIStyle();
@@ -501,7 +500,7 @@ namespace Mouse
             }
         }
 
-        private void pnlstatusInfo_StopCapture(object sender, EventArgs e)
+        private void btnStopCapture_Click(object sender, EventArgs e)
         {
             if (DevExpress.XtraEditors.XtraMessageBox.Show(this, "Are you sure you want to stop capture?", "Stop capture", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
@@ -538,15 +537,15 @@ namespace Mouse
         private void RestoreDiagnosticDest()
         {
             MouseConnection connection = this.m_GlobalInfo.CaptureServerInfo.Connection;
-            MouseConnection connection2 = this.m_GlobalInfo.CaptureServerInfo.SysConnection;
-            if (((connection.IsPlugableDatabase() && !this.m_GlobalInfo.Capture_Options.UseFGA) && (connection2 != null)) && (connection2.Connection.State == ConnectionState.Open))
+            MouseConnection sysConnection = this.m_GlobalInfo.CaptureServerInfo.SysConnection;
+            if (((connection.IsPlugableDatabase() && !this.m_GlobalInfo.Capture_Options.UseFGA) && (sysConnection != null)) && (sysConnection.Connection.State == ConnectionState.Open))
             {
                 List<OracleCommand> commandTexts = new List<OracleCommand>();
                 commandTexts.Add(new OracleCommand("ALTER SESSION SET CONTAINER=CDB$ROOT"));
                 commandTexts.Add(new OracleCommand(string.Format("ALTER SYSTEM SET diagnostic_dest = '{0}'", (this.m_GlobalInfo.Capture_Options.DefaultDiagnosticDest ?? string.Empty).Replace("'", "''"))));
                 try
                 {
-                    connection2.ExecuteCommands(commandTexts);
+                    sysConnection.ExecuteCommands(commandTexts);
                     commandTexts.Clear();
                 }
                 catch (Exception exception)
@@ -555,13 +554,13 @@ namespace Mouse
                 }
                 finally
                 {
-                    connection2.Disconnect();
-                    connection2 = null;
+                    sysConnection.Disconnect();
+                    sysConnection = null;
                 }
             }
         }
 
-        private void pnlstatusInfo_RefreshActivity(object sender, System.EventArgs e)
+        private void btnRefresh_Click(object sender, System.EventArgs e)
         {
             this.DoStartProjectRefresh();
         }
@@ -571,7 +570,7 @@ namespace Mouse
             this.DoStartProjectRefresh();
         }
 
-        private bool TableExist()
+        private bool ProjectTableExists()
         {
             string cmdText = "SELECT  COUNT(*)  FROM user_tables WHERE table_name = 'QUEST_BMF_CAPTURE_PROJECT'";
             try
@@ -589,7 +588,7 @@ namespace Mouse
         {
             try
             {
-                if (this.TableExist())
+                if (this.ProjectTableExists())
                 {
                     string cmdText = "SELECT param_1 FROM QUEST_BMF_CAPTURE_PROJECT WHERE param_name = 'STATUS_CAPTURE'";
                     string status = (string)this.m_GlobalInfo.CaptureServerInfo.Connection.ExecuteScalar(ref cmdText);
@@ -615,8 +614,8 @@ namespace Mouse
                         {
                             this.progRemainTime.Visible = true;
                             this.sbCancel.Visible = true;
-                            this.lblRemainTime.Visible = false;
-                            this.seRemainTime.Visible = false;
+                            this.lblRefreshInterval.Visible = false;
+                            this.seRefreshInterval.Visible = false;
                             this.progRemainTime.Properties.Maximum = 100;
                             this.progRemainTime.Properties.Minimum = 0;
                             this.progRemainTime.Position = 100;
@@ -628,12 +627,11 @@ namespace Mouse
                         }
                         if (status == "CREATING_XML")
                         {
-                            int progress = 0;
                             float result = 0f;
                             this.progRemainTime.Visible = true;
                             this.sbCancel.Visible = true;
-                            this.lblRemainTime.Visible = false;
-                            this.seRemainTime.Visible = false;
+                            this.lblRefreshInterval.Visible = false;
+                            this.seRefreshInterval.Visible = false;
                             this.progRemainTime.Properties.Maximum = 100;
                             this.progRemainTime.Properties.Minimum = 0;
                             string progressQuery = "SELECT PARAM_2 FROM   QUEST_BMF_CAPTURE_PROJECT  WHERE PARAM_NAME = 'STATUS_CAPTURE'";
@@ -642,8 +640,7 @@ namespace Mouse
                             {
                                 result = float.Parse(progressText);
                             }
-                            progress = (int)result;
-                            this.progRemainTime.Position = progress;
+                            this.progRemainTime.Position = (int)result;
                             this.erState.Properties.Value = "Creating XML";
                             this.pnlstatusInfo.MouseState = StatusInd.CreatingXML;
                             this.btnHide.Text = "Hide";
@@ -725,7 +722,7 @@ namespace Mouse
                     {
                         this.m_RefreshSessions.Stop();
                     }
-                    this.m_RefreshSessions.Interval = (this.m_Config.RefreshActivityTime * this.intervalTime) * 0x3e8;
+                    this.m_RefreshSessions.Interval = (this.m_Config.RefreshActivityTime * this.refreshIntervalSeconds) * 1000;
                     this.m_RefreshSessions.Start();
                 }
                 else if (this.m_RefreshSessions.Enabled)
@@ -851,9 +848,8 @@ namespace Mouse
                     }
                     if (maxSessions != 1)
                     {
-                        DateTime lineStart = finishTime;
-                        this.ccActivity.Series["Finish line"].Points.Add(new SeriesPoint(lineStart, new double[] { 0.0 }));
-                        this.ccActivity.Series["Finish line"].Points.Add(new SeriesPoint(finishTime, new double[] { (double)maxSessions }));
+                        this.ccActivity.Series["Finish line"].Points.Add(new SeriesPoint(finishTime, new double[] { 0.0 }));
+                        this.ccActivity.Series["Finish line"].Points.Add(new SeriesPoint(finishTime, new double[] { maxSessions }));
                     }
                 }
             }
@@ -924,8 +920,7 @@ namespace Mouse
                     {
                         if (source.Count == 0)
                         {
-                            ProjectState state = new ProjectState();
-                            state = (ProjectState)this.m_GlobalInfo.LastPassedProjectInfo["STATUS_CAPTURE"];
+                            ProjectState state = (ProjectState)this.m_GlobalInfo.LastPassedProjectInfo["STATUS_CAPTURE"];
                             if (state.Param_1 != "COMPLETED_WITH_REPORTS")
                             {
                                 state.Param_1 = "COMPLETED_WITH_REPORTS";
@@ -1008,7 +1003,7 @@ namespace Mouse
                                     this.m_GlobalInfo.CaptureServerInfo.Connection.ExecuteCommands(commandTexts);
                                 }
                                 this.m_GlobalInfo.Capture_Options.ExportPerform = true;
-                                this.DoStartExportVerifivation();
+                                this.DoStartExportVerification();
                             }
                         }
                         if (source.ContainsKey("CAPTURE_SCOPE"))
@@ -1071,9 +1066,9 @@ namespace Mouse
                             else
                             {
                                 this.progRemainTime.Visible = true;
-                                this.lblRemainTime.Visible = true;
-                                this.seRemainTime.Visible = true;
-                                this.progRemainTime.Properties.Maximum = FormMain.remainTime;
+                                this.lblRefreshInterval.Visible = true;
+                                this.seRefreshInterval.Visible = true;
+                                this.progRemainTime.Properties.Maximum = FormMain.captureDurationSeconds;
                                 this.progRemainTime.Properties.Minimum = 0;
                                 finishTime = ((ProjectState)source["CAPTURE_START_REAL_TIME"]).Param_3.AddHours(((ProjectState)source["SCHEDULE_STOP_CAPTURE_AFTER_HR"]).Param_2).AddMinutes(((ProjectState)source["SCHEDULE_STOP_CAPTURE_AFTER_MIN"]).Param_2);
                                 this.erEndTime.Properties.Value = this.m_CurrentActivityStatus.EndTime = "Planned at: " + finishTime;
@@ -1086,7 +1081,7 @@ namespace Mouse
                                 else
                                 {
                                     this.pnlstatusInfo.RemainingTime = string.Format("{0}hr, {1}min,{2}sec.", remaining.Hours, remaining.Minutes, remaining.Seconds);
-                                    this.progRemainTime.Position = FormMain.remainTime - ((((remaining.Hours * 3600) + (remaining.Minutes * 60)) + remaining.Seconds));
+                                    this.progRemainTime.Position = FormMain.captureDurationSeconds - ((((remaining.Hours * 3600) + (remaining.Minutes * 60)) + remaining.Seconds));
                                 }
                                 if ((int)remaining.TotalMinutes < -1)
                                 {
@@ -1181,8 +1176,8 @@ namespace Mouse
                         }
                         if (source.ContainsKey("STATUS_CAPTURE"))
                         {
-                            string item = ((ProjectState)source["STATUS_CAPTURE"]).Param_1;
-                            this.erState.Properties.Value = this.m_CurrentActivityStatus.CaptureState = this.GetStatusCaptureDescription(item);
+                            string statusCode = ((ProjectState)source["STATUS_CAPTURE"]).Param_1;
+                            this.erState.Properties.Value = this.m_CurrentActivityStatus.CaptureState = this.GetStatusCaptureDescription(statusCode);
                         }
                         if (((source.ContainsKey("SCHEDULE_STOP_CAPTURE_AFTER_HR") && source.ContainsKey("SCHEDULE_STOP_CAPTURE_AFTER_MIN")) && source.ContainsKey("CAPTURE_START_REAL_TIME")))
                         {
@@ -1220,10 +1215,9 @@ namespace Mouse
             }
         }
 
-        private string GetStatusCaptureDescription(string item)
+        private string GetStatusCaptureDescription(string statusCode)
         {
-            string str = item;
-            switch (str)
+            switch (statusCode)
             {
                 case "NOT STARTED":
                     return "Not started";
@@ -1262,7 +1256,7 @@ namespace Mouse
             return "Unknown state";
         }
 
-        private void FillSummary(Hashtable mCurrentProjectStatus)
+        private void FillSummary(Hashtable projectStatus)
         {
             if (this.m_GlobalInfo.CaptureServerInfo.Connection.ConnInfo.UseTNS)
             {
@@ -1296,21 +1290,21 @@ namespace Mouse
             }
             this.erLoggedInAs.Properties.Value = this.m_GlobalInfo.CaptureServerInfo.Connection.ConnInfo.Login.ToUpper();
             this.erRefreshTime.Properties.Value = DateTime.Now.ToString("M/d/yyyy h:mm:ss tt");
-            if (mCurrentProjectStatus.ContainsKey("STATUS_CAPTURE"))
+            if (projectStatus.ContainsKey("STATUS_CAPTURE"))
             {
-                string item = ((ProjectState)mCurrentProjectStatus["STATUS_CAPTURE"]).Param_1;
-                if ((item == "STOPPING") || (item == "STOPPED") || (item == "CREATING_XML"))
+                string statusCode = ((ProjectState)projectStatus["STATUS_CAPTURE"]).Param_1;
+                if ((statusCode == "STOPPING") || (statusCode == "STOPPED") || (statusCode == "CREATING_XML"))
                 {
-                    if (!this.TableExist())
+                    if (!this.ProjectTableExists())
                     {
                         this.erState.Properties.Value = "Capture Complete";
                     }
-                    this.m_RefreshStatusDropObjects.Interval = 0x3e8;
+                    this.m_RefreshStatusDropObjects.Interval = 1000;
                     this.m_RefreshStatusDropObjects.Start();
                 }
                 else
                 {
-                    this.erState.Properties.Value = this.m_CurrentActivityStatus.CaptureState = this.GetStatusCaptureDescription(item);
+                    this.erState.Properties.Value = this.m_CurrentActivityStatus.CaptureState = this.GetStatusCaptureDescription(statusCode);
                 }
             }
             this.erTracePattern.Properties.Value = this.m_GlobalInfo.Capture_Options.TraceNamePatters;
@@ -1357,9 +1351,9 @@ namespace Mouse
             this.erCaptureType.Properties.Value = this.m_GlobalInfo.Capture_Options.ScopeSelectedSchemas ? "CAPTURE selected schemas" : "CAPTURE entire database";
             this.erSchemas.Visible = this.m_GlobalInfo.Capture_Options.ScopeSelectedSchemas;
             string captureSchemas = "";
-            foreach (Schema schema2 in this.m_GlobalInfo.Capture_Options.ChoosenSchemas)
+            foreach (Schema schema in this.m_GlobalInfo.Capture_Options.ChoosenSchemas)
             {
-                captureSchemas = captureSchemas + ", " + schema2.Name;
+                captureSchemas = captureSchemas + ", " + schema.Name;
             }
             if (captureSchemas.Length > 2)
             {
@@ -1392,9 +1386,9 @@ namespace Mouse
                 this.erStartTime.Visible = true;
                 this.erStartTime.Properties.Value = this.m_GlobalInfo.Capture_Options.JobStartTime;
             }
-            this.erManuallyStopCaptureAfterExport.Properties.Value = this.m_GlobalInfo.Capture_Options.ManuallyStartCaptureAfterExport ? "Yes" : "No";
+            this.erManuallyStartCaptureAfterExport.Properties.Value = this.m_GlobalInfo.Capture_Options.ManuallyStartCaptureAfterExport ? "Yes" : "No";
             this.erScheduleStopAfter.Properties.Value = string.Format("{0}:{1}", this.m_GlobalInfo.Capture_Options.StopCaptureAfter.Hours, this.m_GlobalInfo.Capture_Options.StopCaptureAfter.Minutes);
-            this.erDropPackageAtCompetition.Properties.Value = this.m_GlobalInfo.Capture_Options.AutoDropPackageAtCompletion ? "Yes" : "No";
+            this.erDropPackageAtCompletion.Properties.Value = this.m_GlobalInfo.Capture_Options.AutoDropPackageAtCompletion ? "Yes" : "No";
             if (!File.Exists(System.IO.Path.Combine(this.m_GlobalInfo.Capture_Options.ClientPathToSharedDir, this.m_GlobalInfo.Capture_Options.TraceNamePatters + ".mse")))
             {
                 this.SaveFile(System.IO.Path.Combine(this.m_GlobalInfo.Capture_Options.ClientPathToSharedDir, this.m_GlobalInfo.Capture_Options.TraceNamePatters + ".mse"));
@@ -1652,8 +1646,7 @@ namespace Mouse
                     if (child.ViewResultsInvoked && (child.LoadedProject != null))
                     {
                         this.m_GlobalInfo = child.LoadedProject;
-                        TimeSpan span = this.m_GlobalInfo.Capture_Options.StopCaptureAfter;
-                        FormMain.remainTime = (span.Hours * 0xe10) + (this.m_GlobalInfo.Capture_Options.StopCaptureAfter.Minutes * 60);
+                        FormMain.captureDurationSeconds = (this.m_GlobalInfo.Capture_Options.StopCaptureAfter.Hours * 3600) + (this.m_GlobalInfo.Capture_Options.StopCaptureAfter.Minutes * 60);
                         this.m_GlobalInfo.CaptureServerInfo.Connection.ConnInfo = child.ViewResultsConnectParams;
                         this.m_GlobalInfo.Capture_Options.ClientPathToSharedDir = child.ViewResultsClientPath;
                     }
@@ -1668,7 +1661,7 @@ namespace Mouse
                     this.m_CurrentActivityStatus.TraceActivity.Clear();
                     OracleVersion version = new OracleVersion(PLExt.GetVersion(this.m_GlobalInfo.CaptureServerInfo.Connection.GetCurrentOracleVersion()));
                     bool isOldVersion = version < new OracleVersion(10, 2);
-                    if (this.m_GlobalInfo.Capture_Options.ExportPerform && (this.m_GlobalInfo.Capture_Options.ScheduleImmediatelyStart && (isOldVersion != false)))
+                    if (this.m_GlobalInfo.Capture_Options.ExportPerform && (this.m_GlobalInfo.Capture_Options.ScheduleImmediatelyStart && isOldVersion))
                     {
                         this.pnlstatusInfo.MouseState = StatusInd.WaitingForExport;
                     }
@@ -1712,8 +1705,7 @@ namespace Mouse
             try
             {
                 child.InitWizardPages();
-                DialogResult result = child.ShowDialog();
-                if (result == DialogResult.OK)
+                if (child.ShowDialog() == DialogResult.OK)
                 {
                     this.m_GlobalInfo.Replay_Options = options;
                     child.CopyFromGUIToReplayOptions(this.m_GlobalInfo.Replay_Options);
@@ -1747,7 +1739,7 @@ namespace Mouse
             }
         }
 
-        private void DoStartExportVerifivation()
+        private void DoStartExportVerification()
         {
             if (this.IsHandleCreated)
             {
@@ -1832,7 +1824,7 @@ namespace Mouse
             }
         }
 
-        public string GetCaptureStatus(ProjectInfo options)
+        public string GetCaptureStatus(ProjectInfo project)
         {
             StringWriter w = new StringWriter();
             XmlTextWriter writer = new XmlTextWriter(w);
@@ -1840,9 +1832,9 @@ namespace Mouse
             {
                 writer.Formatting = Formatting.Indented;
                 writer.WriteStartElement("Capture");
-                foreach (object key in options.LastPassedProjectInfo.Keys)
+                foreach (object key in project.LastPassedProjectInfo.Keys)
                 {
-                    ProjectState state = (ProjectState)options.LastPassedProjectInfo[key];
+                    ProjectState state = (ProjectState)project.LastPassedProjectInfo[key];
                     string name = key.ToString();
                     if (!(name == "STATUS_EXPORT"))
                     {
@@ -1958,11 +1950,11 @@ namespace Mouse
                 {
                     this.FillCaptureUsers(options, server);
                 }
-                foreach (UserMatrix matrix in options.Users)
+                foreach (UserMatrix user in options.Users)
                 {
                     writer.WriteStartElement("User");
-                    writer.WriteAttributeString("User_Name", matrix.User_Name);
-                    writer.WriteAttributeString("Uid", matrix.Uid.ToString());
+                    writer.WriteAttributeString("User_Name", user.User_Name);
+                    writer.WriteAttributeString("Uid", user.Uid.ToString());
                     writer.WriteEndElement();
                 }
                 writer.WriteEndElement();
@@ -2072,17 +2064,17 @@ namespace Mouse
         public void ViewStatus(string Shared_Directory, string Capture_Name)
         {
             string fileName = System.IO.Path.Combine(Shared_Directory, Capture_Name ?? "") + ".mse";
-            bool flag = false;
+            bool connected = false;
             if (!string.IsNullOrEmpty(Capture_Name) && File.Exists(fileName))
             {
                 try
                 {
                     this.ResetProject();
                     this.m_GlobalInfo = this.GetProjectInfo(fileName);
-                    FormMain.remainTime = (this.m_GlobalInfo.Capture_Options.StopCaptureAfter.Hours * 0xe10) + (this.m_GlobalInfo.Capture_Options.StopCaptureAfter.Minutes * 60);
+                    FormMain.captureDurationSeconds = (this.m_GlobalInfo.Capture_Options.StopCaptureAfter.Hours * 3600) + (this.m_GlobalInfo.Capture_Options.StopCaptureAfter.Minutes * 60);
                     this.Initializing();
                     this.m_GlobalInfo.CaptureServerInfo.Connection.Connect();
-                    flag = true;
+                    connected = true;
                 }
                 catch (Exception exception)
                 {
@@ -2092,16 +2084,16 @@ namespace Mouse
                     if (FormConnect.Exec(null, conn, false))
                     {
                         this.m_GlobalInfo.CaptureServerInfo.Connection = conn;
-                        flag = true;
+                        connected = true;
                     }
                     else
                     {
-                        flag = false;
+                        connected = false;
                     }
                 }
                 finally
                 {
-                    if (flag)
+                    if (connected)
                     {
                         this.ShowDialog();
                     }
@@ -2130,19 +2122,19 @@ namespace Mouse
                     if (File.Exists(path))
                     {
                         ProjectInfo info = this.GetProjectInfo(path);
-                        string sharedFile = System.IO.Path.Combine(info.Capture_Options.ClientPathToSharedDir, info.Capture_Options.TraceNamePatters);
-                        MouseConnection connection2 = new MouseConnection();
-                        connection2.ConnInfo = (ConnectParams)info.CaptureServerInfo.Connection.ConnInfo.Clone();
-                        PumpHistoryList history = new PumpHistoryList(connection2);
+                        string captureDirectory = System.IO.Path.Combine(info.Capture_Options.ClientPathToSharedDir, info.Capture_Options.TraceNamePatters);
+                        MouseConnection connection = new MouseConnection();
+                        connection.ConnInfo = (ConnectParams)info.CaptureServerInfo.Connection.ConnInfo.Clone();
+                        PumpHistoryList history = new PumpHistoryList(connection);
                         string shareInServer = string.Empty;
                         try
                         {
                             FormCheckConnection dlg = new FormCheckConnection();
-                            dlg.Connection = connection2;
+                            dlg.Connection = connection;
                             if (dlg.ShowDialog() == DialogResult.OK)
                             {
                                 history.UpdateFileHistory();
-                                shareInServer = info.GetServerSharedDir(connection2);
+                                shareInServer = info.GetServerSharedDir(connection);
                             }
                             else
                             {
@@ -2150,7 +2142,7 @@ namespace Mouse
                                 {
                                     throw dlg.FailedException;
                                 }
-                                throw new ApplicationException(string.Format("Can't verify connection for user '{0}'", connection2.ConnInfo.Login));
+                                throw new ApplicationException(string.Format("Can't verify connection for user '{0}'", connection.ConnInfo.Login));
                             }
                         }
                         catch (Exception exception)
@@ -2158,7 +2150,7 @@ namespace Mouse
                             DevExpress.XtraEditors.XtraMessageBox.Show("Can't delete file." + Environment.NewLine + exception.Message, "File Error", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                             return;
                         }
-                        if (!connection2.IsPlugableDatabase() || info.Capture_Options.UseFGA)
+                        if (!connection.IsPlugableDatabase() || info.Capture_Options.UseFGA)
                         {
                             if (!history.IsDropProjectAcceptable(shareInServer))
                             {
@@ -2166,23 +2158,23 @@ namespace Mouse
                                 FormEmergency dlg = new FormEmergency();
                                 dlg.HistoryList = history;
                                 dlg.History = history.GetEmergencyCallHistory();
-                                dlg.Connection = connection2;
+                                dlg.Connection = connection;
                                 dlg.DefaultShownPage = EmergencyDefaultPageInd.Dir;
                                 dlg.Init();
                                 dlg.ShowDialog();
                                 return;
                             }
                         }
-                        if (Directory.Exists(sharedFile))
+                        if (Directory.Exists(captureDirectory))
                         {
                             do
                             {
                                 DialogResult result = DialogResult.Cancel;
-                                FormDropDirRecursive dlg2 = new FormDropDirRecursive();
-                                dlg2.Dir = sharedFile;
-                                if ((dlg2.ShowDialog() != DialogResult.OK) && (dlg2.DirFailedException != null))
+                                FormDropDirRecursive dropDirDialog = new FormDropDirRecursive();
+                                dropDirDialog.Dir = captureDirectory;
+                                if ((dropDirDialog.ShowDialog() != DialogResult.OK) && (dropDirDialog.DirFailedException != null))
                                 {
-                                    result = DevExpress.XtraEditors.XtraMessageBox.Show("Delete failed" + Environment.NewLine + dlg2.DirFailedException.Message, "Delete directory", MessageBoxButtons.RetryCancel, MessageBoxIcon.Exclamation);
+                                    result = DevExpress.XtraEditors.XtraMessageBox.Show("Delete failed" + Environment.NewLine + dropDirDialog.DirFailedException.Message, "Delete directory", MessageBoxButtons.RetryCancel, MessageBoxIcon.Exclamation);
                                 }
                                 if (result != DialogResult.Retry)
                                 {
@@ -2231,9 +2223,9 @@ namespace Mouse
                     }
                 }
             }
-            catch (Exception exception2)
+            catch (Exception exception)
             {
-                PLHelper.HandleException(this, exception2, ExceptionInd.MessageAndLog);
+                PLHelper.HandleException(this, exception, ExceptionInd.MessageAndLog);
             }
             finally
             {
@@ -2658,9 +2650,9 @@ namespace Mouse
             return this.m_GlobalInfo.SummaryReport;
         }
 
-        private void seRemainTime_EditValueChanged(object sender, EventArgs e)
+        private void seRefreshInterval_EditValueChanged(object sender, EventArgs e)
         {
-            this.intervalTime = (int)this.seRemainTime.Value;
+            this.refreshIntervalSeconds = (int)this.seRefreshInterval.Value;
         }
 
         private void sbCancel_Click(object sender, EventArgs e)
@@ -2734,9 +2726,9 @@ namespace Mouse
             this.erScheduleType = new DevExpress.XtraVerticalGrid.Rows.EditorRow();
             this.erScheduleStartName = new DevExpress.XtraVerticalGrid.Rows.EditorRow();
             this.erStartTime = new DevExpress.XtraVerticalGrid.Rows.EditorRow();
-            this.erManuallyStopCaptureAfterExport = new DevExpress.XtraVerticalGrid.Rows.EditorRow();
+            this.erManuallyStartCaptureAfterExport = new DevExpress.XtraVerticalGrid.Rows.EditorRow();
             this.erScheduleStopAfter = new DevExpress.XtraVerticalGrid.Rows.EditorRow();
-            this.erDropPackageAtCompetition = new DevExpress.XtraVerticalGrid.Rows.EditorRow();
+            this.erDropPackageAtCompletion = new DevExpress.XtraVerticalGrid.Rows.EditorRow();
             this.erHost = new DevExpress.XtraVerticalGrid.Rows.EditorRow();
             this.erPort = new DevExpress.XtraVerticalGrid.Rows.EditorRow();
             this.erServiceName = new DevExpress.XtraVerticalGrid.Rows.EditorRow();
@@ -2754,8 +2746,8 @@ namespace Mouse
             this.ilBF = new System.Windows.Forms.ImageList(this.components);
             this.pnlStatus = new DevExpress.XtraEditors.PanelControl();
             this.sbCancel = new DevExpress.XtraEditors.SimpleButton();
-            this.seRemainTime = new DevExpress.XtraEditors.SpinEdit();
-            this.lblRemainTime = new DevExpress.XtraEditors.LabelControl();
+            this.seRefreshInterval = new DevExpress.XtraEditors.SpinEdit();
+            this.lblRefreshInterval = new DevExpress.XtraEditors.LabelControl();
             this.btnRefresh = new DevExpress.XtraEditors.SimpleButton();
             this.progRemainTime = new DevExpress.XtraEditors.ProgressBarControl();
             this.pnlstatusInfo = new Mouse.StatusInfo();
@@ -2791,7 +2783,7 @@ namespace Mouse
             ((System.ComponentModel.ISupportInitialize)(splineSeriesView3)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.pnlStatus)).BeginInit();
             this.pnlStatus.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.seRemainTime.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.seRefreshInterval.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.progRemainTime.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.pbDatabase)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.pnlBottom)).BeginInit();
@@ -2984,9 +2976,9 @@ namespace Mouse
             this.erScheduleType,
             this.erScheduleStartName,
             this.erStartTime,
-            this.erManuallyStopCaptureAfterExport,
+            this.erManuallyStartCaptureAfterExport,
             this.erScheduleStopAfter,
-            this.erDropPackageAtCompetition});
+            this.erDropPackageAtCompletion});
             this.crSchedule.Name = "crSchedule";
             this.crSchedule.Properties.Caption = "Schedule";
             // 
@@ -3005,20 +2997,20 @@ namespace Mouse
             this.erStartTime.Name = "erStartTime";
             this.erStartTime.Properties.Caption = "Start Time";
             // 
-            // erManuallyStopCaptureAfterExport
+            // erManuallyStartCaptureAfterExport
             // 
-            this.erManuallyStopCaptureAfterExport.Name = "erManuallyStopCaptureAfterExport";
-            this.erManuallyStopCaptureAfterExport.Properties.Caption = "Manually Start Capture After Export";
+            this.erManuallyStartCaptureAfterExport.Name = "erManuallyStartCaptureAfterExport";
+            this.erManuallyStartCaptureAfterExport.Properties.Caption = "Manually Start Capture After Export";
             // 
             // erScheduleStopAfter
             // 
             this.erScheduleStopAfter.Name = "erScheduleStopAfter";
             this.erScheduleStopAfter.Properties.Caption = "Stop Capture After";
             // 
-            // erDropPackageAtCompetition
+            // erDropPackageAtCompletion
             // 
-            this.erDropPackageAtCompetition.Name = "erDropPackageAtCompetition";
-            this.erDropPackageAtCompetition.Properties.Caption = "Drop Package at Competition";
+            this.erDropPackageAtCompletion.Name = "erDropPackageAtCompletion";
+            this.erDropPackageAtCompletion.Properties.Caption = "Drop Package at Competition";
             // 
             // erHost
             // 
@@ -3205,8 +3197,8 @@ namespace Mouse
             this.pnlStatus.Appearance.Options.UseBackColor = true;
             this.pnlStatus.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
             this.pnlStatus.Controls.Add(this.sbCancel);
-            this.pnlStatus.Controls.Add(this.seRemainTime);
-            this.pnlStatus.Controls.Add(this.lblRemainTime);
+            this.pnlStatus.Controls.Add(this.seRefreshInterval);
+            this.pnlStatus.Controls.Add(this.lblRefreshInterval);
             this.pnlStatus.Controls.Add(this.btnRefresh);
             this.pnlStatus.Controls.Add(this.progRemainTime);
             this.pnlStatus.Controls.Add(this.pnlstatusInfo);
@@ -3230,51 +3222,51 @@ namespace Mouse
             this.sbCancel.Visible = false;
             this.sbCancel.Click += new System.EventHandler(this.sbCancel_Click);
             // 
-            // seRemainTime
+            // seRefreshInterval
             // 
-            this.seRemainTime.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.seRemainTime.EditValue = new decimal(new int[] {
+            this.seRefreshInterval.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.seRefreshInterval.EditValue = new decimal(new int[] {
             10,
             0,
             0,
             0});
-            this.seRemainTime.Location = new System.Drawing.Point(515, 179);
-            this.seRemainTime.Name = "seRemainTime";
-            this.seRemainTime.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            this.seRefreshInterval.Location = new System.Drawing.Point(515, 179);
+            this.seRefreshInterval.Name = "seRefreshInterval";
+            this.seRefreshInterval.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton()});
-            this.seRemainTime.Properties.DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
-            this.seRemainTime.Properties.EditFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
-            this.seRemainTime.Properties.Increment = new decimal(new int[] {
+            this.seRefreshInterval.Properties.DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
+            this.seRefreshInterval.Properties.EditFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
+            this.seRefreshInterval.Properties.Increment = new decimal(new int[] {
             5,
             0,
             0,
             0});
-            this.seRemainTime.Properties.IsFloatValue = false;
-            this.seRemainTime.Properties.Mask.EditMask = "N00";
-            this.seRemainTime.Properties.MaxValue = new decimal(new int[] {
+            this.seRefreshInterval.Properties.IsFloatValue = false;
+            this.seRefreshInterval.Properties.Mask.EditMask = "N00";
+            this.seRefreshInterval.Properties.MaxValue = new decimal(new int[] {
             30000,
             0,
             0,
             0});
-            this.seRemainTime.Properties.MinValue = new decimal(new int[] {
+            this.seRefreshInterval.Properties.MinValue = new decimal(new int[] {
             1,
             0,
             0,
             0});
-            this.seRemainTime.Size = new System.Drawing.Size(65, 20);
-            this.seRemainTime.TabIndex = 7;
-            this.seRemainTime.Visible = false;
-            this.seRemainTime.EditValueChanged += new System.EventHandler(this.seRemainTime_EditValueChanged);
+            this.seRefreshInterval.Size = new System.Drawing.Size(65, 20);
+            this.seRefreshInterval.TabIndex = 7;
+            this.seRefreshInterval.Visible = false;
+            this.seRefreshInterval.EditValueChanged += new System.EventHandler(this.seRefreshInterval_EditValueChanged);
             // 
-            // lblRemainTime
+            // lblRefreshInterval
             // 
-            this.lblRemainTime.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.lblRemainTime.Location = new System.Drawing.Point(445, 182);
-            this.lblRemainTime.Name = "lblRemainTime";
-            this.lblRemainTime.Size = new System.Drawing.Size(67, 13);
-            this.lblRemainTime.TabIndex = 6;
-            this.lblRemainTime.Text = "Refresh(secs)";
-            this.lblRemainTime.Visible = false;
+            this.lblRefreshInterval.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.lblRefreshInterval.Location = new System.Drawing.Point(445, 182);
+            this.lblRefreshInterval.Name = "lblRefreshInterval";
+            this.lblRefreshInterval.Size = new System.Drawing.Size(67, 13);
+            this.lblRefreshInterval.TabIndex = 6;
+            this.lblRefreshInterval.Text = "Refresh(secs)";
+            this.lblRefreshInterval.Visible = false;
             // 
             // btnRefresh
             // 
@@ -3285,7 +3277,7 @@ namespace Mouse
             this.btnRefresh.Name = "btnRefresh";
             this.btnRefresh.Size = new System.Drawing.Size(33, 30);
             this.btnRefresh.TabIndex = 2;
-            this.btnRefresh.Click += new System.EventHandler(this.pnlstatusInfo_RefreshActivity);
+            this.btnRefresh.Click += new System.EventHandler(this.btnRefresh_Click);
             // 
             // progRemainTime
             // 
@@ -3382,7 +3374,7 @@ namespace Mouse
             this.btnStopCapture.Size = new System.Drawing.Size(75, 23);
             this.btnStopCapture.TabIndex = 2;
             this.btnStopCapture.Text = "Stop Capture";
-            this.btnStopCapture.Click += new System.EventHandler(this.pnlstatusInfo_StopCapture);
+            this.btnStopCapture.Click += new System.EventHandler(this.btnStopCapture_Click);
             // 
             // pnlBack
             // 
@@ -3440,7 +3432,7 @@ namespace Mouse
             ((System.ComponentModel.ISupportInitialize)(this.pnlStatus)).EndInit();
             this.pnlStatus.ResumeLayout(false);
             this.pnlStatus.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.seRemainTime.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.seRefreshInterval.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.progRemainTime.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.pbDatabase)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.pnlBottom)).EndInit();

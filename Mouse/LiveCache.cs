@@ -44,12 +44,12 @@ namespace Mouse
         private Hashtable mProjectActivity = new Hashtable();
         private bool mUpdating;
         private MouseConnection mConnection;
-        private BackgroundWorker mThreadStatus;
+        private BackgroundWorker mWorker;
         [NonSerialized]
         private Object m_LockedObject = new object();
         private bool mWasInitiallyUpdated = false;
 
-        EventHandlerAdv cn;
+        EventHandlerAdv mCacheUpdated;
 
         public Object LockedObject
         {
@@ -117,12 +117,12 @@ namespace Mouse
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             add
             {
-                cn += value;
+                mCacheUpdated += value;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             remove
             {
-                cn -= value;
+                mCacheUpdated -= value;
             }
         }                
 
@@ -135,21 +135,21 @@ namespace Mouse
 
                 try
                 {
-                    String Str1 = "SELECT * FROM V$SESSION WHERE audsid > 0 " +
+                    String sessionsSql = "SELECT * FROM V$SESSION WHERE audsid > 0 " +
                                   "AND quest_bmf_capture.ACTIVE_TRACE_PASSED(audsid)='TRUE'";
 
-                    String Str2 = "SELECT count(1) as ACTIVE FROM V$SESSION WHERE SQL_TRACE <> 'DISABLED'";
-                    String Str3 = "SELECT count(1) as ALLSessions FROM V$SESSION";
-                    String Str4 = "SELECT PARAM_NAME, PARAM_NUM, PARAM_1, PARAM_2, PARAM_3 FROM QUEST_BMF_CAPTURE_PROJECT " +
+                    String traceCountSql = "SELECT count(1) as ACTIVE FROM V$SESSION WHERE SQL_TRACE <> 'DISABLED'";
+                    String allCountSql = "SELECT count(1) as ALLSessions FROM V$SESSION";
+                    String projectSql = "SELECT PARAM_NAME, PARAM_NUM, PARAM_1, PARAM_2, PARAM_3 FROM QUEST_BMF_CAPTURE_PROJECT " +
                                   "WHERE PARAM_NUM <= 3";
-                    String Str5 = "SELECT * FROM QUEST_BMF_CAPTURE_ERRORS";
-                    String Str6 = "DELETE FROM QUEST_BMF_CAPTURE_ERRORS";
+                    String errorsSql = "SELECT * FROM QUEST_BMF_CAPTURE_ERRORS";
+                    String deleteErrorsSql = "DELETE FROM QUEST_BMF_CAPTURE_ERRORS";
 
                     if (mConnection.IsCluster())
                     {
-                        Str1 = Str1.Replace("V$SESSION", "GV$SESSION");
-                        Str2 = Str2.Replace("V$SESSION", "GV$SESSION");
-                        Str3 = Str3.Replace("V$SESSION", "GV$SESSION");
+                        sessionsSql = sessionsSql.Replace("V$SESSION", "GV$SESSION");
+                        traceCountSql = traceCountSql.Replace("V$SESSION", "GV$SESSION");
+                        allCountSql = allCountSql.Replace("V$SESSION", "GV$SESSION");
                     }
 
                     if (mConnection.IsConnectionCanBeOppend())
@@ -165,33 +165,33 @@ namespace Mouse
 
                             if (!isOldVersion)
                             {
-                                if (!mConnection.Hiding && !mThreadStatus.CancellationPending)
+                                if (!mConnection.Hiding && !mWorker.CancellationPending)
                                 {
                                     try
                                     {
-                                        mSessions = mConnection.ExecuteQuery(ref Str1);
+                                        mSessions = mConnection.ExecuteQuery(ref sessionsSql);
                                     }
                                     catch
                                     {
                                         mSessions = null;
                                     }
 
-                                    if (!mConnection.Hiding && !mThreadStatus.CancellationPending)
+                                    if (!mConnection.Hiding && !mWorker.CancellationPending)
                                     {
                                         mTraceSessionsCount =
-                                            Convert.ToInt32(mConnection.ExecuteScalar(ref Str2));
-                                        if (!mConnection.Hiding && !mThreadStatus.CancellationPending)
+                                            Convert.ToInt32(mConnection.ExecuteScalar(ref traceCountSql));
+                                        if (!mConnection.Hiding && !mWorker.CancellationPending)
                                         {
                                             mAllSessionsCount =
-                                                Convert.ToInt32(mConnection.ExecuteScalar(ref Str3));
+                                                Convert.ToInt32(mConnection.ExecuteScalar(ref allCountSql));
                                         }
                                     }
                                 }
                             }
 
-                            if (!mConnection.Hiding && !mThreadStatus.CancellationPending)
+                            if (!mConnection.Hiding && !mWorker.CancellationPending)
                             {
-                                rdr = mConnection.ExecuteReader(ref Str4, null);
+                                rdr = mConnection.ExecuteReader(ref projectSql, null);
                                 mProjectActivity = new Hashtable();
                                 lock (mProjectActivity)
                                 {
@@ -210,7 +210,7 @@ namespace Mouse
                                                     ));
                                         }
 
-                                        if (mConnection.Hiding || mThreadStatus.CancellationPending)
+                                        if (mConnection.Hiding || mWorker.CancellationPending)
                                         {
                                             rdr.Close();
                                             return;
@@ -220,9 +220,9 @@ namespace Mouse
 
                                     int errorCount = 0;
 
-                                    if (!mConnection.Hiding && !mThreadStatus.CancellationPending)
+                                    if (!mConnection.Hiding && !mWorker.CancellationPending)
                                     {
-                                        rdr = mConnection.ExecuteReader(ref Str5, null);
+                                        rdr = mConnection.ExecuteReader(ref errorsSql, null);
                                         while (rdr.Read() && errorCount <= 5)
                                         {
                                             PLHelper.Log(string.Format("ERROR: {0} {1} {2}", rdr["RAISEDAT"], rdr["CODE"], rdr["MSG"]));
@@ -230,7 +230,7 @@ namespace Mouse
 
                                             errorCount++;
                                             
-                                            if (mConnection.Hiding || mThreadStatus.CancellationPending)
+                                            if (mConnection.Hiding || mWorker.CancellationPending)
                                             {
                                                 rdr.Close();
                                                 return;
@@ -240,11 +240,11 @@ namespace Mouse
 
                                         if (errorCount > 0)
                                         {
-                                            mConnection.ExecuteNonQuery(ref Str6);
+                                            mConnection.ExecuteNonQuery(ref deleteErrorsSql);
                                         }
                                     }
 
-                                    if (mConnection.Hiding || mThreadStatus.CancellationPending)
+                                    if (mConnection.Hiding || mWorker.CancellationPending)
                                     {
                                         return;
                                     }
@@ -260,11 +260,11 @@ namespace Mouse
                                         mProjectActivity.Add("ORACLE_VERSION", new ProjectState(1, currentVersion, 0, new DateTime()));
                                     }
 
-                                    if (!mConnection.Hiding && !mThreadStatus.CancellationPending)
+                                    if (!mConnection.Hiding && !mWorker.CancellationPending)
                                     {
                                         mCurrentServerTime = mConnection.GetCurrentServerTime() ?? DateTime.Now;
                                         WasInitiallyUpdated = true;
-                                        if (!mConnection.Hiding && !mThreadStatus.CancellationPending)
+                                        if (!mConnection.Hiding && !mWorker.CancellationPending)
                                         {
                                             return;
                                         }
@@ -300,9 +300,9 @@ namespace Mouse
                 }
                 finally
                 {
-                    if (cn != null)
+                    if (mCacheUpdated != null)
                     {
-                        cn(this, new EventArgsAdv(args));
+                        mCacheUpdated(this, new EventArgsAdv(args));
                     }
 
                     Updating = false;
@@ -314,11 +314,11 @@ namespace Mouse
         {
             if (Updating == false)
             {
-                mThreadStatus = new BackgroundWorker();
-                mThreadStatus.DoWork += 
+                mWorker = new BackgroundWorker();
+                mWorker.DoWork += 
                     new System.ComponentModel.DoWorkEventHandler(StartUpdateCache);
-                mThreadStatus.WorkerSupportsCancellation = true;
-                mThreadStatus.RunWorkerAsync();
+                mWorker.WorkerSupportsCancellation = true;
+                mWorker.RunWorkerAsync();
             }
         }
 
@@ -329,9 +329,9 @@ namespace Mouse
 
         public void ReleaseResources()
         {
-            if (mThreadStatus != null)
+            if (mWorker != null)
             {
-                mThreadStatus.CancelAsync();
+                mWorker.CancelAsync();
             }
         }
 

@@ -30,10 +30,10 @@ namespace Mouse
         {
             lblRemainingInfo = new DevExpress.XtraEditors.LabelControl();
             lblCaptureStartInfo = new DevExpress.XtraEditors.LabelControl();
-            lblInfo2 = new DevExpress.XtraEditors.LabelControl();
-            lblInfo1 = new DevExpress.XtraEditors.LabelControl();
-            lblHint0 = new DevExpress.XtraEditors.LabelControl();
-            lblInfo0 = new DevExpress.XtraEditors.LabelControl();
+            lblRemaining = new DevExpress.XtraEditors.LabelControl();
+            lblCaptureStart = new DevExpress.XtraEditors.LabelControl();
+            lblStateInfo = new DevExpress.XtraEditors.LabelControl();
+            lblStatus = new DevExpress.XtraEditors.LabelControl();
             lblLine0 = new DevExpress.XtraEditors.LabelControl();
             lblLine1 = new DevExpress.XtraEditors.LabelControl();
             lblLine2 = new DevExpress.XtraEditors.LabelControl();
@@ -74,58 +74,58 @@ namespace Mouse
             this.lblCaptureStartInfo.TabIndex = 12;
             this.lblCaptureStartInfo.Text = "10:10 AM 16-DEC-2009";
             // 
-            // lblInfo2
+            // lblRemaining
             // 
-            this.lblInfo2.Appearance.Font = new System.Drawing.Font("Tahoma", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 204);
-            this.lblInfo2.Appearance.ForeColor = System.Drawing.Color.DarkBlue;
-            this.lblInfo2.Appearance.Options.UseFont = true;
-            this.lblInfo2.Appearance.Options.UseForeColor = true;
-            this.lblInfo2.Location = new System.Drawing.Point(3, 82);
-            this.lblInfo2.Name = "lblInfo2";
-            this.lblInfo2.Size = new System.Drawing.Size(155, 16);
-            this.lblInfo2.TabIndex = 14;
-            this.lblInfo2.Text = "Capture Remaining Time";
+            this.lblRemaining.Appearance.Font = new System.Drawing.Font("Tahoma", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 204);
+            this.lblRemaining.Appearance.ForeColor = System.Drawing.Color.DarkBlue;
+            this.lblRemaining.Appearance.Options.UseFont = true;
+            this.lblRemaining.Appearance.Options.UseForeColor = true;
+            this.lblRemaining.Location = new System.Drawing.Point(3, 82);
+            this.lblRemaining.Name = "lblRemaining";
+            this.lblRemaining.Size = new System.Drawing.Size(155, 16);
+            this.lblRemaining.TabIndex = 14;
+            this.lblRemaining.Text = "Capture Remaining Time";
             // 
-            // lblInfo1
+            // lblCaptureStart
             // 
-            this.lblInfo1.Appearance.Font = new System.Drawing.Font("Tahoma", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 204);
-            this.lblInfo1.Appearance.ForeColor = System.Drawing.Color.DarkBlue;
-            this.lblInfo1.Appearance.Options.UseFont = true;
-            this.lblInfo1.Appearance.Options.UseForeColor = true;
-            this.lblInfo1.Location = new System.Drawing.Point(3, 55);
-            this.lblInfo1.Name = "lblInfo1";
-            this.lblInfo1.Size = new System.Drawing.Size(90, 16);
-            this.lblInfo1.TabIndex = 16;
-            this.lblInfo1.Text = "Capture Start";
+            this.lblCaptureStart.Appearance.Font = new System.Drawing.Font("Tahoma", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 204);
+            this.lblCaptureStart.Appearance.ForeColor = System.Drawing.Color.DarkBlue;
+            this.lblCaptureStart.Appearance.Options.UseFont = true;
+            this.lblCaptureStart.Appearance.Options.UseForeColor = true;
+            this.lblCaptureStart.Location = new System.Drawing.Point(3, 55);
+            this.lblCaptureStart.Name = "lblCaptureStart";
+            this.lblCaptureStart.Size = new System.Drawing.Size(90, 16);
+            this.lblCaptureStart.TabIndex = 16;
+            this.lblCaptureStart.Text = "Capture Start";
             // 
-            // lblHint0
+            // lblStateInfo
             // 
-            this.lblHint0.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
-            this.lblHint0.Appearance.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 204);
-            this.lblHint0.Appearance.ImageAlign = System.Drawing.ContentAlignment.TopRight;
-            this.lblHint0.Appearance.ImageIndex = 0;
-            this.lblHint0.Appearance.Options.UseFont = true;
-            this.lblHint0.Appearance.Options.UseTextOptions = true;
-            this.lblHint0.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Far;
-            this.lblHint0.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.Vertical;
-            this.lblHint0.ImageAlignToText = DevExpress.XtraEditors.ImageAlignToText.TopRight;
-            this.lblHint0.Location = new System.Drawing.Point(407, 5);
-            this.lblHint0.Name = "lblHint0";
-            this.lblHint0.Size = new System.Drawing.Size(156, 14);
-            this.lblHint0.TabIndex = 15;
-            this.lblHint0.Text = "Idle";
+            this.lblStateInfo.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
+            this.lblStateInfo.Appearance.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 204);
+            this.lblStateInfo.Appearance.ImageAlign = System.Drawing.ContentAlignment.TopRight;
+            this.lblStateInfo.Appearance.ImageIndex = 0;
+            this.lblStateInfo.Appearance.Options.UseFont = true;
+            this.lblStateInfo.Appearance.Options.UseTextOptions = true;
+            this.lblStateInfo.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Far;
+            this.lblStateInfo.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.Vertical;
+            this.lblStateInfo.ImageAlignToText = DevExpress.XtraEditors.ImageAlignToText.TopRight;
+            this.lblStateInfo.Location = new System.Drawing.Point(407, 5);
+            this.lblStateInfo.Name = "lblStateInfo";
+            this.lblStateInfo.Size = new System.Drawing.Size(156, 14);
+            this.lblStateInfo.TabIndex = 15;
+            this.lblStateInfo.Text = "Idle";
             // 
-            // lblInfo0
+            // lblStatus
             // 
-            this.lblInfo0.Appearance.Font = new System.Drawing.Font("Tahoma", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 204);
-            this.lblInfo0.Appearance.ForeColor = System.Drawing.Color.DarkBlue;
-            this.lblInfo0.Appearance.Options.UseFont = true;
-            this.lblInfo0.Appearance.Options.UseForeColor = true;
-            this.lblInfo0.Location = new System.Drawing.Point(3, 3);
-            this.lblInfo0.Name = "lblInfo0";
-            this.lblInfo0.Size = new System.Drawing.Size(43, 16);
-            this.lblInfo0.TabIndex = 11;
-            this.lblInfo0.Text = "Status";
+            this.lblStatus.Appearance.Font = new System.Drawing.Font("Tahoma", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 204);
+            this.lblStatus.Appearance.ForeColor = System.Drawing.Color.DarkBlue;
+            this.lblStatus.Appearance.Options.UseFont = true;
+            this.lblStatus.Appearance.Options.UseForeColor = true;
+            this.lblStatus.Location = new System.Drawing.Point(3, 3);
+            this.lblStatus.Name = "lblStatus";
+            this.lblStatus.Size = new System.Drawing.Size(43, 16);
+            this.lblStatus.TabIndex = 11;
+            this.lblStatus.Text = "Status";
             // 
             // lblLine0
             // 
@@ -252,10 +252,10 @@ namespace Mouse
             this.Controls.Add(this.lblRemainingInfo);
             this.Controls.Add(this.lblExportStart);
             this.Controls.Add(this.lblCaptureStartInfo);
-            this.Controls.Add(this.lblInfo2);
-            this.Controls.Add(this.lblInfo1);
-            this.Controls.Add(this.lblHint0);
-            this.Controls.Add(this.lblInfo0);
+            this.Controls.Add(this.lblRemaining);
+            this.Controls.Add(this.lblCaptureStart);
+            this.Controls.Add(this.lblStateInfo);
+            this.Controls.Add(this.lblStatus);
             this.Controls.Add(this.lblLine0);
             this.Controls.Add(this.labelControl1);
             this.Controls.Add(this.lblLine1);
@@ -279,10 +279,10 @@ namespace Mouse
 
         private DevExpress.XtraEditors.LabelControl lblRemainingInfo;
         private DevExpress.XtraEditors.LabelControl lblCaptureStartInfo;
-        private DevExpress.XtraEditors.LabelControl lblInfo2;
-        private DevExpress.XtraEditors.LabelControl lblInfo1;
-        private DevExpress.XtraEditors.LabelControl lblHint0;
-        private DevExpress.XtraEditors.LabelControl lblInfo0;
+        private DevExpress.XtraEditors.LabelControl lblRemaining;
+        private DevExpress.XtraEditors.LabelControl lblCaptureStart;
+        private DevExpress.XtraEditors.LabelControl lblStateInfo;
+        private DevExpress.XtraEditors.LabelControl lblStatus;
         private DevExpress.XtraEditors.LabelControl lblLine0;
         private DevExpress.XtraEditors.LabelControl lblLine1;
         private DevExpress.XtraEditors.LabelControl lblLine2;

@@ -58,39 +58,39 @@ namespace Mouse
             switch (mMouseState)
             {
                 case StatusInd.None:
-                    lblHint0.Text = "Package doesn't exist";
+                    lblStateInfo.Text = "Package doesn't exist";
                     pbState.Image = pbRed.Image;
                     break;
                 case StatusInd.Capturing:
-                    lblHint0.Text = "Capturing";
+                    lblStateInfo.Text = "Capturing";
                     pbState.Image = pbYellow.Image;
                     break;
                 case StatusInd.Exporting:
-                    lblHint0.Text = "Exporting";
+                    lblStateInfo.Text = "Exporting";
                     pbState.Image = pbYellow.Image;
                     break;
                 case StatusInd.WaitingForExport:
-                    lblHint0.Text = "Waiting for export response";
+                    lblStateInfo.Text = "Waiting for export response";
                     pbState.Image = pbYellow.Image;
                     break;
                 case StatusInd.Idle:
-                    lblHint0.Text = "Idle";
+                    lblStateInfo.Text = "Idle";
                     pbState.Image = pbGreen.Image;
                     break;
                 case StatusInd.Inactive:
-                    lblHint0.Text = "There is no info on server";
+                    lblStateInfo.Text = "There is no info on server";
                     pbState.Image = pbGreen.Image;
                     break;
                 case StatusInd.Connecting:
-                    lblHint0.Text = "Initializing";
+                    lblStateInfo.Text = "Initializing";
                     pbState.Image = pbGreen.Image;
                     break;
                 case StatusInd.CreatingXML:
-                    lblHint0.Text = "Creating XML";
+                    lblStateInfo.Text = "Creating XML";
                     pbState.Image = pbYellow.Image;
                     break;
                 case StatusInd.Stopping:
-                    lblHint0.Text = "Stopping";
+                    lblStateInfo.Text = "Stopping";
                     pbState.Image = pbYellow.Image;
                     break;
             }
