@@ -155,7 +155,7 @@ namespace Mouse
             {
                 try
                 {
-                    if (this.ServerConn.Connection.IsConnectionCanBeOppend())
+                    if (this.ServerConn.Connection.CanConnectionBeOpened())
                     {
                         this.ServerConn.Connection.Connect();
                     }

@@ -51,12 +51,12 @@ namespace Mouse
             tabPageDirect = new DevExpress.XtraTab.XtraTabPage();
             ceServiceName = new DevExpress.XtraEditors.CheckEdit();
             ceSID = new DevExpress.XtraEditors.CheckEdit();
-            teSeriveNameOrSID = new DevExpress.XtraEditors.TextEdit();
+            teServiceNameOrSID = new DevExpress.XtraEditors.TextEdit();
             tePort = new DevExpress.XtraEditors.TextEdit();
             teHost = new DevExpress.XtraEditors.TextEdit();
             lblPort = new DevExpress.XtraEditors.LabelControl();
             lblHost = new DevExpress.XtraEditors.LabelControl();
-            wiPriveleges = new Mouse.WarningInfo();
+            wiPrivileges = new Mouse.WarningInfo();
             panelControl2 = new DevExpress.XtraEditors.PanelControl();
             ((System.ComponentModel.ISupportInitialize)(cbHome.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(teUser.Properties)).BeginInit();
@@ -74,7 +74,7 @@ namespace Mouse
             tabPageDirect.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(ceServiceName.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(ceSID.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(teSeriveNameOrSID.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(teServiceNameOrSID.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(tePort.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(teHost.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(panelControl2)).BeginInit();
@@ -91,7 +91,7 @@ namespace Mouse
             cbHome.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
             cbHome.Size = new System.Drawing.Size(226, 20);
             cbHome.TabIndex = 3;
-            cbHome.EditValueChanged += new System.EventHandler(teUser_EditValueChanged);
+            cbHome.EditValueChanged += new System.EventHandler(ConnectParam_EditValueChanged);
             cbHome.SelectedValueChanged += new System.EventHandler(cbHome_SelectedValueChanged);
             // 
             // lblHome
@@ -117,7 +117,7 @@ namespace Mouse
             teUser.Name = "teUser";
             teUser.Size = new System.Drawing.Size(226, 20);
             teUser.TabIndex = 9;
-            teUser.EditValueChanged += new System.EventHandler(teUser_EditValueChanged);
+            teUser.EditValueChanged += new System.EventHandler(ConnectParam_EditValueChanged);
             // 
             // lblUser
             // 
@@ -135,7 +135,7 @@ namespace Mouse
             tePassword.Properties.PasswordChar = '*';
             tePassword.Size = new System.Drawing.Size(226, 20);
             tePassword.TabIndex = 11;
-            tePassword.EditValueChanged += new System.EventHandler(teUser_EditValueChanged);
+            tePassword.EditValueChanged += new System.EventHandler(ConnectParam_EditValueChanged);
             // 
             // lblPassword
             // 
@@ -154,7 +154,7 @@ namespace Mouse
             cbDB.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
             cbDB.Size = new System.Drawing.Size(300, 20);
             cbDB.TabIndex = 5;
-            cbDB.EditValueChanged += new System.EventHandler(teUser_EditValueChanged);
+            cbDB.EditValueChanged += new System.EventHandler(ConnectParam_EditValueChanged);
             // 
             // cbConnectAs
             // 
@@ -165,7 +165,7 @@ namespace Mouse
             cbConnectAs.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
             cbConnectAs.Size = new System.Drawing.Size(226, 20);
             cbConnectAs.TabIndex = 7;
-            cbConnectAs.EditValueChanged += new System.EventHandler(teUser_EditValueChanged);
+            cbConnectAs.EditValueChanged += new System.EventHandler(ConnectParam_EditValueChanged);
             // 
             // labelControl1
             // 
@@ -228,7 +228,7 @@ namespace Mouse
             // 
             pnlConnectParams.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
             pnlConnectParams.Controls.Add(tabConnectDB);
-            pnlConnectParams.Controls.Add(wiPriveleges);
+            pnlConnectParams.Controls.Add(wiPrivileges);
             pnlConnectParams.Controls.Add(cbConnectAs);
             pnlConnectParams.Controls.Add(cbHome);
             pnlConnectParams.Controls.Add(lblPassword);
@@ -266,7 +266,7 @@ namespace Mouse
             // 
             tabPageDirect.Controls.Add(ceServiceName);
             tabPageDirect.Controls.Add(ceSID);
-            tabPageDirect.Controls.Add(teSeriveNameOrSID);
+            tabPageDirect.Controls.Add(teServiceNameOrSID);
             tabPageDirect.Controls.Add(tePort);
             tabPageDirect.Controls.Add(teHost);
             tabPageDirect.Controls.Add(lblPort);
@@ -297,14 +297,14 @@ namespace Mouse
             ceSID.TabIndex = 7;
             ceSID.TabStop = false;
             // 
-            // teSeriveNameOrSID
+            // teServiceNameOrSID
             // 
-            teSeriveNameOrSID.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
-            teSeriveNameOrSID.Location = new System.Drawing.Point(3, 48);
-            teSeriveNameOrSID.Name = "teSeriveNameOrSID";
-            teSeriveNameOrSID.Size = new System.Drawing.Size(300, 20);
-            teSeriveNameOrSID.TabIndex = 6;
-            teSeriveNameOrSID.EditValueChanged += new System.EventHandler(teUser_EditValueChanged);
+            teServiceNameOrSID.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
+            teServiceNameOrSID.Location = new System.Drawing.Point(3, 48);
+            teServiceNameOrSID.Name = "teServiceNameOrSID";
+            teServiceNameOrSID.Size = new System.Drawing.Size(300, 20);
+            teServiceNameOrSID.TabIndex = 6;
+            teServiceNameOrSID.EditValueChanged += new System.EventHandler(ConnectParam_EditValueChanged);
             // 
             // tePort
             // 
@@ -314,7 +314,7 @@ namespace Mouse
             tePort.Name = "tePort";
             tePort.Size = new System.Drawing.Size(40, 20);
             tePort.TabIndex = 5;
-            tePort.EditValueChanged += new System.EventHandler(teUser_EditValueChanged);
+            tePort.EditValueChanged += new System.EventHandler(ConnectParam_EditValueChanged);
             tePort.KeyPress += new System.Windows.Forms.KeyPressEventHandler(tePort_KeyPress);
             // 
             // teHost
@@ -323,7 +323,7 @@ namespace Mouse
             teHost.Name = "teHost";
             teHost.Size = new System.Drawing.Size(190, 20);
             teHost.TabIndex = 4;
-            teHost.EditValueChanged += new System.EventHandler(teUser_EditValueChanged);
+            teHost.EditValueChanged += new System.EventHandler(ConnectParam_EditValueChanged);
             // 
             // lblPort
             // 
@@ -341,15 +341,15 @@ namespace Mouse
             lblHost.TabIndex = 2;
             lblHost.Text = "Host:";
             // 
-            // wiPriveleges
+            // wiPrivileges
             // 
-            wiPriveleges.Dock = System.Windows.Forms.DockStyle.Bottom;
-            wiPriveleges.Location = new System.Drawing.Point(0, 250);
-            wiPriveleges.Message = "Warning: Selected user must have enougth preveleges to process capture";
-            wiPriveleges.Name = "wiPriveleges";
-            wiPriveleges.Size = new System.Drawing.Size(314, 32);
-            wiPriveleges.TabIndex = 12;
-            wiPriveleges.Warning = WarningInd.Warning;
+            wiPrivileges.Dock = System.Windows.Forms.DockStyle.Bottom;
+            wiPrivileges.Location = new System.Drawing.Point(0, 250);
+            wiPrivileges.Message = "Warning: Selected user must have enougth preveleges to process capture";
+            wiPrivileges.Name = "wiPrivileges";
+            wiPrivileges.Size = new System.Drawing.Size(314, 32);
+            wiPrivileges.TabIndex = 12;
+            wiPrivileges.Warning = WarningInd.Warning;
             // 
             // panelControl2
             // 
@@ -390,7 +390,7 @@ namespace Mouse
             tabPageDirect.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(ceServiceName.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(ceSID.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(teSeriveNameOrSID.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(teServiceNameOrSID.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(tePort.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(teHost.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(panelControl2)).EndInit();
@@ -417,7 +417,7 @@ namespace Mouse
         private DevExpress.XtraEditors.PanelControl panelControl2;
         protected internal DevExpress.XtraEditors.SimpleButton btnOk;
         protected internal DevExpress.XtraEditors.SimpleButton btnCancel;
-        private WarningInfo wiPriveleges;
+        private WarningInfo wiPrivileges;
         private DevExpress.XtraEditors.ComboBoxEdit cbDB;
 
         #region Extended IS
@@ -426,7 +426,7 @@ namespace Mouse
         private DevExpress.XtraTab.XtraTabPage tabPageDirect;
         private DevExpress.XtraEditors.CheckEdit ceServiceName;
         private DevExpress.XtraEditors.CheckEdit ceSID;
-        private DevExpress.XtraEditors.TextEdit teSeriveNameOrSID;
+        private DevExpress.XtraEditors.TextEdit teServiceNameOrSID;
         private DevExpress.XtraEditors.TextEdit tePort;
         private DevExpress.XtraEditors.TextEdit teHost;
         private DevExpress.XtraEditors.LabelControl lblPort;

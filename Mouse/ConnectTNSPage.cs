@@ -32,17 +32,17 @@ namespace Mouse
         private void cbHome_SelectedValueChanged(object sender, EventArgs e)
 		{
             ToadOracleHome home = ((DevExpress.XtraEditors.ComboBoxEdit)sender).SelectedItem as ToadOracleHome;
-			string[] x = null;
+			string[] databases = null;
 			if (home != null)
 			{
-                x = OracleStaff.GetDatabases(home);
+                databases = OracleClientHelper.GetDatabases(home);
 			}
 
-			if (x != null)
+			if (databases != null)
 			{
 				cbDB.Properties.Items.Clear();
-                cbDB.Properties.Items.AddRange(x);
-				if (x.Length > 0)
+                cbDB.Properties.Items.AddRange(databases);
+				if (databases.Length > 0)
 				{
 					cbDB.SelectedIndex = 0;
 				}
@@ -50,7 +50,7 @@ namespace Mouse
 
 		}
         
-		private void teUser_EditValueChanged(object sender, EventArgs e)
+		private void ConnectParam_EditValueChanged(object sender, EventArgs e)
 		{
 			btnOk.Enabled = IsValidForConnect();
 		}
@@ -65,7 +65,7 @@ namespace Mouse
             else
             {
                 return !String.IsNullOrEmpty(ConnParam.HostName) && !String.IsNullOrEmpty(tePort.Text) &&
-                    !String.IsNullOrEmpty(teSeriveNameOrSID.Text)
+                    !String.IsNullOrEmpty(teServiceNameOrSID.Text)
                 && !String.IsNullOrEmpty(ConnParam.Login)
                      && !String.IsNullOrEmpty(ConnParam.Password); 
             }
@@ -79,16 +79,16 @@ namespace Mouse
 				m_Connection.Connect();
 				if (CheckPrivileges)
 				{
-					if(	m_Connection.PrivelegesPassed(false))
+					if(	m_Connection.PrivilegesPassed(false))
 						return true;
 					else
 					{
 						BeginInvoke(new ThreadStart(delegate
 						{
 							ShowWarning = true;
-							if(NotEnougthPriveleges != null)
+							if(NotEnoughPrivileges != null)
 							{
-								NotEnougthPriveleges(this, new EventArgs());
+								NotEnoughPrivileges(this, new EventArgs());
 							}
 						}));
 						return false;
@@ -165,7 +165,7 @@ namespace Mouse
 
 		public event EventHandler ConnectPassed;
 		public event EventHandler CancelPassed;
-		public event EventHandler NotEnougthPriveleges;
+		public event EventHandler NotEnoughPrivileges;
 		#endregion
 
 		#region public properties
@@ -180,7 +180,7 @@ namespace Mouse
 
         public void DoConnect()
         {
-            wiPriveleges.Visible = false;
+            wiPrivileges.Visible = false;
             Connecting = true;
             // the parameters are read from the controls here, on the UI thread; VerifyConnect runs on m_ConnectionThread
             if (m_Connection != null)
@@ -217,15 +217,15 @@ namespace Mouse
 				Connecting = false;
 				btnOk.Enabled = IsValidForConnect();
 
-                ArrayList list = OracleStaff.ConvertOracleHomes();
+                ArrayList list = OracleClientHelper.ConvertOracleHomes();
 				if(cbHome.Properties.Items.Count == 0) 
 				{
-					foreach(ToadOracleHome o in list)
+					foreach(ToadOracleHome home in list)
 					{
-						cbHome.Properties.Items.Add(o);
-						if (o.DefaultHome)
+						cbHome.Properties.Items.Add(home);
+						if (home.DefaultHome)
 						{
-							cbHome.SelectedItem = o; 
+							cbHome.SelectedItem = home; 
 						}
 					}
 				}
@@ -263,14 +263,14 @@ namespace Mouse
                     if (ceServiceName.Checked)
                     {
                         dtoConnParams.UseServiceName = true;
-                        dtoConnParams.ServiceName = teSeriveNameOrSID.Text;
+                        dtoConnParams.ServiceName = teServiceNameOrSID.Text;
                     }
                     else
                     {
                         dtoConnParams.UseServiceName = false;
-                        dtoConnParams.SID = teSeriveNameOrSID.Text;
+                        dtoConnParams.SID = teServiceNameOrSID.Text;
                     }
-                    dtoConnParams.Database = teHost.Text + ":" + tePort.Text + "/" + teSeriveNameOrSID.Text;
+                    dtoConnParams.Database = teHost.Text + ":" + tePort.Text + "/" + teServiceNameOrSID.Text;
                 }
 				return dtoConnParams;
 			}
@@ -284,11 +284,11 @@ namespace Mouse
                     }
                     else if (cbHome.Properties.Items.Count > 0)
                     {
-                        foreach (ToadOracleHome ora in cbHome.Properties.Items)
+                        foreach (ToadOracleHome home in cbHome.Properties.Items)
                         {
-                            if (ora.DefaultHome)
+                            if (home.DefaultHome)
                             {
-                                cbHome.SelectedItem = ora;
+                                cbHome.SelectedItem = home;
                                 break;
                             }
                         }
@@ -319,12 +319,12 @@ namespace Mouse
                         }
                         if (value.UseServiceName)
                         {
-                            teSeriveNameOrSID.Text = value.ServiceName;
+                            teServiceNameOrSID.Text = value.ServiceName;
                             ceServiceName.Checked = true;
                         }
                         else
                         {
-                            teSeriveNameOrSID.Text = value.SID;
+                            teServiceNameOrSID.Text = value.SID;
                             ceSID.Checked = true;
                         }
                     }
@@ -359,8 +359,8 @@ namespace Mouse
 
 		public bool ShowWarning
 		{
-			get	{return wiPriveleges.Visible;}
-			set	{wiPriveleges.Visible = value;}
+			get	{return wiPrivileges.Visible;}
+			set	{wiPrivileges.Visible = value;}
 		}
 
         public bool CheckPrivileges
@@ -384,7 +384,7 @@ namespace Mouse
         private void tePort_KeyPress(object sender, KeyPressEventArgs e)
         {
             e.Handled = true;
-            if (Char.IsDigit(e.KeyChar) || e.KeyChar == (char)8)
+            if (Char.IsDigit(e.KeyChar) || e.KeyChar == (char)Keys.Back)
             {
                 e.Handled = false;
             }

@@ -168,7 +168,7 @@ namespace Mouse
             this.erSID = new DevExpress.XtraVerticalGrid.Rows.EditorRow();
             this.wiSubmit = new WarningInfo();
             this.wpConnect = new DevExpress.XtraWizard.WizardPage();
-            this.connectTNSPage2 = new Mouse.ConnectTNSPage2();
+            this.connectTNSPage2 = new Mouse.ConnectWizardPage();
             this.wpCaptureType = new DevExpress.XtraWizard.WizardPage();
             this.wizardPage1 = new DevExpress.XtraWizard.WizardPage();
             this.ceAutoDropPackage = new CheckBox();

@@ -258,7 +258,7 @@ namespace Mouse
             // or if user have not registered as DBA --> Bug #18462
             if (mDoRecapture == false || (bPerformConnect == true && mDoRecapture == true))
             {
-                if (connectTNSPage2.MConnection.PrivelegesPassed(ceFGA.Checked) == true)
+                if (connectTNSPage2.MConnection.PrivilegesPassed(ceFGA.Checked) == true)
                   wpApplyPrivilege.Visible = false;
                 else
                     wpApplyPrivilege.Visible = true;

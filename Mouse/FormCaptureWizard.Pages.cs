@@ -250,7 +250,7 @@ namespace Mouse
                 return;
             try
             {
-                if (!mCaptureServerInfo.Connection.IsConnectionCanBeOppend())
+                if (!mCaptureServerInfo.Connection.CanConnectionBeOpened())
                 {
                     bRefreshTabSpace = true;
                     return;
@@ -485,9 +485,9 @@ namespace Mouse
                 return 1;
             if (!Regex.IsMatch(teTracePattern.Text, @"\A[A-Z]\w*\z"))
                 return 2;
-            if (ceStatsPack.Checked && !mCaptureServerInfo.Connection.IsPERFSTATSExit())
+            if (ceStatsPack.Checked && !mCaptureServerInfo.Connection.IsStatspackInstalled())
                 return 3;
-            if (ceStatsPack.Checked && !mCaptureServerInfo.Connection.IsPERFSTATSEUserPassed(this, teReportCommand.Text))
+            if (ceStatsPack.Checked && !mCaptureServerInfo.Connection.IsPerfstatLoginPassed(this, teReportCommand.Text))
                 return 10;
 
             int id = DoCheckDirectoryPage();

@@ -84,12 +84,12 @@ namespace Mouse
                 case "wpCaptureType":
                     this.InitCaptureTypePage();
 
-                    if (!mCaptureServerInfo.Connection.IsV9PackageInstalled() && ceFGA.Checked)
+                    if (!mCaptureServerInfo.Connection.IsVersion9Server() && ceFGA.Checked)
                     {
                         this.FillContentTableSpace();
                     }
 
-                    if (connectTNSPage2.MConnection.PrivelegesPassed(ceFGA.Checked))
+                    if (connectTNSPage2.MConnection.PrivilegesPassed(ceFGA.Checked))
                     {
                         wpApplyPrivilege.Visible = false;
                     }
@@ -196,7 +196,7 @@ namespace Mouse
 
         private bool Isv9_JVMDBMS_JAVAExists(ref string info)
         {
-            bool isv9 = mCaptureServerInfo.Connection.IsV9PackageInstalled();
+            bool isv9 = mCaptureServerInfo.Connection.IsVersion9Server();
             if (isv9)
             {
                 bool hasJVM = mCaptureServerInfo.Connection.IsJVMExists();
@@ -399,7 +399,7 @@ namespace Mouse
                 passed=false;
             }
 
-            else if (mConnect.PrivelegesPassed(useFGA))
+            else if (mConnect.PrivilegesPassed(useFGA))
             {
                 if (notApplyPrivileges)
                 {

@@ -21,7 +21,7 @@ namespace Mouse
                 strSharedDir = CaptureSharedDirectory;
             }
 
-            if (!(mCaptureServerInfo.Connection.IsPlugableDatabase() && ceTraceFile.Checked))
+            if (!(mCaptureServerInfo.Connection.IsPluggableDatabase() && ceTraceFile.Checked))
             {
                 PumpHistoryList historyList = new PumpHistoryList(mCaptureServerInfo.Connection);
                 historyList.UpdateFileHistory();
@@ -42,7 +42,7 @@ namespace Mouse
             int serial;
             if ((this.ExportEntireDB || this.ExportSelectedSchema))
             {
-                if (mCaptureServerInfo.Connection.IsV9PackageInstalled() &&
+                if (mCaptureServerInfo.Connection.IsVersion9Server() &&
                     (mCaptureServerInfo.Connection.IsExportInProgressAlready(out sid, out serial)))
                 {
                     DevExpress.XtraEditors.XtraMessageBox.Show(this,
@@ -59,10 +59,10 @@ namespace Mouse
             CopyFromGUIToCaptureOptions();
             try
             {
-                if (mCaptureServerInfo.Connection.IsPlugableDatabase() && ceTraceFile.Checked)
+                if (mCaptureServerInfo.Connection.IsPluggableDatabase() && ceTraceFile.Checked)
                 {
                     mCaptureOptions.DefaultDiagnosticDest = mCaptureServerInfo.Connection.GetDefaultTraceFolder();
-                    using (FromSysConnection f = new FromSysConnection(mCaptureServerInfo.Connection))
+                    using (FormSysConnection f = new FormSysConnection(mCaptureServerInfo.Connection))
                     {
                         if (f.ShowDialog() != DialogResult.Yes) return false;
                         mCaptureServerInfo.SysConnection = new MouseConnection();
@@ -289,7 +289,7 @@ namespace Mouse
                         commands.Add(command);
                     }
 
-                    if (mCaptureServerInfo.Connection.IsV9PackageInstalled())
+                    if (mCaptureServerInfo.Connection.IsVersion9Server())
                     {
                         bIsExportV9 = true;
                         command = new OracleCommand("QUEST_BMF_CAPTURE.ADD_FILE_ON_SERVER");
@@ -348,7 +348,7 @@ namespace Mouse
                 command.CommandType = System.Data.CommandType.Text;
                 commands.Add(command);
 
-                if (mCaptureServerInfo.Connection.IsPlugableDatabase() && ceTraceFile.Checked)
+                if (mCaptureServerInfo.Connection.IsPluggableDatabase() && ceTraceFile.Checked)
                 {
                     commands.Add(new OracleCommand("ALTER SESSION SET CONTAINER=CDB$ROOT"));
                     commands.Add(new OracleCommand(string.Format("ALTER SYSTEM SET diagnostic_dest = '{0}'", EscapeSqlLiteral(ceLocalAccess.Checked ? beSharedDir.Text : CaptureSharedDirectory))));

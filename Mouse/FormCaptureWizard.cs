@@ -185,7 +185,7 @@ namespace Mouse
         private CheckEdit ceAWR;
         private System.Windows.Forms.Label lblRepCommand;
         private WizardPage wpConnect;
-        private ConnectTNSPage2 connectTNSPage2;
+        private ConnectWizardPage connectTNSPage2;
         private DevExpress.XtraVerticalGrid.Rows.EditorRow erClientSharedDir;
         private DevExpress.XtraVerticalGrid.Rows.CategoryRow crExport;
         private DevExpress.XtraVerticalGrid.Rows.EditorRow erExportType;
@@ -439,7 +439,7 @@ namespace Mouse
                     wcCapture.SelectedPage = wpSubmit;
                     bPerformConnect = true;
                 }
-                else if (!mCaptureServerInfo.Connection.PrivelegesPassed(ceFGA.Checked))
+                else if (!mCaptureServerInfo.Connection.PrivilegesPassed(ceFGA.Checked))
                 {
                     bPerformConnect = true;
                     wpApplyPrivilege.Visible = true;

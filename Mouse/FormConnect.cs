@@ -10,7 +10,7 @@ namespace Mouse
         static FormConnect s_form = new FormConnect();
 
         private System.ComponentModel.IContainer components;
-        private ConnectTNSPage connectTNSPage2;
+        private ConnectTNSPage connectTNSPage;
         private Panel pnlTop;
         private Label lblMainHeader;
         private Label lblHeader;
@@ -32,7 +32,7 @@ namespace Mouse
             this.lblMainHeader = new System.Windows.Forms.Label();
             this.lblHeader = new System.Windows.Forms.Label();
             this.label6 = new System.Windows.Forms.Label();
-            this.connectTNSPage2 = new Mouse.ConnectTNSPage();
+            this.connectTNSPage = new Mouse.ConnectTNSPage();
             this.pnlTop.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -76,23 +76,23 @@ namespace Mouse
             this.label6.Size = new System.Drawing.Size(347, 3);
             this.label6.TabIndex = 42;
             // 
-            // connectTNSPage2
+            // connectTNSPage
             // 
-            this.connectTNSPage2.CheckPrivileges = false;
-            this.connectTNSPage2.DisableDatabase = false;
-            this.connectTNSPage2.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.connectTNSPage2.Location = new System.Drawing.Point(0, 58);
-            this.connectTNSPage2.Name = "connectTNSPage2";
-            this.connectTNSPage2.ShowWarning = false;
-            this.connectTNSPage2.Size = new System.Drawing.Size(347, 290);
-            this.connectTNSPage2.TabIndex = 2;
+            this.connectTNSPage.CheckPrivileges = false;
+            this.connectTNSPage.DisableDatabase = false;
+            this.connectTNSPage.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.connectTNSPage.Location = new System.Drawing.Point(0, 58);
+            this.connectTNSPage.Name = "connectTNSPage";
+            this.connectTNSPage.ShowWarning = false;
+            this.connectTNSPage.Size = new System.Drawing.Size(347, 290);
+            this.connectTNSPage.TabIndex = 2;
             // 
             // FormConnect
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(347, 348);
-            this.Controls.Add(this.connectTNSPage2);
+            this.Controls.Add(this.connectTNSPage);
             this.Controls.Add(this.pnlTop);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.KeyPreview = true;
@@ -117,35 +117,35 @@ namespace Mouse
 
         private void Init()
         {
-            connectTNSPage2.ConnectPassed += 
-                new EventHandler(connectTNSPage2_ConnectPassed);
-            connectTNSPage2.CancelPassed += 
-                new EventHandler(connectTNSPage2_CancelPassed);
-            connectTNSPage2.NotEnougthPriveleges +=
-                new EventHandler(connectTNSPage2_NotEnougthPriveleges);
+            connectTNSPage.ConnectPassed += 
+                new EventHandler(connectTNSPage_ConnectPassed);
+            connectTNSPage.CancelPassed += 
+                new EventHandler(connectTNSPage_CancelPassed);
+            connectTNSPage.NotEnoughPrivileges +=
+                new EventHandler(connectTNSPage_NotEnoughPrivileges);
 
-            this.AcceptButton = connectTNSPage2.btnOk;
-            this.CancelButton = connectTNSPage2.btnCancel;
+            this.AcceptButton = connectTNSPage.btnOk;
+            this.CancelButton = connectTNSPage.btnCancel;
             this.Closed += new EventHandler(FormConnect_Closed);
         }
 
         private void FormConnect_Closed(object sender, EventArgs e)
         {
-            connectTNSPage2.ReleaseResources();
+            connectTNSPage.ReleaseResources();
         }
 
-        void connectTNSPage2_NotEnougthPriveleges(object sender, 
+        void connectTNSPage_NotEnoughPrivileges(object sender, 
             EventArgs e)
         {            
         }
 
-        void connectTNSPage2_ConnectPassed(object sender, 
+        void connectTNSPage_ConnectPassed(object sender, 
             EventArgs e)
         {
             DialogResult = DialogResult.OK;
         }
 
-        void connectTNSPage2_CancelPassed(object sender, 
+        void connectTNSPage_CancelPassed(object sender, 
             EventArgs e)
         {
             DialogResult = DialogResult.Cancel;
@@ -156,10 +156,10 @@ namespace Mouse
             bool isOk = false;
             try
             {
-                s_form.connectTNSPage2.Init();
-                s_form.connectTNSPage2.MConnection = mPreservedParams;
-                s_form.connectTNSPage2.CheckPrivileges = checkPriv;
-                s_form.connectTNSPage2.DisableDatabase = false;
+                s_form.connectTNSPage.Init();
+                s_form.connectTNSPage.MConnection = mPreservedParams;
+                s_form.connectTNSPage.CheckPrivileges = checkPriv;
+                s_form.connectTNSPage.DisableDatabase = false;
                 isOk = DialogResult.OK == s_form.ShowDialog(owner);
             }
             catch (Exception ex)

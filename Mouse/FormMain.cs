@@ -384,7 +384,7 @@ namespace Mouse
         {
             this.InitOnLoad();
             this.DoStartProjectRefresh();
-            if (this.m_GlobalInfo.CaptureServerInfo.Connection.IsPlugableDatabase() && !this.m_GlobalInfo.Capture_Options.UseFGA)
+            if (this.m_GlobalInfo.CaptureServerInfo.Connection.IsPluggableDatabase() && !this.m_GlobalInfo.Capture_Options.UseFGA)
             {
                 this.btnHide.Enabled = false;
             }
@@ -394,7 +394,7 @@ namespace Mouse
         {
             try
             {
-                if (this.m_GlobalInfo.CaptureServerInfo.Connection.IsPlugableDatabase() && !this.m_GlobalInfo.Capture_Options.UseFGA)
+                if (this.m_GlobalInfo.CaptureServerInfo.Connection.IsPluggableDatabase() && !this.m_GlobalInfo.Capture_Options.UseFGA)
                 {
                     switch (this.pnlstatusInfo.MouseState)
                     {
@@ -538,7 +538,7 @@ namespace Mouse
         {
             MouseConnection connection = this.m_GlobalInfo.CaptureServerInfo.Connection;
             MouseConnection sysConnection = this.m_GlobalInfo.CaptureServerInfo.SysConnection;
-            if (((connection.IsPlugableDatabase() && !this.m_GlobalInfo.Capture_Options.UseFGA) && (sysConnection != null)) && (sysConnection.Connection.State == ConnectionState.Open))
+            if (((connection.IsPluggableDatabase() && !this.m_GlobalInfo.Capture_Options.UseFGA) && (sysConnection != null)) && (sysConnection.Connection.State == ConnectionState.Open))
             {
                 List<OracleCommand> commandTexts = new List<OracleCommand>();
                 commandTexts.Add(new OracleCommand("ALTER SESSION SET CONTAINER=CDB$ROOT"));
@@ -1946,7 +1946,7 @@ namespace Mouse
             {
                 writer.Formatting = Formatting.Indented;
                 writer.WriteStartElement("Users");
-                if ((options.Users.Count == 0) && server.Connection.IsConnectionCanBeOppend())
+                if ((options.Users.Count == 0) && server.Connection.CanConnectionBeOpened())
                 {
                     this.FillCaptureUsers(options, server);
                 }
@@ -2150,7 +2150,7 @@ namespace Mouse
                             DevExpress.XtraEditors.XtraMessageBox.Show("Can't delete file." + Environment.NewLine + exception.Message, "File Error", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                             return;
                         }
-                        if (!connection.IsPlugableDatabase() || info.Capture_Options.UseFGA)
+                        if (!connection.IsPluggableDatabase() || info.Capture_Options.UseFGA)
                         {
                             if (!history.IsDropProjectAcceptable(shareInServer))
                             {

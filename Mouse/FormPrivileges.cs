@@ -13,10 +13,10 @@ namespace Mouse
 {
     public partial class FormPrivileges : DevExpress.XtraEditors.XtraForm
     {
-        private List<PrivilegeItem> list = new List<PrivilegeItem>(); 
+        private List<PrivilegeItem> mPrivileges = new List<PrivilegeItem>(); 
         private MouseConnection mOriginalConnection;
-        private MouseConnection mChoosenConnection;
-        private Permission per;
+        private MouseConnection mGrantorConnection;
+        private Permission mPermission;
         private bool useFGA = false;
 
         public FormPrivileges()
@@ -46,25 +46,25 @@ namespace Mouse
             {
                 try
                 {
-                    per = new Permission(Connection, useFGA);
-                    per.StartVerification();
+                    mPermission = new Permission(Connection, useFGA);
+                    mPermission.StartVerification();
                 }
                 catch (Exception ex)
                 {
                     PLHelper.HandleException(this, ex, ExceptionInd.Log);
                 }
                 
-                if (per != null)
+                if (mPermission != null)
                 {
-                    list = per.GetPrivilegeList();
+                    mPrivileges = mPermission.GetPrivilegeList();
                 }
 
-                gcPrivileges.DataSource = list;
+                gcPrivileges.DataSource = mPrivileges;
                 mePrivScript.Text = GetRequiredScript();
                 gcPrivileges.RefreshDataSource();
             }
 
-            MouseConnection mc = (mChoosenConnection == null || mChoosenConnection.ConnInfo.Login == null) ? mOriginalConnection : mChoosenConnection;
+            MouseConnection mc = (mGrantorConnection == null || mGrantorConnection.ConnInfo.Login == null) ? mOriginalConnection : mGrantorConnection;
             if (mc != null)
                 beUser.Text = mc.ConnInfo.Login.ToUpper();
             CheckValidation();
@@ -76,20 +76,20 @@ namespace Mouse
             {
                 try
                 {
-                    per = new Permission(Connection, useFGA);
-                    per.StartVerification();
+                    mPermission = new Permission(Connection, useFGA);
+                    mPermission.StartVerification();
                 }
                 catch (Exception ex)
                 {
                     PLHelper.HandleException(this, ex, ExceptionInd.Log);
                 }
 
-                if (per != null)
+                if (mPermission != null)
                 {
-                    list = per.GetPrivilegeList();
+                    mPrivileges = mPermission.GetPrivilegeList();
                 }
 
-                gcPrivileges.DataSource = list;
+                gcPrivileges.DataSource = mPrivileges;
                 mePrivScript.Text = GetRequiredScript();
                 gcPrivileges.RefreshDataSource();
             }
@@ -110,7 +110,7 @@ namespace Mouse
         {
             StringBuilder buffer = new StringBuilder();
 
-            foreach (PrivilegeItem item in list)
+            foreach (PrivilegeItem item in mPrivileges)
             {
                 if (!item.Current)
                 {
@@ -246,9 +246,9 @@ namespace Mouse
 
         private bool IsDefaultRoleRequired()
         {
-            foreach (var item in list)
+            foreach (var item in mPrivileges)
             {
-                if (!item.Current && per.Permissions[item.Privilege].RequestedGroup == PermissionGroup.DBA_ROLE_PRIVS_DEFAULT)
+                if (!item.Current && mPermission.Permissions[item.Privilege].RequestedGroup == PermissionGroup.DBA_ROLE_PRIVS_DEFAULT)
                 {
                     return true;
                 }
@@ -306,9 +306,9 @@ namespace Mouse
 
         private void AddMouseDefaults(List<string> roles)
         {
-            foreach (var item in list)
+            foreach (var item in mPrivileges)
             {
-                if (per.Permissions[item.Privilege].RequestedGroup == PermissionGroup.DBA_ROLE_PRIVS_DEFAULT)
+                if (mPermission.Permissions[item.Privilege].RequestedGroup == PermissionGroup.DBA_ROLE_PRIVS_DEFAULT)
                 {
                     string role = Regex.Match(item.Privilege, @"(?<=DEFAULT ROLE )(?<name>.+)").Value;
                     if (!roles.Contains(role))
@@ -356,11 +356,11 @@ namespace Mouse
 
         private void beUser_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
         {
-            if (FormConnectSYSDBA.Exec(this, mChoosenConnection))
+            if (FormConnectSYSDBA.Exec(this, mGrantorConnection))
             {
-                if (mChoosenConnection != null)
+                if (mGrantorConnection != null)
                 {
-                    beUser.Text = mChoosenConnection.ConnInfo.Login.ToUpper();
+                    beUser.Text = mGrantorConnection.ConnInfo.Login.ToUpper();
                     CheckValidation();
                 }
             }
@@ -373,12 +373,12 @@ namespace Mouse
         /// </summary>
         private void DoPrepareConnection()
         {
-            if (mChoosenConnection == null)
+            if (mGrantorConnection == null)
             {
-                mChoosenConnection = new MouseConnection();
+                mGrantorConnection = new MouseConnection();
                 if (!String.IsNullOrEmpty(mOriginalConnection.ConnInfo.Login))
                 {
-                    mChoosenConnection.ConnInfo = (ConnectParams)mOriginalConnection.ConnInfo.Clone();
+                    mGrantorConnection.ConnInfo = (ConnectParams)mOriginalConnection.ConnInfo.Clone();
                 }
             }
         }
@@ -387,7 +387,7 @@ namespace Mouse
         {
             if (!String.IsNullOrEmpty(mePrivScript.Text))
             {
-                MouseConnection connection = (mChoosenConnection == null) ? mOriginalConnection : mChoosenConnection;
+                MouseConnection connection = (mGrantorConnection == null) ? mOriginalConnection : mGrantorConnection;
                 string source = mePrivScript.Text;
                 try
                 {
@@ -402,25 +402,25 @@ namespace Mouse
                     }
                     else
                     {
-                        GrantPriviledgeClickOK();
+                        ApplyScriptAsGrantor();
                     }
                 }
                 CheckPrivileges();
             }
         }
 
-        public void GrantPriviledgeClickOK()
+        public void ApplyScriptAsGrantor()
         {
-            if (FormConnectSYSDBA.Exec(this, mChoosenConnection))
+            if (FormConnectSYSDBA.Exec(this, mGrantorConnection))
             {
-                if (mChoosenConnection != null)
+                if (mGrantorConnection != null)
                 {
-                    beUser.Text = mChoosenConnection.ConnInfo.Login.ToUpper();
+                    beUser.Text = mGrantorConnection.ConnInfo.Login.ToUpper();
                     CheckValidation();
 
                     if (!String.IsNullOrEmpty(mePrivScript.Text))
                     {
-                        MouseConnection connection = (mChoosenConnection == null) ? mOriginalConnection : mChoosenConnection;
+                        MouseConnection connection = (mGrantorConnection == null) ? mOriginalConnection : mGrantorConnection;
                         string source = mePrivScript.Text;
                         try
                         {

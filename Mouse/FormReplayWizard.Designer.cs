@@ -182,7 +182,7 @@ namespace Mouse
             this.teImportFile = new DevExpress.XtraEditors.TextEdit();
             this.wpReplay = new DevExpress.XtraWizard.WizardPage();
             this.wpConnect = new DevExpress.XtraWizard.WizardPage();
-            this.connectTNSPage2 = new Mouse.ConnectTNSPage2();
+            this.connectTNSPage2 = new Mouse.ConnectWizardPage();
             this.traceChunksBindingSource = new System.Windows.Forms.BindingSource(this.components);
             ((System.ComponentModel.ISupportInitialize)(this.splitContainerControl1)).BeginInit();
             this.splitContainerControl1.SuspendLayout();
@@ -1561,7 +1561,7 @@ namespace Mouse
         private DevExpress.XtraEditors.SimpleButton btnApplyTemplate;
         private DevExpress.XtraEditors.PictureEdit pictureEdit5;
         private DevExpress.XtraWizard.WizardPage wpConnect;
-        private ConnectTNSPage2 connectTNSPage2;
+        private ConnectWizardPage connectTNSPage2;
     }
 }
 

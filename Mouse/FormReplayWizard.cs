@@ -852,13 +852,13 @@ namespace Mouse
                     return 2;
             }
             if (ceStatsPack.Checked && String.IsNullOrEmpty(teReportCommand.Text)) return 3;
-            if (ceStatsPack.Checked && !mReplayServerInfo.Connection.IsPERFSTATSExit()) return 4;
+            if (ceStatsPack.Checked && !mReplayServerInfo.Connection.IsStatspackInstalled()) return 4;
             if (!Directory.Exists(beClientDir.Text)) return 5;
             if (ceStatsPack.Checked || ceAWR.Checked)
             {
                 if (!mReplayServerInfo.Connection.IsDirExist_UTL_FILE(beServerDir.Text, false)) return 6;
             }
-            if (ceStatsPack.Checked && !mReplayServerInfo.Connection.IsPERFSTATSEUserPassed(this, teReportCommand.Text)) return 10;
+            if (ceStatsPack.Checked && !mReplayServerInfo.Connection.IsPerfstatLoginPassed(this, teReportCommand.Text)) return 10;
             return 0;
         }
         /// <summary>

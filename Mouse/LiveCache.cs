@@ -152,7 +152,7 @@ namespace Mouse
                         allCountSql = allCountSql.Replace("V$SESSION", "GV$SESSION");
                     }
 
-                    if (mConnection.IsConnectionCanBeOppend())
+                    if (mConnection.CanConnectionBeOpened())
                     {
                         OracleVersion oracleVersion = new OracleVersion(PLExt.GetVersion(mConnection.GetCurrentOracleVersion()));
                         bool isOldVersion = oracleVersion < new OracleVersion(10, 2);

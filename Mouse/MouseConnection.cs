@@ -132,7 +132,7 @@ namespace Mouse
         /// <summary>
         /// Opens the connection if needed; false when it cannot be opened (the reason goes to the log).
         /// </summary>
-        public bool IsConnectionCanBeOppend()
+        public bool CanConnectionBeOpened()
         {
             try
             {
@@ -322,7 +322,7 @@ namespace Mouse
             {
                 if (OracleVersionFailed())
                     return MouseStateInd.IncompatibleOracleVersion;
-                if (!PrivelegesPassed(useFGA))
+                if (!PrivilegesPassed(useFGA))
                     return MouseStateInd.NoPreveleges;
                 if (Count("SELECT COUNT(*) FROM V$PARAMETER WHERE NAME = 'job_queue_processes' AND VALUE = '0'") > 0)
                     return MouseStateInd.NoJobProcess;
@@ -338,7 +338,7 @@ namespace Mouse
             }
         }
 
-        public bool PrivelegesPassed(bool useFGA)
+        public bool PrivilegesPassed(bool useFGA)
         {
             try
             {
@@ -558,7 +558,7 @@ namespace Mouse
         /// <summary>
         /// The v9 capture package (export with exp through DBMS_JAVA) is the one deployed on servers before 10g.
         /// </summary>
-        public bool IsV9PackageInstalled()
+        public bool IsVersion9Server()
         {
             return OracleVersion < new OracleVersion(10, 0);
         }
@@ -582,7 +582,7 @@ namespace Mouse
         /// True when connected to a pluggable database of a 12c+ container database (V$DATABASE.CDB does not exist before 12c);
         /// false while not connected.
         /// </summary>
-        public bool IsPlugableDatabase()
+        public bool IsPluggableDatabase()
         {
             if (IsConnectionClosed() || OracleVersion.Major < 12)
                 return false;
@@ -680,7 +680,7 @@ namespace Mouse
         /// <summary>
         /// Whether STATSPACK is installed (PERFSTAT.STATSPACK).
         /// </summary>
-        public bool IsPERFSTATSExit()
+        public bool IsStatspackInstalled()
         {
             return Count("SELECT COUNT(*) FROM DBA_OBJECTS WHERE OWNER = 'PERFSTAT' AND OBJECT_NAME = 'STATSPACK' AND OBJECT_TYPE = 'PACKAGE BODY' AND STATUS = 'VALID'") > 0;
         }
@@ -688,7 +688,7 @@ namespace Mouse
         /// <summary>
         /// Whether PERFSTAT can log on to this server with the given password.
         /// </summary>
-        public bool IsPERFSTATSEUserPassed(IWin32Window owner, string perfstatPwd)
+        public bool IsPerfstatLoginPassed(IWin32Window owner, string perfstatPwd)
         {
             MouseConnection perfstat = new MouseConnection();
             perfstat.ConnInfo = (ConnectParams)mConnInfo.Clone();

@@ -13,19 +13,19 @@ namespace Mouse
         private Dictionary<string, PermissionItem> m_Permissions;
         private List<PrivilegeItem> mPrivilegeList;
 
-        private bool Isv9_JVMDBMS_JAVAExists;
+        private bool mCheckJavaPolicy;
 
         public Permission(MouseConnection connection, bool useFGA)
         {
             mConnection = connection;
 
-            if (connection.IsV9PackageInstalled() && connection.IsDBMS_JAVAExists())
+            if (connection.IsVersion9Server() && connection.IsDBMS_JAVAExists())
             {
-                Isv9_JVMDBMS_JAVAExists = true;
+                mCheckJavaPolicy = true;
             }
             else
             {
-                Isv9_JVMDBMS_JAVAExists = false;
+                mCheckJavaPolicy = false;
             }
 
             ConnectionVersion = new OracleVersion(PLExt.GetVersion(connection.GetCurrentOracleVersion()));
@@ -181,7 +181,7 @@ namespace Mouse
             {
                 Queries.Add(PermissionGroup.DBA_TAB_DELETE_PRIVS, GetQuery(PermissionGroup.DBA_TAB_DELETE_PRIVS));
             }
-            if (Isv9_JVMDBMS_JAVAExists)
+            if (mCheckJavaPolicy)
             {
                 Queries.Add(PermissionGroup.DBA_JAVA_POLICY, GetQuery(PermissionGroup.DBA_JAVA_POLICY));
             }
@@ -355,7 +355,7 @@ namespace Mouse
             CreateItem("UTL_FILE", new OracleVersion(8), new OracleVersion(25), PermissionGroup.DBA_TAB_PRIVS);
             CreateItem("ADVISOR", new OracleVersion(10, 2), new OracleVersion(25), PermissionGroup.DBA_SYS_PRIVS);
 
-            if (Isv9_JVMDBMS_JAVAExists)
+            if (mCheckJavaPolicy)
             {
                 //v8+
                 CreateItem("DBMS_JAVA.GRANT_PERMISSION: <<ALL FILES>>", new OracleVersion(8), new OracleVersion(25), PermissionGroup.DBA_JAVA_POLICY);

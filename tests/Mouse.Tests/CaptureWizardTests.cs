@@ -135,7 +135,7 @@ namespace Mouse.Tests
         public void MissingPrivilegesNeedASysdbaLogin()
         {
             FormCaptureWizard wizard = NewWizard("SCOTT", "scott", "CAPP");
-            Assert.False(wizard.Capture_ServerInfo.Connection.PrivelegesPassed(false));
+            Assert.False(wizard.Capture_ServerInfo.Connection.PrivilegesPassed(false));
             Call(wizard, "InitApplyPrivilegePage");
             Assert.False((bool)Call(wizard, "CaptureApplyPriPagePassed", false));
             Assert.Equal("The username and password must be specified.", Field<Label>(wizard, "lblWarnAppPri").Text);

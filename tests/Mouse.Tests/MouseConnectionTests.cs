@@ -47,8 +47,8 @@ namespace Mouse.Tests
         [Fact]
         public void PrivilegesPassAfterTheRequiredScriptRunsAsSys()
         {
-            Assert.False(Connect("scott", "scott").PrivelegesPassed(false));
-            Assert.True(GrantedScott().PrivelegesPassed(false));
+            Assert.False(Connect("scott", "scott").PrivilegesPassed(false));
+            Assert.True(GrantedScott().PrivilegesPassed(false));
         }
 
         [Fact]
@@ -119,11 +119,11 @@ namespace Mouse.Tests
             StandIn.WithWindows(() => ok = FormConnect.Exec(null, scott, true), form =>
             {
                 if (clicked) // a message box or the privilege warning fails the check; the dialog then closes too
-                    return failed |= !(form is FormConnect) || form.Controls.Find("wiPriveleges", true)[0].Visible;
+                    return failed |= !(form is FormConnect) || form.Controls.Find("wiPrivileges", true)[0].Visible;
                 // Ok, then the service field, which stays editable while the page connects, changes
                 clicked = true;
                 ((System.Windows.Forms.Button)form.AcceptButton).PerformClick();
-                form.Controls.Find("teSeriveNameOrSID", true)[0].Text = "OTHER";
+                form.Controls.Find("teServiceNameOrSID", true)[0].Text = "OTHER";
                 return false;
             });
             Assert.True(ok);

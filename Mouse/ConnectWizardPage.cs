@@ -10,7 +10,7 @@ namespace Mouse {
 	/// <summary>
 	/// Page for select Oracle Home, DB etc.
 	/// </summary>
-	public class ConnectTNSPage2 : DevExpress.XtraEditors.XtraUserControl {
+	public class ConnectWizardPage : DevExpress.XtraEditors.XtraUserControl {
 		private DevExpress.XtraEditors.ComboBoxEdit cbHome;
 		private DevExpress.XtraEditors.LabelControl lblHome;
 		private DevExpress.XtraEditors.LabelControl lblDatabase;
@@ -35,7 +35,7 @@ namespace Mouse {
 		private DevExpress.XtraEditors.CheckEdit ceServiceName;
 		private DevExpress.XtraEditors.TextEdit tePort;
 		private DevExpress.XtraEditors.TextEdit teHost;
-        private DevExpress.XtraEditors.TextEdit teSeriveNameOrSID;
+        private DevExpress.XtraEditors.TextEdit teServiceNameOrSID;
 		private DevExpress.XtraEditors.LabelControl lblPort;
 		private DevExpress.XtraEditors.DXErrorProvider.DXValidationProvider dxValidationProviderTNS;
 		private DevExpress.XtraEditors.DXErrorProvider.DXValidationProvider dxValidationProviderDirect;
@@ -48,12 +48,12 @@ namespace Mouse {
 		private Thread m_ConnectionThread;
 		//used to cancel the connect.
 
-		private bool bUseForReplay;
+		private bool mUseForReplay;
 
 		/// <summary>
 		/// Default constructor.
 		/// </summary>
-		public ConnectTNSPage2() {
+		public ConnectWizardPage() {
 			// This call is required by the Windows.Forms Designer.
 			InitializeComponent();
 			Init();
@@ -101,7 +101,7 @@ namespace Mouse {
             this.ceServiceName = new DevExpress.XtraEditors.CheckEdit();
             this.tePort = new DevExpress.XtraEditors.TextEdit();
             this.teHost = new DevExpress.XtraEditors.TextEdit();
-            this.teSeriveNameOrSID = new DevExpress.XtraEditors.TextEdit();
+            this.teServiceNameOrSID = new DevExpress.XtraEditors.TextEdit();
             this.lblPort = new DevExpress.XtraEditors.LabelControl();
             this.lblHost = new DevExpress.XtraEditors.LabelControl();
             this.pnlProgress = new DevExpress.XtraEditors.PanelControl();
@@ -127,7 +127,7 @@ namespace Mouse {
             ((System.ComponentModel.ISupportInitialize)(this.ceServiceName.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.tePort.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.teHost.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.teSeriveNameOrSID.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.teServiceNameOrSID.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.pnlProgress)).BeginInit();
             this.pnlProgress.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.pnlProgr)).BeginInit();
@@ -309,7 +309,7 @@ namespace Mouse {
             this.tabPageDirect.Controls.Add(this.ceServiceName);
             this.tabPageDirect.Controls.Add(this.tePort);
             this.tabPageDirect.Controls.Add(this.teHost);
-            this.tabPageDirect.Controls.Add(this.teSeriveNameOrSID);
+            this.tabPageDirect.Controls.Add(this.teServiceNameOrSID);
             this.tabPageDirect.Controls.Add(this.lblPort);
             this.tabPageDirect.Controls.Add(this.lblHost);
             this.tabPageDirect.Name = "tabPageDirect";
@@ -369,20 +369,20 @@ namespace Mouse {
             conditionValidationRule4.ErrorType = DevExpress.XtraEditors.DXErrorProvider.ErrorType.Critical;
             this.dxValidationProviderDirect.SetValidationRule(this.teHost, conditionValidationRule4);
             // 
-            // teSeriveNameOrSID
+            // teServiceNameOrSID
             // 
-            this.teSeriveNameOrSID.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
+            this.teServiceNameOrSID.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
                         | System.Windows.Forms.AnchorStyles.Right)));
-            this.dxValidationProviderTNS.SetIconAlignment(this.teSeriveNameOrSID, System.Windows.Forms.ErrorIconAlignment.MiddleRight);
-            this.dxValidationProviderDirect.SetIconAlignment(this.teSeriveNameOrSID, System.Windows.Forms.ErrorIconAlignment.MiddleRight);
-            this.teSeriveNameOrSID.Location = new System.Drawing.Point(3, 48);
-            this.teSeriveNameOrSID.Name = "teSeriveNameOrSID";
-            this.teSeriveNameOrSID.Size = new System.Drawing.Size(300, 20);
-            this.teSeriveNameOrSID.TabIndex = 4;
+            this.dxValidationProviderTNS.SetIconAlignment(this.teServiceNameOrSID, System.Windows.Forms.ErrorIconAlignment.MiddleRight);
+            this.dxValidationProviderDirect.SetIconAlignment(this.teServiceNameOrSID, System.Windows.Forms.ErrorIconAlignment.MiddleRight);
+            this.teServiceNameOrSID.Location = new System.Drawing.Point(3, 48);
+            this.teServiceNameOrSID.Name = "teServiceNameOrSID";
+            this.teServiceNameOrSID.Size = new System.Drawing.Size(300, 20);
+            this.teServiceNameOrSID.TabIndex = 4;
             conditionValidationRule3.ConditionOperator = DevExpress.XtraEditors.DXErrorProvider.ConditionOperator.IsNotBlank;
             conditionValidationRule3.ErrorText = "This value is not valid";
             conditionValidationRule3.ErrorType = DevExpress.XtraEditors.DXErrorProvider.ErrorType.Critical;
-            this.dxValidationProviderDirect.SetValidationRule(this.teSeriveNameOrSID, conditionValidationRule3);
+            this.dxValidationProviderDirect.SetValidationRule(this.teServiceNameOrSID, conditionValidationRule3);
             // 
             // lblPort
             // 
@@ -475,14 +475,14 @@ namespace Mouse {
             // 
             this.dxValidationProviderDirect.ValidateHiddenControls = false;
             // 
-            // ConnectTNSPage2
+            // ConnectWizardPage
             // 
             this.Appearance.BackColor = System.Drawing.Color.Transparent;
             this.Appearance.Options.UseBackColor = true;
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.pnlConnectParams);
-            this.Name = "ConnectTNSPage2";
+            this.Name = "ConnectWizardPage";
             this.Size = new System.Drawing.Size(314, 321);
             ((System.ComponentModel.ISupportInitialize)(this.cbHome.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.teUser.Properties)).EndInit();
@@ -502,7 +502,7 @@ namespace Mouse {
             ((System.ComponentModel.ISupportInitialize)(this.ceServiceName.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.tePort.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.teHost.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.teSeriveNameOrSID.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.teServiceNameOrSID.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.pnlProgress)).EndInit();
             this.pnlProgress.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.pnlProgr)).EndInit();
@@ -517,18 +517,18 @@ namespace Mouse {
 		}
 		#endregion
 		private void cbHome_SelectedValueChanged(object sender, System.EventArgs e) {
-			ToadOracleHome	th = ((ComboBoxEdit)sender).SelectedItem as ToadOracleHome;
-			string[]		ss = null;
+			ToadOracleHome	home = ((ComboBoxEdit)sender).SelectedItem as ToadOracleHome;
+			string[]		databases = null;
 
-			if (th != null) {
-				ss = OracleStaff.GetDatabases (th);
+			if (home != null) {
+				databases = OracleClientHelper.GetDatabases (home);
 			}
 
-			if (ss != null) {
+			if (databases != null) {
 				cbDB.Properties.Items.Clear ();
-				cbDB.Properties.Items.AddRange (ss);
+				cbDB.Properties.Items.AddRange (databases);
 
-				if (ss.Length > 0) {
+				if (databases.Length > 0) {
 					cbDB.SelectedIndex = 0;
 				}
 			}
@@ -602,7 +602,7 @@ namespace Mouse {
 			}
 		}
 
-		void ConnectTNSPage2_MouseStateAdv (object sender, EventArgsAdv e) {
+		void ConnectWizardPage_MouseStateAdv (object sender, EventArgsAdv e) {
 			MouseStateInd state = (MouseStateInd)e.Tag;
 			string reason = state == MouseStateInd.NoPreveleges ? "the login lacks the privileges Benchmark Factory needs"
 				: state == MouseStateInd.NoPackage || state == MouseStateInd.OutOfDate ? "the Benchmark Factory objects are missing or out of date" : state.ToString ();
@@ -783,12 +783,12 @@ namespace Mouse {
 						if(this.ceServiceName.Checked)
 						{
 							conf.ConnectPara.UseServiceName = true;
-							conf.ConnectPara.ServiceName = this.teSeriveNameOrSID.Text;
+							conf.ConnectPara.ServiceName = this.teServiceNameOrSID.Text;
 						}
 						else
 						{
 							conf.ConnectPara.UseServiceName = false;
-							conf.ConnectPara.SID =  this.teSeriveNameOrSID.Text;
+							conf.ConnectPara.SID =  this.teServiceNameOrSID.Text;
 						}
 					}
 
@@ -803,9 +803,9 @@ namespace Mouse {
 		{
 			try
 			{
-				foreach (ToadOracleHome th in cbHome.Properties.Items) {
-					if (th.Home.Name == connectPara.Home) {
-						cbHome.SelectedItem = th;
+				foreach (ToadOracleHome home in cbHome.Properties.Items) {
+					if (home.Home.Name == connectPara.Home) {
+						cbHome.SelectedItem = home;
 						break;
 					}
 				}
@@ -828,12 +828,12 @@ namespace Mouse {
 					if(connectPara.UseServiceName)
 					{
 						ceServiceName.Checked = true;
-						teSeriveNameOrSID.Text = connectPara.ServiceName;
+						teServiceNameOrSID.Text = connectPara.ServiceName;
 					}
 					else
 					{
 						ceSID.Checked = true;
-						teSeriveNameOrSID.Text = connectPara.SID;
+						teServiceNameOrSID.Text = connectPara.SID;
 					}
 				}
 			}
@@ -923,7 +923,7 @@ namespace Mouse {
 		/// </summary>
 		public void Init () {
 			try {
-				MouseStateAdv += new EventHandlerAdv(ConnectTNSPage2_MouseStateAdv);
+				MouseStateAdv += new EventHandlerAdv(ConnectWizardPage_MouseStateAdv);
 
 				ShowWarning = false;
 				if (cbConnectAs.Properties.Items.Count == 0) {
@@ -933,18 +933,17 @@ namespace Mouse {
 
                 Connecting = false;
 
-				ArrayList	ths;
-				ths = OracleStaff.ConvertOracleHomes ();
+				ArrayList	homes = OracleClientHelper.ConvertOracleHomes ();
 				if (cbHome.Properties.Items.Count == 0) {
-					foreach (ToadOracleHome th in ths) {
-						cbHome.Properties.Items.Add (th);
+					foreach (ToadOracleHome home in homes) {
+						cbHome.Properties.Items.Add (home);
 
-						if (th.DefaultHome == true) {
-							cbHome.SelectedItem = th;
+						if (home.DefaultHome == true) {
+							cbHome.SelectedItem = home;
 						}
 					}
 
-					if (ths.Count == 1) {
+					if (homes.Count == 1) {
 						cbHome.SelectedIndex = 0;
 					}
 				}
@@ -957,25 +956,25 @@ namespace Mouse {
 		public ConnectParams ConnParam {
 			set {
 				if (value != null) {
-					bool b = false;
+					bool homeFound = false;
 					if (string.IsNullOrEmpty (value.Home) == false) {
-						foreach (ToadOracleHome th in cbHome.Properties.Items) {
-							if(th.Home.Name == value.Home) {
-								cbHome.SelectedItem = th;
-								b = true;
+						foreach (ToadOracleHome home in cbHome.Properties.Items) {
+							if(home.Home.Name == value.Home) {
+								cbHome.SelectedItem = home;
+								homeFound = true;
 								break;
 							}
 						}
 
-						if (b == false) {
+						if (homeFound == false) {
 							if (cbHome.Properties.Items.Contains (value.Home)) {
 								cbHome.SelectedItem = value.Home;
 							}
 							else if (cbHome.Properties.Items.Count > 0)
 							{
-								foreach (ToadOracleHome th in cbHome.Properties.Items) {
-									if (th.DefaultHome == true) {
-										cbHome.SelectedItem = th;
+								foreach (ToadOracleHome home in cbHome.Properties.Items) {
+									if (home.DefaultHome == true) {
+										cbHome.SelectedItem = home;
 										break;
 									}
 								}
@@ -1011,12 +1010,12 @@ namespace Mouse {
 
 						if (value.UseServiceName)
 						{
-							teSeriveNameOrSID.Text = value.ServiceName;
+							teServiceNameOrSID.Text = value.ServiceName;
 							ceServiceName.Checked = true;
 						}
 						else
 						{
-							teSeriveNameOrSID.Text = value.SID;
+							teServiceNameOrSID.Text = value.SID;
 							ceSID.Checked = true;
 						}
 					}
@@ -1026,37 +1025,37 @@ namespace Mouse {
 				}
 			}
 			get {
-				ConnectParams value = new ConnectParams ();
-				value.Home = cbHome.SelectedItem == null ? "" : cbHome.SelectedItem.ToString ();
-				value.ConnectAs = cbConnectAs.SelectedItem == null ? ConnectTypeInd.Normal : (ConnectTypeInd)cbConnectAs.SelectedItem;
-				value.Login = teUser.Text;
-				value.Password = tePassword.Text;
+				ConnectParams connectParams = new ConnectParams ();
+				connectParams.Home = cbHome.SelectedItem == null ? "" : cbHome.SelectedItem.ToString ();
+				connectParams.ConnectAs = cbConnectAs.SelectedItem == null ? ConnectTypeInd.Normal : (ConnectTypeInd)cbConnectAs.SelectedItem;
+				connectParams.Login = teUser.Text;
+				connectParams.Password = tePassword.Text;
 
 				if (this.tabConnectDB.SelectedTabPage.Name == "tabPageTNS")
 				{                    
-                    value.Database = cbDB.SelectedItem == null ? "" : cbDB.SelectedItem.ToString();
-					value.UseTNS = true;
+                    connectParams.Database = cbDB.SelectedItem == null ? "" : cbDB.SelectedItem.ToString();
+					connectParams.UseTNS = true;
 				}
                 else
                 {
-                    value.UseTNS = false;
-                    value.HostName = teHost.Text;
+                    connectParams.UseTNS = false;
+                    connectParams.HostName = teHost.Text;
                     int port;
                     if (int.TryParse(tePort.Text, out port))
-                        value.Port = port;
+                        connectParams.Port = port;
                     if (ceServiceName.Checked)
                     {
-                        value.UseServiceName = true;
-                        value.ServiceName = teSeriveNameOrSID.Text;
+                        connectParams.UseServiceName = true;
+                        connectParams.ServiceName = teServiceNameOrSID.Text;
                     }
                     else
                     {
-                        value.UseServiceName = false;
-                        value.SID = teSeriveNameOrSID.Text;
+                        connectParams.UseServiceName = false;
+                        connectParams.SID = teServiceNameOrSID.Text;
                     }                    
-                    value.Database = teHost.Text + ":" + tePort.Text + "/" + teSeriveNameOrSID.Text;
+                    connectParams.Database = teHost.Text + ":" + tePort.Text + "/" + teServiceNameOrSID.Text;
                 }
-				return value;
+				return connectParams;
 			}
 		}
 
@@ -1100,11 +1099,11 @@ namespace Mouse {
 		/// </summary>
 		public bool UseForReplay {
 			get {
-				return bUseForReplay;
+				return mUseForReplay;
 			}
 
 			set {
-				bUseForReplay = value;
+				mUseForReplay = value;
 			}
 		}
 
@@ -1132,7 +1131,7 @@ namespace Mouse {
         private void tePort_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
         {
             e.Handled = true;
-            if (Char.IsDigit(e.KeyChar) || e.KeyChar == 8)
+            if (Char.IsDigit(e.KeyChar) || e.KeyChar == (char)System.Windows.Forms.Keys.Back)
                 e.Handled = false;
         }
 
@@ -1142,39 +1141,39 @@ namespace Mouse {
             {
                 System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
                 
-                string mesg = string.Empty;
-                bool flag = false;
+                string message = string.Empty;
+                bool inputMissing = false;
                 if (string.IsNullOrEmpty(this.tePassword.Text) || string.IsNullOrEmpty(this.teUser.Text))
                 {
-                    mesg = "The username and password must be specified.";
-                    flag = true;
+                    message = "The username and password must be specified.";
+                    inputMissing = true;
                 }
                 else if (this.tabConnectDB.SelectedTabPage.Name =="tabPageDirect")
                 {                    
                     if (string.IsNullOrEmpty(this.teHost.Text))
                     {
-                        mesg = "The host name must be specified.";
-                        flag = true;
+                        message = "The host name must be specified.";
+                        inputMissing = true;
                     }
                     else if (string.IsNullOrEmpty(this.tePort.Text))
                     {
-                        mesg = "The port must be specified.";
-                        flag = true;
+                        message = "The port must be specified.";
+                        inputMissing = true;
                     }
-                    else if (string.IsNullOrEmpty(this.teSeriveNameOrSID.Text))
+                    else if (string.IsNullOrEmpty(this.teServiceNameOrSID.Text))
                     {
                         if (this.ceServiceName.Checked)
-                            mesg = "The service name must be specified.";
+                            message = "The service name must be specified.";
                         else
-                            mesg = "The SID must be specified.";
-                        flag = true;
+                            message = "The SID must be specified.";
+                        inputMissing = true;
                     }
                 }
 
-                if (flag)
+                if (inputMissing)
                 {
-                    mesg = "Connect Failed!" + Environment.NewLine + mesg;
-                    XtraMessageBox.Show(this, mesg, "Test Connection", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
+                    message = "Connect Failed!" + Environment.NewLine + message;
+                    XtraMessageBox.Show(this, message, "Test Connection", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
                 }
                 else
                 {

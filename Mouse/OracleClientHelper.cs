@@ -9,24 +9,24 @@ using System.Data;
 
 namespace Mouse
 {
-    public class OracleStaff
+    public class OracleClientHelper
     {
         private static List<string> ParseTNSNames(string tnsFilePath)
         {
             List<string> dbnames = new List<string>(50);
 
-            string s = File.ReadAllText(tnsFilePath);
+            string tnsText = File.ReadAllText(tnsFilePath);
 
             // search for ifile directive
-            Regex r = new Regex(@"^\s*ifile\s*=\s*(.+)$",
+            Regex regex = new Regex(@"^\s*ifile\s*=\s*(.+)$",
                          RegexOptions.IgnoreCase
                          | RegexOptions.Multiline | RegexOptions.IgnorePatternWhitespace);
-            MatchCollection m = r.Matches(s);
-            foreach (Match mo in m)
+            MatchCollection matches = regex.Matches(tnsText);
+            foreach (Match match in matches)
             {
-                if (mo.Groups[1].Success)
+                if (match.Groups[1].Success)
                 {
-                    string nestFile = mo.Groups[1].Value.Trim();
+                    string nestFile = match.Groups[1].Value.Trim();
                     if (File.Exists(nestFile))
                     {
                         dbnames.AddRange(ParseTNSNames(nestFile));
@@ -35,14 +35,14 @@ namespace Mouse
             }
 
             // get the list of tns identifiers
-            r = new Regex(@"^\s*([\w-.]+)(?<!ifile)\s*=",
+            regex = new Regex(@"^\s*([\w-.]+)(?<!ifile)\s*=",
                          RegexOptions.IgnoreCase
                          | RegexOptions.Multiline | RegexOptions.IgnorePatternWhitespace);
 
-            m = r.Matches(s);
-            foreach (Match mo in m)
+            matches = regex.Matches(tnsText);
+            foreach (Match match in matches)
             {
-                if (mo.Groups[1].Success) dbnames.Add(mo.Groups[1].Value);
+                if (match.Groups[1].Success) dbnames.Add(match.Groups[1].Value);
             }
 
             return dbnames;
@@ -72,46 +72,46 @@ namespace Mouse
 
         private static string getTNS_ADMINFromRegistry(ToadOracleHome oracleHome)
         {
-            string str = null;
-            RegistryKey register = Registry.LocalMachine.OpenSubKey("Software\\ORACLE");
+            string tnsAdmin = null;
+            RegistryKey oracleKey = Registry.LocalMachine.OpenSubKey("Software\\ORACLE");
             string oracleHomeName;
             try
             {
-                if (register != null)
+                if (oracleKey != null)
                 {
-                    String[] subKeys = register.GetSubKeyNames();
-                    foreach (string s in subKeys)
+                    String[] subKeys = oracleKey.GetSubKeyNames();
+                    foreach (string subKeyName in subKeys)
                     {
-                        if (s.StartsWith("HOME", StringComparison.InvariantCultureIgnoreCase))
+                        if (subKeyName.StartsWith("HOME", StringComparison.InvariantCultureIgnoreCase))
                         {
-                            using (RegistryKey subKey = Registry.LocalMachine.OpenSubKey("Software\\ORACLE\\" + s))
+                            using (RegistryKey subKey = Registry.LocalMachine.OpenSubKey("Software\\ORACLE\\" + subKeyName))
                             if (subKey != null)
                             {
                                 oracleHomeName = (string)subKey.GetValue("ORACLE_HOME_NAME");
                                 if (String.Compare(oracleHome.Home.Name, oracleHomeName, true) == 0)
                                 {
-                                    str = (string)subKey.GetValue("TNS_ADMIN");
-                                    return str;
+                                    tnsAdmin = (string)subKey.GetValue("TNS_ADMIN");
+                                    return tnsAdmin;
                                 }
                             }
                         }
                     }
-                    register.Close();
+                    oracleKey.Close();
                 }
-                register = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\ORACLE\\KEY_" + oracleHome.Name);
-                if(register != null)
+                oracleKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\ORACLE\\KEY_" + oracleHome.Name);
+                if(oracleKey != null)
                 {
-                    oracleHomeName = (string)register.GetValue("ORACLE_HOME_NAME");
+                    oracleHomeName = (string)oracleKey.GetValue("ORACLE_HOME_NAME");
                     if (String.Compare(oracleHome.Home.Name, oracleHomeName, true) == 0)
                     {
-                        str = (string)register.GetValue("TNS_ADMIN");
-                        return str;
+                        tnsAdmin = (string)oracleKey.GetValue("TNS_ADMIN");
+                        return tnsAdmin;
                     }
                 }
-                return str;
+                return tnsAdmin;
             }
             catch { return null; }
-            finally { if (register != null) register.Close(); }
+            finally { if (oracleKey != null) oracleKey.Close(); }
         }
 
         private static string OraFilePath(ToadOracleHome oracleHome,string fileName)
@@ -154,8 +154,7 @@ namespace Mouse
             ArrayList toadOracleHomes  = new ArrayList(OracleConnection.Homes.Count);
             foreach(OracleHome home in OracleConnection.Homes)
             {
-                ToadOracleHome toadOracleHome = new ToadOracleHome(home);
-                toadOracleHomes.Add(toadOracleHome);
+                toadOracleHomes.Add(new ToadOracleHome(home));
             }
             return toadOracleHomes;
         }

@@ -10,7 +10,7 @@ namespace Mouse
     /// pluggable database needs to set diagnostic_dest in CDB$ROOT. Closes with Yes once
     /// the account could log on.
     /// </summary>
-    public class FromSysConnection : XtraForm
+    public class FormSysConnection : XtraForm
     {
         #region Members
 
@@ -29,7 +29,7 @@ namespace Mouse
 
         #region Constructor
 
-        public FromSysConnection(MouseConnection connection)
+        public FormSysConnection(MouseConnection connection)
         {
             InitializeComponent();
             mConnection = connection;
