@@ -607,7 +607,7 @@ namespace Mouse
             // colTraceFile
             // 
             resources.ApplyResources(this.colTraceFile, "colTraceFile");
-            this.colTraceFile.FieldName = "SimpleFile";
+            this.colTraceFile.FieldName = "FileName";
             this.colTraceFile.Name = "colTraceFile";
             this.colTraceFile.OptionsColumn.AllowEdit = false;
             this.colTraceFile.OptionsColumn.ReadOnly = true;
@@ -992,8 +992,8 @@ namespace Mouse
             this.beClientDir.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(),
             new DevExpress.XtraEditors.Controls.EditorButton(((DevExpress.XtraEditors.Controls.ButtonPredefines)(resources.GetObject("beClientDir.Properties.Buttons2"))), resources.GetString("beClientDir.Properties.Buttons3"), ((int)(resources.GetObject("beClientDir.Properties.Buttons4"))), ((bool)(resources.GetObject("beClientDir.Properties.Buttons5"))), ((bool)(resources.GetObject("beClientDir.Properties.Buttons6"))), ((bool)(resources.GetObject("beClientDir.Properties.Buttons7"))), ((DevExpress.XtraEditors.ImageLocation)(resources.GetObject("beClientDir.Properties.Buttons8"))), ((System.Drawing.Image)(resources.GetObject("beClientDir.Properties.Buttons9"))), new DevExpress.Utils.KeyShortcut(System.Windows.Forms.Keys.None), serializableAppearanceObject2, resources.GetString("beClientDir.Properties.Buttons10"), null, null, ((bool)(resources.GetObject("beClientDir.Properties.Buttons11"))))});
-            this.beClientDir.Properties.ButtonClick += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(this.beSharedDir_Properties_ButtonClick);
-            this.beClientDir.Validating += new System.ComponentModel.CancelEventHandler(this.beServerDir_Validating);
+            this.beClientDir.Properties.ButtonClick += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(this.beClientDir_Properties_ButtonClick);
+            this.beClientDir.Validating += new System.ComponentModel.CancelEventHandler(this.beClientDir_Validating);
             // 
             // label2
             // 

@@ -38,10 +38,10 @@ namespace Mouse
         private Config mOptions;
         private ReplayOptions mReplayOptions;
         private CaptureOptions mCaptureOptions;
-        private Thread m_InvalidationProgressThread;
+        private Thread m_WorkerThread;
         private Thread m_DispatcherThread;
         private bool mStopRequested;
-        private List<TraceFileItem> tree;
+        private List<TraceFileItem> mRootTraceFiles;
         private bool mConnectPassed;
         private TraceActiveItem mActiveItem = new TraceActiveItem();
         private ReplayDetails mReplayProgress = new ReplayDetails();
@@ -176,22 +176,22 @@ namespace Mouse
             RestoreReplayOptionsFromProject();
             if (!string.IsNullOrEmpty(mReplayOptions.ProjectName))
                 teImportFile.Text = mReplayOptions.ProjectName;
-            DoTraceFileInvalidation();
+            DoListTraceFiles();
 
-            m_InvalidationProgressThread = new Thread(new ThreadStart(DoAnalyzeTrace));
-            m_InvalidationProgressThread.IsBackground = true;
-            m_InvalidationProgressThread.Name = "DoAnalyzeTrace";
-            m_InvalidationProgressThread.Start();
-            m_InvalidationProgressThread.Join();
+            m_WorkerThread = new Thread(new ThreadStart(DoAnalyzeTrace));
+            m_WorkerThread.IsBackground = true;
+            m_WorkerThread.Name = "DoAnalyzeTrace";
+            m_WorkerThread.Start();
+            m_WorkerThread.Join();
 
-            if (tree == null)
+            if (mRootTraceFiles == null)
                 return;
 
-            DoReplayInvalidation();
+            DoStartReplay();
             m_DispatcherThread.Join();
-            foreach (TraceFileItem traceItem in tree)
+            foreach (TraceFileItem traceFile in mRootTraceFiles)
             {
-                while (!traceItem.ReplayCompleted)
+                while (!traceFile.ReplayCompleted)
                     Thread.Sleep(100);
             }
         }
@@ -215,19 +215,19 @@ namespace Mouse
                         if (e.Direction == DevExpress.XtraWizard.Direction.Backward)
                         {
                             mReplayOptions.Tracing.Traces.Clear();
-                            tree = null;
+                            mRootTraceFiles = null;
                         }
-                        DoSharedPageInvalidation();
+                        DoValidateClientDir();
                         break;
                     }
                 case "wpTraces":
                     {
-                        DoTraceFileInvalidation();
+                        DoListTraceFiles();
                         break;
                     }
                 case "wpMatrix":
                     {
-                        DoMatrixInvalidation();
+                        DoFillUserMatrix();
                         break;
                     }
                 case "wpSubmit":
@@ -240,7 +240,7 @@ namespace Mouse
                     {
                         if (e.Direction == DevExpress.XtraWizard.Direction.Forward)
                         {
-                            DoReplayInvalidation();
+                            DoStartReplay();
                         }
                         break;
                     }
@@ -254,7 +254,7 @@ namespace Mouse
         /// <summary>
         /// Replay wizard invalidation.
         /// </summary>
-        private void DoReplayInvalidation()
+        private void DoStartReplay()
         {
             mReplayProgress.ReplayMessageList.Clear();
 
@@ -279,16 +279,16 @@ namespace Mouse
         {
             try
             {
-                foreach (TraceFileItem traceItem in tree)
+                foreach (TraceFileItem traceFile in mRootTraceFiles)
                 {
-                    TraceFileItem selectedItem = traceItem;
+                    TraceFileItem selectedItem = traceFile;
                     while (selectedItem != null && !selectedItem.Selected)
                         selectedItem = selectedItem.Child;
-                    traceItem.ReplayCompleted = selectedItem == null;
+                    traceFile.ReplayCompleted = selectedItem == null;
                     if (selectedItem != null)
                     {
-                        Thread th = new Thread(new ParameterizedThreadStart(DoTraceItemWork));
-                        th.Start(traceItem);
+                        Thread th = new Thread(new ParameterizedThreadStart(DoReplayTraceFile));
+                        th.Start(traceFile);
                     }
                 }
 
@@ -316,40 +316,40 @@ namespace Mouse
         /// Starts each file item replay in a separate thread.
         /// </summary>
         /// <param name="data">File item.</param>
-        private void DoTraceItemWork(object data)
+        private void DoReplayTraceFile(object data)
         {
-            TraceFileItem traceItem = (TraceFileItem)data;
-            while (traceItem != null && !traceItem.Selected)
-                traceItem = traceItem.Child;
-            if (traceItem == null)
+            TraceFileItem traceFile = (TraceFileItem)data;
+            while (traceFile != null && !traceFile.Selected)
+                traceFile = traceFile.Child;
+            if (traceFile == null)
                 return;
-            MouseConnection connection = traceItem.Connection;
+            MouseConnection connection = traceFile.Connection;
             
-            Thread.Sleep(traceItem.InitialDelay);
+            Thread.Sleep(traceFile.InitialDelay);
             
             try
             {
                 do
                 {
-                    if (traceItem.Selected)
+                    if (traceFile.Selected)
                     {
-                        foreach (TraceItem chunk in traceItem.TraceChunks)
+                        foreach (TraceItem chunk in traceFile.TraceChunks)
                         {
                             if (mReplayProgress.StopRequested)
                                 return;
 
                             Thread.Sleep(chunk.WaitTime);
-                            ProcessChunk(chunk, traceItem.Connection);
+                            ProcessChunk(chunk, traceFile.Connection);
                         }
                     }
-                    traceItem = traceItem.Child;
-                } while (traceItem != null);
+                    traceFile = traceFile.Child;
+                } while (traceFile != null);
             }
             catch (ThreadAbortException exception)
             {
                 PLHelper.HandleException(this, exception, ExceptionInd.Log);
                 mReplayProgress.ReplayMessageList.Add
-                    (GetReplayMessage(exception, traceItem == null ? "" : traceItem.Connection.ConnInfo.Login));
+                    (GetReplayMessage(exception, traceFile == null ? "" : traceFile.Connection.ConnInfo.Login));
             }
             catch (Exception exception)
             {
@@ -452,9 +452,9 @@ namespace Mouse
         private void DoRefreshReplay()
         {
             Boolean bIsCompleted = true;
-            foreach (TraceFileItem traceItem in tree)
+            foreach (TraceFileItem traceFile in mRootTraceFiles)
             {
-                if (!traceItem.ReplayCompleted)
+                if (!traceFile.ReplayCompleted)
                 {
                     bIsCompleted = false;
                     break;
@@ -462,7 +462,7 @@ namespace Mouse
             }
             if (bIsCompleted)
             {
-                PrepareInitialReplayState();
+                PrepareFinishedReplayGUI();
                 return;
             }
             PrepareRefreshedReplayGUI();
@@ -470,7 +470,7 @@ namespace Mouse
         /// <summary>
         /// Prepares replay GUI.
         /// </summary>
-        private void PrepareInitialReplayState()
+        private void PrepareFinishedReplayGUI()
         {
             m_RefreshSessions.Stop();
             btnStopRequested.Enabled = false;
@@ -507,20 +507,20 @@ namespace Mouse
         {
             MouseConnection mc;
 
-            foreach(TraceFileItem traceItem in tree)
+            foreach(TraceFileItem rootFile in mRootTraceFiles)
             {
-                TraceFileItem chunkItem = traceItem;
+                TraceFileItem traceFile = rootFile;
 
                 mc = new MouseConnection();
                 do
                 {
-                    if (chunkItem.Selected)
+                    if (traceFile.Selected)
                     {
-                        chunkItem.Connection = mc;
-                        mc.ConnInfo = GetUserInfo(chunkItem);
+                        traceFile.Connection = mc;
+                        mc.ConnInfo = GetUserInfo(traceFile);
                     }
-                    chunkItem = chunkItem.Child;
-                } while (chunkItem != null);
+                    traceFile = traceFile.Child;
+                } while (traceFile != null);
             }
         }
         /// <summary>
@@ -547,7 +547,7 @@ namespace Mouse
         /// <summary>
         /// Prepares trace file selection page.
         /// </summary>
-        private void DoTraceFileInvalidation()
+        private void DoListTraceFiles()
         {
             if (Replay_Options.Tracing.Traces.Count > 0)
                 return;
@@ -584,7 +584,7 @@ namespace Mouse
                     {
                         fs.Close();
                     }
-                    PrepareTraceItem(header, file);
+                    AddTraceFile(header, file);
                 }
                 gcTraces.DataSource = Replay_Options.Tracing.Traces;
                 gcTraces.RefreshDataSource();
@@ -602,8 +602,8 @@ namespace Mouse
         {
             if (this.gvTraces.IsDataRow(e.RowHandle) && !this.gvTraces.IsRowSelected(e.RowHandle))
             {
-                TraceFileItem obj = (TraceFileItem)this.gvTraces.GetRow(e.RowHandle);
-                if (obj.Selected == false)
+                TraceFileItem traceFile = (TraceFileItem)this.gvTraces.GetRow(e.RowHandle);
+                if (traceFile.Selected == false)
                 {
                     e.Appearance.BackColor = Color.MistyRose;
                 }
@@ -617,7 +617,7 @@ namespace Mouse
         /// <summary>
         /// Prepares trace item file.
         /// </summary>
-        private void PrepareTraceItem(StringBuilder header, string file)
+        private void AddTraceFile(StringBuilder header, string file)
         {
             TraceFileItem tfi = new TraceFileItem();
             tfi.TraceFile = file;
@@ -625,17 +625,17 @@ namespace Mouse
             {
                 tfi.Selected = true;
             }
-            tfi.SetHeader(header);
+            tfi.ParseHeader(header);
             Replay_Options.Tracing.Traces.Add(tfi);
         }
         /// <summary>
         /// Checks file patterns.
         /// </summary>
-        private void CheckForPattern()
+        private void SelectByPattern()
         {
-            foreach (TraceFileItem traceItem in Replay_Options.Tracing.Traces)
+            foreach (TraceFileItem traceFile in Replay_Options.Tracing.Traces)
             {
-                traceItem.Selected = traceItem.SimpleFile.ToUpper().Contains(teImportFile.Text.ToUpper());
+                traceFile.Selected = traceFile.FileName.ToUpper().Contains(teImportFile.Text.ToUpper());
             }
         } 
         /// <summary>
@@ -662,10 +662,10 @@ namespace Mouse
                 case "wpShared":
                     if (e.Direction == DevExpress.XtraWizard.Direction.Forward)
                     {
-                        int iWizardState = IsSharedPageInvalid();
-                        e.Cancel = wiTraceSettings.Visible =  !(iWizardState == 0);
+                        int sharedPageError = DoCheckSharedPage();
+                        e.Cancel = wiTraceSettings.Visible =  !(sharedPageError == 0);
 
-                        switch (iWizardState)
+                        switch (sharedPageError)
                         {
                             case -1:  
                                 return;
@@ -702,7 +702,7 @@ namespace Mouse
                     if (e.Direction == DevExpress.XtraWizard.Direction.Forward)
                     {
                         // The users and the replay come from the analysis: no going on before it has run.
-                        e.Cancel = tree == null || (m_InvalidationProgressThread != null && m_InvalidationProgressThread.IsAlive);
+                        e.Cancel = mRootTraceFiles == null || (m_WorkerThread != null && m_WorkerThread.IsAlive);
                         if (e.Cancel)
                             DevExpress.XtraEditors.XtraMessageBox.Show(this, "Analyze the selected trace files before going on.", "Trace Files", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
@@ -753,8 +753,8 @@ namespace Mouse
             connectTNSPage2.Init();
             connectTNSPage2.MConnection = connection;
             connectTNSPage2.CheckPrivileges = checkPriv;
-            connectTNSPage2.ConnectPassed += new EventHandler(connectTNSPage21_ConnectPassed);
-            connectTNSPage2.CancelPassed += new EventHandler(connectTNSPage21_CancelPassed);
+            connectTNSPage2.ConnectPassed += new EventHandler(connectTNSPage2_ConnectPassed);
+            connectTNSPage2.CancelPassed += new EventHandler(connectTNSPage2_CancelPassed);
             connectTNSPage2.CompletedVerification += new EventHandler(connectTNSPage2_CompletedVerification);
             connectTNSPage2.ShowProgress = false;
             connectTNSPage2.ShowWarning = false;
@@ -765,7 +765,7 @@ namespace Mouse
         /// </summary>
         /// <param name="sender">Object that fired event</param>
         /// <param name="e">standart event argument</param>
-        private void connectTNSPage21_ConnectPassed(object sender, EventArgs e)
+        private void connectTNSPage2_ConnectPassed(object sender, EventArgs e)
         {
             mConnectPassed = true;
             wcReplay.SetNextPage();
@@ -775,7 +775,7 @@ namespace Mouse
         /// </summary>
         /// <param name="sender">Object that fired event</param>
         /// <param name="e">standart event argument</param>
-        private void connectTNSPage21_CancelPassed(object sender, EventArgs e)
+        private void connectTNSPage2_CancelPassed(object sender, EventArgs e)
         {
             mConnectPassed = false;
         }
@@ -792,7 +792,7 @@ namespace Mouse
         /// <summary>
         /// Validates directory name from GUI.
         /// </summary>
-        private void beServerDir_Validating(object sender, CancelEventArgs e)
+        private void beClientDir_Validating(object sender, CancelEventArgs e)
         {
             e.Cancel = string.IsNullOrEmpty(((DevExpress.XtraEditors.TextEdit) sender).Text);
         }
@@ -806,7 +806,7 @@ namespace Mouse
         /// <summary>
         /// Opens directory browser, where user can select client directory.
         /// </summary>
-        private void beSharedDir_Properties_ButtonClick(object sender, ButtonPressedEventArgs e)
+        private void beClientDir_Properties_ButtonClick(object sender, ButtonPressedEventArgs e)
         {
             switch (e.Button.Index)
             {
@@ -840,10 +840,10 @@ namespace Mouse
         /// Confirms if  shared page is valid.
         /// </summary>
         /// <returns>0 - ok. other - represent error.</returns>
-        private Int32 IsSharedPageInvalid()
+        private Int32 DoCheckSharedPage()
         {
  
-            DoSharedPageInvalidation();
+            DoValidateClientDir();
             if (String.IsNullOrEmpty(beClientDir.Text)) return 1;
             
             if (string.IsNullOrEmpty(beServerDir.Text))
@@ -864,7 +864,7 @@ namespace Mouse
         /// <summary>
         /// Forces shared validation of directories.
         /// </summary>
-        private void DoSharedPageInvalidation()
+        private void DoValidateClientDir()
         {
             beClientDir.IsModified = true;
             beClientDir.DoValidate();
@@ -876,7 +876,7 @@ namespace Mouse
         /// </summary>
         private void btnApplyTemplate_Click(object sender, EventArgs e)
         {
-            CheckForPattern();
+            SelectByPattern();
             gcTraces.RefreshDataSource();
         }
         /// <summary>
@@ -895,7 +895,7 @@ namespace Mouse
         {
             foreach (TraceFileItem traceFile in Replay_Options.Tracing.Traces)
             {
-                if (!string.IsNullOrEmpty(continuedFrom) && traceFile.SimpleFile.ToUpper().Trim() == continuedFrom.ToUpper().Trim() && !traceFile.Processed)
+                if (!string.IsNullOrEmpty(continuedFrom) && traceFile.FileName.ToUpper().Trim() == continuedFrom.ToUpper().Trim() && !traceFile.Processed)
                 {
                     traceFile.Processed = true;
                     return traceFile;
@@ -907,7 +907,7 @@ namespace Mouse
         /// Sorts trace file items into a tree.
         /// </summary>
         /// <returns>Root trace file items.</returns>
-        private IEnumerable<TraceFileItem> GetSortedTraceFiles()
+        private IEnumerable<TraceFileItem> LinkTraceFileChains()
         {
             List<TraceFileItem> fileList = Replay_Options.Tracing.Traces;
 
@@ -925,13 +925,13 @@ namespace Mouse
                     item.Parent.Child = item;
             }
 
-            tree = new List<TraceFileItem>();
+            mRootTraceFiles = new List<TraceFileItem>();
             for (Int32 i = 0; i < fileList.Count; i++)
             {
                 if (fileList[i].Parent == null)
-                    tree.Add(fileList[i]);
+                    mRootTraceFiles.Add(fileList[i]);
             }
-            return tree;
+            return mRootTraceFiles;
         }
         /// <summary>
         /// Starts trace analysis operation.
@@ -953,10 +953,10 @@ namespace Mouse
 
             try
             {
-                m_InvalidationProgressThread = new Thread(new ThreadStart(DoAnalyzeTrace));
-                m_InvalidationProgressThread.IsBackground = true;
-                m_InvalidationProgressThread.Name = "DoAnalyzeTrace";
-                m_InvalidationProgressThread.Start();
+                m_WorkerThread = new Thread(new ThreadStart(DoAnalyzeTrace));
+                m_WorkerThread.IsBackground = true;
+                m_WorkerThread.Name = "DoAnalyzeTrace";
+                m_WorkerThread.Start();
             }
             catch (Exception ex)
             {
@@ -972,7 +972,7 @@ namespace Mouse
             Int32 position = 0;
             try
             {
-                IEnumerable<TraceFileItem> list = GetSortedTraceFiles();
+                IEnumerable<TraceFileItem> list = LinkTraceFileChains();
                 mReplayProgress.TimStart = 0;
                 mReplayProgress.TimEnd = 0;
                 
@@ -982,28 +982,26 @@ namespace Mouse
                         break;
 
                     fileItem.TraceChunks.Clear();
-                    TraceFileItem chunkItem = fileItem;
+                    TraceFileItem traceFile = fileItem;
                     
                     mActiveItem.ActiveList.Clear();
                     mActiveItem.ActiveBindList.Clear();
 
                     do
                     {
-                        chunkItem.TraceChunks.Clear();
-                        if (chunkItem.Selected)
+                        traceFile.TraceChunks.Clear();
+                        if (traceFile.Selected)
                         {
                             try
                             {
-                                String traceFile = chunkItem.TraceFile;
-
-                                FileStream fs = File.Open(traceFile, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.Read);
+                                FileStream fs = File.Open(traceFile.TraceFile, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.Read);
                                 try
                                 {
                                     StreamReader sr = new StreamReader(fs);
                                     try
                                     {
                                         bool bIsFirst = true;
-                                        String header;
+                                        String line;
                                         do
                                         {
                                             if (mStopRequested)
@@ -1011,47 +1009,47 @@ namespace Mouse
 
                                             StringBuilder sb = new StringBuilder();
 
-                                            if (chunkItem.Parent != null && bIsFirst)
+                                            if (traceFile.Parent != null && bIsFirst)
                                             {
                                                 // Collect the lines continued from the parent file.
-                                                header = sr.ReadLine();
-                                                while (header != null && !header.StartsWith("====================="))
+                                                line = sr.ReadLine();
+                                                while (line != null && !line.StartsWith("====================="))
                                                 {
-                                                    header = sr.ReadLine();
-                                                    if (header != null)
-                                                        sb.AppendLine(header);
+                                                    line = sr.ReadLine();
+                                                    if (line != null)
+                                                        sb.AppendLine(line);
                                                 }
-                                                if (header == null)
+                                                if (line == null)
                                                     continue;
                                             }
                                             else
                                             {
                                                 // Skip to the next cursor.
-                                                header = sr.ReadLine();
-                                                while (header != null && !header.StartsWith("PARSING IN CURSOR"))
+                                                line = sr.ReadLine();
+                                                while (line != null && !line.StartsWith("PARSING IN CURSOR"))
                                                 {
-                                                    header = sr.ReadLine();
+                                                    line = sr.ReadLine();
                                                 }
-                                                if (header == null)
+                                                if (line == null)
                                                     continue;
 
-                                                sb.AppendLine(header);
+                                                sb.AppendLine(line);
                                             }
 
-                                            if (chunkItem.Parent == null || !bIsFirst)
+                                            if (traceFile.Parent == null || !bIsFirst)
                                             {
-                                                header = sr.ReadLine();
-                                                while (header != null && !header.StartsWith("============"))
+                                                line = sr.ReadLine();
+                                                while (line != null && !line.StartsWith("============"))
                                                 {
-                                                    sb.AppendLine(header);
-                                                    header = sr.ReadLine();
+                                                    sb.AppendLine(line);
+                                                    line = sr.ReadLine();
                                                 }
                                             }
 
-                                            ParseChank(chunkItem, sb, chunkItem.Parent == null ? false : bIsFirst);
+                                            ParseChunk(traceFile, sb, traceFile.Parent == null ? false : bIsFirst);
                                             bIsFirst = false;
 
-                                        } while (header != null);
+                                        } while (line != null);
                                     }
                                     finally
                                     {
@@ -1063,19 +1061,19 @@ namespace Mouse
                                     fs.Close();
                                 }
 
-                                if (chunkItem.TraceChunks != null && chunkItem.TraceChunks.Count > 0)
+                                if (traceFile.TraceChunks != null && traceFile.TraceChunks.Count > 0)
                                 {
                                     if (mReplayProgress.TimStart == 0)
-                                        mReplayProgress.TimStart = chunkItem.TraceChunks[0].Tim;
-                                    else if (chunkItem.TraceChunks[0].Tim < mReplayProgress.TimStart && chunkItem.TraceChunks[0].Tim != 0)
-                                        mReplayProgress.TimStart = chunkItem.TraceChunks[0].Tim;
+                                        mReplayProgress.TimStart = traceFile.TraceChunks[0].Tim;
+                                    else if (traceFile.TraceChunks[0].Tim < mReplayProgress.TimStart && traceFile.TraceChunks[0].Tim != 0)
+                                        mReplayProgress.TimStart = traceFile.TraceChunks[0].Tim;
 
-                                    if (chunkItem.TraceChunks[chunkItem.TraceChunks.Count - 1].Tim > mReplayProgress.TimEnd && chunkItem.TraceChunks[chunkItem.TraceChunks.Count - 1].Tim != 0)
-                                        mReplayProgress.TimEnd = chunkItem.TraceChunks[chunkItem.TraceChunks.Count - 1].Tim;
+                                    if (traceFile.TraceChunks[traceFile.TraceChunks.Count - 1].Tim > mReplayProgress.TimEnd && traceFile.TraceChunks[traceFile.TraceChunks.Count - 1].Tim != 0)
+                                        mReplayProgress.TimEnd = traceFile.TraceChunks[traceFile.TraceChunks.Count - 1].Tim;
 
                                 }
-                                PrepareSummaryItem(chunkItem);
-                                PrepareWaitTime(chunkItem);
+                                PrepareSummaryItem(traceFile);
+                                PrepareWaitTime(traceFile);
                             }
                             catch (ThreadAbortException exception)
                             {
@@ -1097,21 +1095,21 @@ namespace Mouse
                                 )
                             );
 
-                        chunkItem = chunkItem.Child;
-                    } while (chunkItem != null);
+                        traceFile = traceFile.Child;
+                    } while (traceFile != null);
                 }
                 foreach (TraceFileItem fileItem in list)
                 {
-                    TraceFileItem chunkItem = fileItem;
+                    TraceFileItem traceFile = fileItem;
 
                     do
                     {
-                        if (chunkItem.Selected)
+                        if (traceFile.Selected)
                         {
-                            PrepareInitialDelay(chunkItem, mReplayProgress.TimStart);
+                            PrepareInitialDelay(traceFile, mReplayProgress.TimStart);
                         }
-                        chunkItem = chunkItem.Child;
-                    } while (chunkItem != null);
+                        traceFile = traceFile.Child;
+                    } while (traceFile != null);
                 }
             }
             finally
@@ -1127,12 +1125,12 @@ namespace Mouse
             }
         }
 
-        private void PrepareInitialDelay(TraceFileItem chunkItem, Int64 mMinTim)
+        private void PrepareInitialDelay(TraceFileItem traceFile, Int64 startTim)
         {
-            if (chunkItem.TraceChunks != null && chunkItem.TraceChunks.Count > 0 && mMinTim != 0)
-                chunkItem.InitialDelay = (int)((chunkItem.TraceChunks[0].Tim - mMinTim) / 1000);
+            if (traceFile.TraceChunks != null && traceFile.TraceChunks.Count > 0 && startTim != 0)
+                traceFile.InitialDelay = (int)((traceFile.TraceChunks[0].Tim - startTim) / 1000);
             else
-                chunkItem.InitialDelay = 0;
+                traceFile.InitialDelay = 0;
         }
         /// <summary>
         /// Prepares wait time before execution of each chunk.
@@ -1199,21 +1197,21 @@ namespace Mouse
         /// <summary>
         /// Parse one chunk of trace file that starts with 'PARSING IN'.
         /// </summary>
-        private void ParseChank(TraceFileItem fileItem, StringBuilder sb, bool bIsFirst)
+        private void ParseChunk(TraceFileItem fileItem, StringBuilder sb, bool bIsFirst)
         {
-            const string numbers = "(?<name>(#|(dep|uid|oct|lid|tim)))=?(?<value>\\d+)";
-            const string execNumbers = "(?<name>(#|(dep|tim|e)))=?(?<value>\\d+)";
+            const string cursorParamsPattern = "(?<name>(#|(dep|uid|oct|lid|tim)))=?(?<value>\\d+)";
+            const string callParamsPattern = "(?<name>(#|(dep|tim|e)))=?(?<value>\\d+)";
 
             string chunk = sb.ToString();
             TraceItem chunkItem = new TraceItem();
 
-            Match mt = Regex.Match(chunk, @"PARSING IN CURSOR (?<params>[^\n]+)\n(?<stmt>.+?)\r?\nEND OF STMT\r?\n(?<other>.+)", RegexOptions.Singleline);
+            Match cursorMatch = Regex.Match(chunk, @"PARSING IN CURSOR (?<params>[^\n]+)\n(?<stmt>.+?)\r?\nEND OF STMT\r?\n(?<other>.+)", RegexOptions.Singleline);
 
-            chunkItem.SQL = mt.Groups["stmt"].Value;
+            chunkItem.SQL = cursorMatch.Groups["stmt"].Value;
             chunkItem.IsParseStatement = true;
 
             Int32 dep = -1;
-            foreach(Match m in Regex.Matches(mt.Groups["params"].Value, numbers, RegexOptions.Singleline))
+            foreach(Match m in Regex.Matches(cursorMatch.Groups["params"].Value, cursorParamsPattern, RegexOptions.Singleline))
             {
                 switch (m.Groups["name"].Value.ToLower())
                 {
@@ -1251,7 +1249,7 @@ namespace Mouse
                 mActiveItem.ActiveBindList.Remove(chunkItem.CursorNum);
                 fileItem.TraceChunks.Add(chunkItem);
             }
-            foreach (Match m in Regex.Matches(bIsFirst && mt.Groups["other"].Value == "" ? chunk : mt.Groups["other"].Value, 
+            foreach (Match m in Regex.Matches(bIsFirst && cursorMatch.Groups["other"].Value == "" ? chunk : cursorMatch.Groups["other"].Value, 
                 @"(?<chunk>(PARSE|BINDS|EXEC))\s+#(?<num>\d+):(?<value>.*?)(?=(\n[^\s])|\Z)", RegexOptions.Singleline))
             {
                 if (!m.Success) continue;
@@ -1261,11 +1259,11 @@ namespace Mouse
                     #region Parse section
                     case "PARSE":
                         {
-                            Int32 dep1 = -1;
+                            Int32 callDep = -1;
                             Int32 elapsed = -1;
-                            Int32 num = Int32.Parse(m.Groups["num"].Value);
+                            Int32 cursorNum = Int32.Parse(m.Groups["num"].Value);
                             Int64 tim = -1;
-                            foreach(Match m1 in Regex.Matches(m.Groups["value"].Value.TrimEnd('\r'), execNumbers))
+                            foreach(Match m1 in Regex.Matches(m.Groups["value"].Value.TrimEnd('\r'), callParamsPattern))
                             {
                                 switch (m1.Groups["name"].Value.ToLower())
                                 {
@@ -1273,14 +1271,14 @@ namespace Mouse
                                         tim = Int64.Parse(m1.Groups["value"].Value);
                                         break;
                                     case "dep":
-                                        dep1 = Int32.Parse(m1.Groups["value"].Value);
+                                        callDep = Int32.Parse(m1.Groups["value"].Value);
                                         break;
                                     case "e":
-                                        elapsed = Convert.ToInt32((Int32.Parse(m1.Groups["value"].Value) / 1000));
+                                        elapsed = Int32.Parse(m1.Groups["value"].Value) / 1000;
                                         break;
                                 }
                             }
-                            if (dep1 != 0 || !mActiveItem.ActiveList.ContainsKey(num))
+                            if (callDep != 0 || !mActiveItem.ActiveList.ContainsKey(cursorNum))
                                 continue;
 
                             chunkItem.Tim = tim;
@@ -1294,10 +1292,10 @@ namespace Mouse
                         {
                             if (m.Groups["value"] == null || m.Groups["value"].Value.TrimEnd('\r') == string.Empty)
                             {
-                                Int32 binds = Convert.ToInt32(m.Groups["num"].Value);
-                                if (mActiveItem.ActiveBindList.ContainsKey(binds))
+                                Int32 cursorNum = Convert.ToInt32(m.Groups["num"].Value);
+                                if (mActiveItem.ActiveBindList.ContainsKey(cursorNum))
                                 {
-                                    mActiveItem.ActiveBindList.Remove(binds);
+                                    mActiveItem.ActiveBindList.Remove(cursorNum);
                                 }
                                 continue;
                             }
@@ -1339,11 +1337,11 @@ namespace Mouse
                     #region Exec section
                     case "EXEC":
                         {
-                            Int32 dep1 = -1;
+                            Int32 callDep = -1;
                             Int32 elapsed = -1;
-                            Int32 num = Int32.Parse(m.Groups["num"].Value);
+                            Int32 cursorNum = Int32.Parse(m.Groups["num"].Value);
                             Int64 tim = -1;
-                            foreach (Match m1 in Regex.Matches(m.Groups["value"].Value.TrimEnd('\r'), execNumbers))
+                            foreach (Match m1 in Regex.Matches(m.Groups["value"].Value.TrimEnd('\r'), callParamsPattern))
                             {
                                 switch (m1.Groups["name"].Value.ToLower())
                                 {
@@ -1351,29 +1349,29 @@ namespace Mouse
                                         tim = Int64.Parse(m1.Groups["value"].Value);
                                         break;
                                     case "dep":
-                                        dep1 = Int32.Parse(m1.Groups["value"].Value);
+                                        callDep = Int32.Parse(m1.Groups["value"].Value);
                                         break;
                                     case "e":
-                                        elapsed = Convert.ToInt32((Int32.Parse(m1.Groups["value"].Value) / 1000));
+                                        elapsed = Int32.Parse(m1.Groups["value"].Value) / 1000;
                                         break;
                                 }
                             }
-                            if (dep1 == 0 && mActiveItem.ActiveList.ContainsKey(num))
+                            if (callDep == 0 && mActiveItem.ActiveList.ContainsKey(cursorNum))
                             {
-                                TraceItem chunkItemExec = (TraceItem)mActiveItem.ActiveList[num].Clone();
-                                chunkItemExec.Tim = tim;
-                                chunkItemExec.IsParseStatement = false;
-                                chunkItemExec.ElapsedTime = elapsed;
-                                if (mActiveItem.ActiveBindList.ContainsKey(num))
+                                TraceItem execItem = (TraceItem)mActiveItem.ActiveList[cursorNum].Clone();
+                                execItem.Tim = tim;
+                                execItem.IsParseStatement = false;
+                                execItem.ElapsedTime = elapsed;
+                                if (mActiveItem.ActiveBindList.ContainsKey(cursorNum))
                                 {
-                                    foreach (TraceBind bind in mActiveItem.ActiveBindList[num])
+                                    foreach (TraceBind bind in mActiveItem.ActiveBindList[cursorNum])
                                     {
-                                        if (chunkItemExec.Binds == null)
-                                            chunkItemExec.Binds = new List<TraceBind>();
-                                        chunkItemExec.Binds.Add((TraceBind)bind.Clone());
+                                        if (execItem.Binds == null)
+                                            execItem.Binds = new List<TraceBind>();
+                                        execItem.Binds.Add((TraceBind)bind.Clone());
                                     }
                                 }
-                                fileItem.TraceChunks.Add(chunkItemExec);
+                                fileItem.TraceChunks.Add(execItem);
                             }
                             break;
                         }
@@ -1429,13 +1427,13 @@ namespace Mouse
             StringBuilder sb = new StringBuilder();
             foreach (int selectedRowHandle in selectedRowHandles)
             {
-                TraceFileItem obj = (TraceFileItem)this.gvTraces.GetRow(selectedRowHandle);
-                GetTraceString(obj, sb);
+                TraceFileItem traceFile = (TraceFileItem)this.gvTraces.GetRow(selectedRowHandle);
+                AppendTraceScript(traceFile, sb);
             }
             new FormReviewScript() { Script = sb.ToString() }.ShowDialog(new WindowWrapper(System.Diagnostics.Process.GetCurrentProcess().MainWindowHandle));
         }
 
-        private void GetTraceString(TraceFileItem fileItem, StringBuilder script)
+        private void AppendTraceScript(TraceFileItem fileItem, StringBuilder script)
         {
             foreach (TraceItem item in fileItem.TraceChunks)
             {
@@ -1451,7 +1449,7 @@ namespace Mouse
         /// <summary>
         /// Invalidates matrix control.
         /// </summary>
-        private void DoMatrixInvalidation()
+        private void DoFillUserMatrix()
         {
             List<UserMatrix> matrixList = (List<UserMatrix>)this.userMatrixBindingSource.DataSource;
             if (matrixList != null && matrixList.Count == 0)
@@ -1474,10 +1472,10 @@ namespace Mouse
 
                 foreach (Object key in hashtableUsers.Keys)
                 {
-                    UserMatrix ui = new UserMatrix();
-                    ui.Uid = (Int32)key;
-                    ui.Selected = true;
-                    matrixList.Add(ui);
+                    UserMatrix user = new UserMatrix();
+                    user.Uid = (Int32)key;
+                    user.Selected = true;
+                    matrixList.Add(user);
                 }
                 gcMatrix.RefreshDataSource();
             }
@@ -1528,10 +1526,10 @@ namespace Mouse
 
             try
             {
-                m_InvalidationProgressThread = new Thread(new ThreadStart(DoMatrixValidation));
-                m_InvalidationProgressThread.IsBackground = true;
-                m_InvalidationProgressThread.Name = "TryingToValidate";
-                m_InvalidationProgressThread.Start();
+                m_WorkerThread = new Thread(new ThreadStart(DoMatrixValidation));
+                m_WorkerThread.IsBackground = true;
+                m_WorkerThread.Name = "TryingToValidate";
+                m_WorkerThread.Start();
             }
             catch (Exception ex)
             {
@@ -1599,7 +1597,7 @@ namespace Mouse
         /// <returns>True - if to leave page.</returns>
         private Boolean IsMatrixPageInvalid()
         {
-            Boolean flag = false;
+            Boolean invalid = false;
             foreach (UserMatrix userItem in mReplayOptions.Users)
             {
                 if (!userItem.Selected) continue;
@@ -1609,11 +1607,11 @@ namespace Mouse
                     || String.IsNullOrEmpty(userItem.Password)
                   )
                 {
-                    flag = true;
+                    invalid = true;
                     break;
                 }
             }
-            return flag;
+            return invalid;
         }
         /// <summary>
         /// Color grid rows according to user defined functions.
@@ -1622,8 +1620,8 @@ namespace Mouse
         {
             if (gvMatrix.IsDataRow(e.RowHandle))
             {
-                UserMatrix obj = (UserMatrix)this.gvMatrix.GetRow(e.RowHandle);
-                if (obj.Selected == true)
+                UserMatrix user = (UserMatrix)this.gvMatrix.GetRow(e.RowHandle);
+                if (user.Selected == true)
                 {
                     if (e.Column.Name == "colIsValid")
                     {
@@ -1681,10 +1679,10 @@ namespace Mouse
         {
             if (DevExpress.XtraEditors.XtraMessageBox.Show(this, "Do you want to stop validation operation?", "Stop Validation", MessageBoxButtons.OKCancel) == DialogResult.OK)
             {
-                if (m_InvalidationProgressThread.IsAlive)
+                if (m_WorkerThread.IsAlive)
                 {
                     mStopRequested = true;
-                    m_InvalidationProgressThread.Abort();
+                    m_WorkerThread.Abort();
                 }
             }
         }
@@ -1701,7 +1699,7 @@ namespace Mouse
         #region Form internal logic
         private void FormReplayWizard_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (m_InvalidationProgressThread != null && m_InvalidationProgressThread.IsAlive)
+            if (m_WorkerThread != null && m_WorkerThread.IsAlive)
             {
                 e.Cancel = true;
                 DevExpress.XtraEditors.XtraMessageBox.Show(this, "Validation operation is not stopped yet", "Check connections");
@@ -1713,7 +1711,7 @@ namespace Mouse
 
         private void wcReplay_CancelClick(object sender, CancelEventArgs e)
         {
-            if (m_InvalidationProgressThread != null && m_InvalidationProgressThread.IsAlive)
+            if (m_WorkerThread != null && m_WorkerThread.IsAlive)
             {
                 return;
             }

@@ -75,37 +75,37 @@ namespace Mouse
         public List<ReplayMessage> ReplayMessageList{get{return mReplayMessageList;} set{mReplayMessageList=value;}}
         public DateTime StartedReplay{get{return mStartedReplay;}set{mStartedReplay=value;}}
         public TimeSpan ElapsedTime{get{return (DateTime.Now-mStartedReplay).Duration();}}
-        public long TimeLeft_M_Sec
+        public long TimeLeftMs
         {
             get
             {
                 TimeSpan elapsedTime = this.ElapsedTime;
-                if (this.ElapsedCapture_M_Sec == 0)
-                    return this.FullCapture_M_Sec;
+                if (this.ElapsedCaptureMs == 0)
+                    return this.FullCaptureMs;
                 else
                     return Convert.ToInt64(elapsedTime.TotalMilliseconds / ((this.TimCurrentPosition - mTimStart) / 1000) * ((mTimEnd - this.TimCurrentPosition) / 1000));
             }
         }
 
-        private long ElapsedCapture_M_Sec
+        private long ElapsedCaptureMs
         {
             get
             {
-                return Convert.ToInt64((this.TimCurrentPosition - mTimStart) / 1000);
+                return (this.TimCurrentPosition - mTimStart) / 1000;
             }
         }
-        private long FullCapture_M_Sec
+        private long FullCaptureMs
         {
             get
             {
-                return Convert.ToInt64((this.mTimEnd - mTimStart) / 1000);
+                return (this.mTimEnd - mTimStart) / 1000;
             }
         }
         public string CapturePeriod
         {
             get
             {
-                System.TimeSpan sp = new System.TimeSpan(0, 0, 0, Convert.ToInt32(this.FullCapture_M_Sec / 1000));
+                System.TimeSpan sp = new System.TimeSpan(0, 0, 0, Convert.ToInt32(this.FullCaptureMs / 1000));
                 return String.Format("{0}:{1}:{2}", sp.Hours, sp.Minutes, sp.Seconds);
             }
         }
@@ -122,7 +122,7 @@ namespace Mouse
         {
             get
             {
-                System.TimeSpan sp = new System.TimeSpan(0, 0, 0, Convert.ToInt32(this.TimeLeft_M_Sec / 1000));
+                System.TimeSpan sp = new System.TimeSpan(0, 0, 0, Convert.ToInt32(this.TimeLeftMs / 1000));
                 return String.Format("{0}:{1}:{2}", sp.Hours, sp.Minutes, sp.Seconds);
             }
         }
@@ -181,8 +181,7 @@ namespace Mouse
             {
                 System.Runtime.Serialization.Formatters.Binary.BinaryFormatter binaryFormatter =new BinaryFormatter();
                 binaryFormatter.Binder=new DeserializationBinder();
-                ReplaySchedule schedule=(ReplaySchedule)binaryFormatter.Deserialize(stream);
-                return schedule;
+                return (ReplaySchedule)binaryFormatter.Deserialize(stream);
             }
 
         }
@@ -286,23 +285,22 @@ namespace Mouse
         /// <returns>Full Server path</returns>
         public System.String GetServerSharedDir(MouseConnection connection)
         {
-            string ServerSharedDir; 
-            bool IsLinux = connection.IsUnix();
-            if( IsLinux)
+            string serverSharedDir; 
+            if (connection.IsUnix())
             {
                 // Export directory path in case of linux/unix server ..
                 if( this.Capture_Options.ServerPathToSharedDir.EndsWith("/"))
-                    ServerSharedDir = this.Capture_Options.ServerPathToSharedDir + this.Capture_Options.TraceNamePatters;
+                    serverSharedDir = this.Capture_Options.ServerPathToSharedDir + this.Capture_Options.TraceNamePatters;
                 else
-                    ServerSharedDir = this.Capture_Options.ServerPathToSharedDir + "/" + this.Capture_Options.TraceNamePatters;
+                    serverSharedDir = this.Capture_Options.ServerPathToSharedDir + "/" + this.Capture_Options.TraceNamePatters;
             }
             else
             {
                 // Export directory path in case of windows server ..
-                ServerSharedDir = System.IO.Path.Combine(Capture_Options.ServerPathToSharedDir, Capture_Options.TraceNamePatters);
+                serverSharedDir = System.IO.Path.Combine(Capture_Options.ServerPathToSharedDir, Capture_Options.TraceNamePatters);
             }
             
-            return  ServerSharedDir;
+            return  serverSharedDir;
         }
         [XmlIgnore]
         public System.Collections.Hashtable LastPassedProjectInfo

@@ -59,9 +59,7 @@ namespace Mouse
                 // '- Specify custom binder, supporting loading saved binaries with older/different version.
                 bf.Binder = new DeserializationBinder();
 
-                ReplaySchedule sched = (ReplaySchedule)bf.Deserialize(fs);
-
-                return sched;
+                return (ReplaySchedule)bf.Deserialize(fs);
             }
         }
 

@@ -73,7 +73,7 @@ namespace Mouse
         }
 
         [DisplayName("Trace File")]
-        public string SimpleFile
+        public string FileName
         {
             get
             {
@@ -235,35 +235,35 @@ namespace Mouse
 
         #region Methods
         //Public Methods
-        public void SetHeader(StringBuilder builder)
+        public void ParseHeader(StringBuilder header)
         {
-            string value = builder.ToString();
-            Match match = Regex.Match(value, @"(?<=\*\*\*\s+TRACE DUMP CONTINUED FROM FILE\s+).+(?=\s+\*\*\*)", RegexOptions.IgnoreCase);
+            string headerText = header.ToString();
+            Match match = Regex.Match(headerText, @"(?<=\*\*\*\s+TRACE DUMP CONTINUED FROM FILE\s+).+(?=\s+\*\*\*)", RegexOptions.IgnoreCase);
             if (match.Success)
             {
                 ContinuedFromFile = Regex.Match(match.Value, @"[^\\\/]+$", RegexOptions.RightToLeft).Value;
             }
 
-            match = Regex.Match(value, @"(?<=Oracle Database\s+).+?(?=\s*?([\r\n]+((CPU)|(Process Affinity)|(Instance name)))|(\Z))", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+            match = Regex.Match(headerText, @"(?<=Oracle Database\s+).+?(?=\s*?([\r\n]+((CPU)|(Process Affinity)|(Instance name)))|(\Z))", RegexOptions.IgnoreCase | RegexOptions.Singleline);
             if (match.Success)
             {
                 Database = match.Value;
-                Cpu = Regex.Match(value, @"(?<=CPU\s*:).+", RegexOptions.IgnoreCase).Value.Trim('\r', ' ');
-                ProcessAffinity = Regex.Match(value, @"(?<=Process Affinity\s*:).+", RegexOptions.IgnoreCase).Value.Trim('\r', ' ');
-                Memory = Regex.Match(value, @"(?<=Memory \(Avail/Total\)\s*:).+", RegexOptions.IgnoreCase).Value.Trim('\r', ' ');
-                InstanceName = Regex.Match(value, @"(?<=Instance name\s*:).+", RegexOptions.IgnoreCase).Value.Trim('\r', ' ');
-                Int32.TryParse(Regex.Match(value, @"(?<=Redo thread mounted by this instance\s*:\s+)\d+", RegexOptions.IgnoreCase).Value, out mThreadMounted);
-                Int32.TryParse(Regex.Match(value, @"(?<=Oracle process number\s*:\s*)\d+", RegexOptions.IgnoreCase).Value, out mProcessNumber);
-                ThreadId = Regex.Match(value, @"(?<=Windows thread id\s*:).+?(?=\s*,)", RegexOptions.IgnoreCase).Value.Trim('\r', ' ');
-                Image = Regex.Match(value, @"(?<=image\s*:).+", RegexOptions.IgnoreCase).Value.Trim('\r', ' ');
+                Cpu = Regex.Match(headerText, @"(?<=CPU\s*:).+", RegexOptions.IgnoreCase).Value.Trim('\r', ' ');
+                ProcessAffinity = Regex.Match(headerText, @"(?<=Process Affinity\s*:).+", RegexOptions.IgnoreCase).Value.Trim('\r', ' ');
+                Memory = Regex.Match(headerText, @"(?<=Memory \(Avail/Total\)\s*:).+", RegexOptions.IgnoreCase).Value.Trim('\r', ' ');
+                InstanceName = Regex.Match(headerText, @"(?<=Instance name\s*:).+", RegexOptions.IgnoreCase).Value.Trim('\r', ' ');
+                Int32.TryParse(Regex.Match(headerText, @"(?<=Redo thread mounted by this instance\s*:\s+)\d+", RegexOptions.IgnoreCase).Value, out mThreadMounted);
+                Int32.TryParse(Regex.Match(headerText, @"(?<=Oracle process number\s*:\s*)\d+", RegexOptions.IgnoreCase).Value, out mProcessNumber);
+                ThreadId = Regex.Match(headerText, @"(?<=Windows thread id\s*:).+?(?=\s*,)", RegexOptions.IgnoreCase).Value.Trim('\r', ' ');
+                Image = Regex.Match(headerText, @"(?<=image\s*:).+", RegexOptions.IgnoreCase).Value.Trim('\r', ' ');
                 ImagePart = Regex.Match(Image, @"(?<=\(\s*).+?(?=\))", RegexOptions.IgnoreCase).Value.Trim('\r', ' ');
-                string dateValue = Regex.Match(value, @"(19|20)\d\d([- /.])(0[1-9]|1[012])\2(0[1-9]|[12][0-9]|3[01])\s\d\d:\d\d:\d\d", RegexOptions.IgnoreCase).Value.Trim('\r', ' ');
-                IFormatProvider format = new System.Globalization.CultureInfo("en-US", true);
+                string dateValue = Regex.Match(headerText, @"(19|20)\d\d([- /.])(0[1-9]|1[012])\2(0[1-9]|[12][0-9]|3[01])\s\d\d:\d\d:\d\d", RegexOptions.IgnoreCase).Value.Trim('\r', ' ');
+                IFormatProvider culture = new System.Globalization.CultureInfo("en-US", true);
                 if (!String.IsNullOrEmpty(dateValue))
                 {
                     try
                     {
-                        TraceDate = DateTime.ParseExact(dateValue, "yyyy-MM-dd HH:mm:ss", format, System.Globalization.DateTimeStyles.NoCurrentDateDefault);
+                        TraceDate = DateTime.ParseExact(dateValue, "yyyy-MM-dd HH:mm:ss", culture, System.Globalization.DateTimeStyles.NoCurrentDateDefault);
                     }
                     catch (Exception ex)
                     {
@@ -272,12 +272,12 @@ namespace Mouse
                 }
                 else
                 {
-                    dateValue = Regex.Match(value, @"\S\S\S\s(?<dt>\S\S\S\s(0[1-9]|[12][0-9]|3[01])\s+(\d\d:\d\d:\d\d)\s+((19|20)\d\d))", RegexOptions.IgnoreCase).Groups["dt"].Value.Trim('\r', ' ');
+                    dateValue = Regex.Match(headerText, @"\S\S\S\s(?<dt>\S\S\S\s(0[1-9]|[12][0-9]|3[01])\s+(\d\d:\d\d:\d\d)\s+((19|20)\d\d))", RegexOptions.IgnoreCase).Groups["dt"].Value.Trim('\r', ' ');
                     if (!String.IsNullOrEmpty(dateValue))
                     {
                         try
                         {
-                            TraceDate = DateTime.ParseExact(dateValue, "MMM dd HH:mm:ss yyyy", format, System.Globalization.DateTimeStyles.NoCurrentDateDefault);
+                            TraceDate = DateTime.ParseExact(dateValue, "MMM dd HH:mm:ss yyyy", culture, System.Globalization.DateTimeStyles.NoCurrentDateDefault);
                         }
                         catch (Exception ex)
                         {
@@ -285,11 +285,11 @@ namespace Mouse
                         }
                     }
                 }
-                SessionId = Regex.Match(value, @"(?<=\*\*\* SESSION ID:\().+?(?=\))", RegexOptions.IgnoreCase).Value.Trim('\r', ' ');
-                ClientId = Regex.Match(value, @"(?<=\*\*\* CLIENT ID:\().+?(?=\))", RegexOptions.IgnoreCase).Value.Trim('\r', ' ');
-                ServiceName = Regex.Match(value, @"(?<=\*\*\* SERVICE NAME:\().+?(?=\))", RegexOptions.IgnoreCase).Value.Trim('\r', ' ');
-                ModuleName = Regex.Match(value, @"(?<=\*\*\* MODULE NAME:\().+?(?=\))", RegexOptions.IgnoreCase).Value.Trim('\r', ' ');
-                ActionName = Regex.Match(value, @"(?<=\*\*\* ACTION NAME:\().+?(?=\))", RegexOptions.IgnoreCase).Value.Trim('\r', ' ');
+                SessionId = Regex.Match(headerText, @"(?<=\*\*\* SESSION ID:\().+?(?=\))", RegexOptions.IgnoreCase).Value.Trim('\r', ' ');
+                ClientId = Regex.Match(headerText, @"(?<=\*\*\* CLIENT ID:\().+?(?=\))", RegexOptions.IgnoreCase).Value.Trim('\r', ' ');
+                ServiceName = Regex.Match(headerText, @"(?<=\*\*\* SERVICE NAME:\().+?(?=\))", RegexOptions.IgnoreCase).Value.Trim('\r', ' ');
+                ModuleName = Regex.Match(headerText, @"(?<=\*\*\* MODULE NAME:\().+?(?=\))", RegexOptions.IgnoreCase).Value.Trim('\r', ' ');
+                ActionName = Regex.Match(headerText, @"(?<=\*\*\* ACTION NAME:\().+?(?=\))", RegexOptions.IgnoreCase).Value.Trim('\r', ' ');
             }
         }
 

@@ -63,7 +63,7 @@ namespace Mouse.Tests
 
         private TraceFileItem Trace(string file)
         {
-            return mOptions.Tracing.Traces.Find(t => t.SimpleFile == file);
+            return mOptions.Tracing.Traces.Find(t => t.FileName == file);
         }
 
         private static string Binds(TraceItem item)
@@ -76,7 +76,7 @@ namespace Mouse.Tests
         {
             mWizard.InitWizardPages();
             Assert.NotEqual(IntPtr.Zero, mWizard.Handle);
-            Call("DoTraceFileInvalidation");
+            Call("DoListTraceFiles");
             Call("DoAnalyzeTrace");
             Call("DoAnalyzeTrace"); // a second analysis replaces the first
 
