@@ -95,22 +95,22 @@ namespace Mouse
         #endregion
 
         #region Method
-        private static void CheckPaintStyleName(string StyleName)
+        private static void CheckPaintStyleName(string styleName)
         {
-            if (DevExpress.XtraBars.BarAndDockingController.Default.PaintStyleName != StyleName)
+            if (DevExpress.XtraBars.BarAndDockingController.Default.PaintStyleName != styleName)
             {
-                DevExpress.XtraBars.BarAndDockingController.Default.PaintStyleName = StyleName;
+                DevExpress.XtraBars.BarAndDockingController.Default.PaintStyleName = styleName;
                 DevExpress.XtraBars.BarAndDockingController.Default.ResetStyleDefaults();
                 UserLookAndFeel.Default.SetDefaultStyle();
             }
         }
 
-        public static void ApplyStyle(string StyleNum)
+        public static void ApplyStyle(string styleName)
         {
-            if (SkinManager.Default.Skins.Exists(skin => skin.SkinName == StyleNum))
-                UserLookAndFeel.Default.SetSkinStyle(StyleNum);
+            if (SkinManager.Default.Skins.Exists(skin => skin.SkinName == styleName))
+                UserLookAndFeel.Default.SetSkinStyle(styleName);
             else
-                CheckPaintStyleName(StyleNum);
+                CheckPaintStyleName(styleName);
 		}
 
         public string[] GetSkinList()
@@ -138,13 +138,13 @@ namespace Mouse
         {
             if (System.IO.File.Exists(mConfigFileName))
             {
-                XmlDocument m_XmlDoc = new XmlDocument();
+                XmlDocument xmlDoc = new XmlDocument();
                 try
                 {
-                    m_XmlDoc.Load(mConfigFileName);
-                    if (m_XmlDoc.ChildNodes.Count != 0)
+                    xmlDoc.Load(mConfigFileName);
+                    if (xmlDoc.ChildNodes.Count != 0)
                     {
-                        XmlElement rootOptions = m_XmlDoc.DocumentElement;
+                        XmlElement rootOptions = xmlDoc.DocumentElement;
                         if (rootOptions != null)
                         {
                             XmlNode element = rootOptions.SelectSingleNode(mCommonRes);   

@@ -11,7 +11,7 @@ namespace Mouse
 
         static public string ProtectData(string p_clearText, string p_entropy)
         {
-            return protectData(p_clearText, p_entropy, DateTime.Now.ToString(), PromptOnUnprotect);
+            return protectData(p_clearText, p_entropy, DateTime.Now.ToString(), UIForbidden);
         }
 
         static public string ProtectData(string p_clearText, string p_entropy, string p_description, int p_flags, CipherFormat p_format)
@@ -160,7 +160,7 @@ namespace Mouse
 
             try
             {
-                if ((PInvoke.CryptUnprotectData(ref dataIn, null, ref optionalEntropy, PInvoke.NullPtr, ref promptStruct, PromptOnUnprotect | VerifyProtection, ref dataOut)))
+                if ((PInvoke.CryptUnprotectData(ref dataIn, null, ref optionalEntropy, PInvoke.NullPtr, ref promptStruct, UIForbidden | VerifyProtection, ref dataOut)))
                 {
                     resultBytes = new byte[dataOut.cbData];
                     Marshal.Copy(dataOut.pbData, resultBytes, 0, dataOut.cbData);
@@ -215,7 +215,7 @@ namespace Mouse
                 public IntPtr pbData;
             }
 
-            public static IntPtr NullPtr = ((IntPtr)((int)0));
+            public static IntPtr NullPtr = IntPtr.Zero;
 
             [DllImport("crypt32", SetLastError = true, CharSet = CharSet.Unicode, ExactSpelling = true)]
             static public extern bool CryptProtectData(ref DATA_BLOB dataIn, String szDataDescr, ref DATA_BLOB optionalEntropy, IntPtr pvReserved, ref CRYPTPROTECT_PROMPTSTRUCT pPromptStruct, int dwFlags, ref DATA_BLOB pDataOut);

@@ -60,9 +60,9 @@ namespace Mouse
         public override Type BindToType(string assemblyName, string typeName)
         {
             // "Normalize" type and assembly name.
-            MatchEvaluator m = new MatchEvaluator(this.MatchEvaluatorAssemblies);
-            string sTypeName = m_regexAssembliesReplacer.Replace(typeName, m);
-            string sAssemblyName = m_regexAssembliesReplacer.Replace(assemblyName, m);
+            MatchEvaluator evaluator = new MatchEvaluator(this.MatchEvaluatorAssemblies);
+            string sTypeName = m_regexAssembliesReplacer.Replace(typeName, evaluator);
+            string sAssemblyName = m_regexAssembliesReplacer.Replace(assemblyName, evaluator);
 
             // Get assembly name without attributes etc.
             AssemblyName oAssemblyName = new AssemblyName(assemblyName);
@@ -92,10 +92,10 @@ namespace Mouse
             // If type could not be found, fall back on the current executing assembly
             if (returnType == null)
             {
-                string s = "Mouse";
-                if (m_dictAssemblies.ContainsKey(s))
+                string mouseAssemblyName = "Mouse";
+                if (m_dictAssemblies.ContainsKey(mouseAssemblyName))
                 {
-                    assembly = m_dictAssemblies[s];
+                    assembly = m_dictAssemblies[mouseAssemblyName];
                 }
 
                 if (assembly != null)
@@ -104,7 +104,7 @@ namespace Mouse
                 }
                 else
                 {
-                    returnType = Type.GetType(String.Format("{0}, {1}", sTypeName, s));
+                    returnType = Type.GetType(String.Format("{0}, {1}", sTypeName, mouseAssemblyName));
                 }
             }
 

@@ -44,7 +44,7 @@ namespace Mouse
         #endregion
 
         #region Public methods
-        public void InitWizardPages()
+        public void Init()
         {
             string scope = Capture_Options.ExportSelectedSchemas
                 ? "schemas " + string.Join(", ", Capture_Options.ExportedSchemas.ConvertAll(s => s.Name).ToArray())
@@ -60,7 +60,7 @@ namespace Mouse
 
         public void DoStartVerification()
         {
-            DoAbortExport();
+            DoStopVerification();
             mAbort = false;
             mExporting = true;
             AddLog("Export verification started.");
@@ -73,7 +73,7 @@ namespace Mouse
         /// <summary>
         /// Stops following the export.
         /// </summary>
-        public void DoAbortExport()
+        public void DoStopVerification()
         {
             mAbort = true;
             if (mVerificationThread != null && mVerificationThread != Thread.CurrentThread)

@@ -347,7 +347,7 @@ namespace Mouse
                 this.m_Cache.ReleaseResources();
                 this.expInfo.ExportProgressCompleted -= new EventHandlerAdv(this.expInfo_ExportProgressCompleted);
                 this.m_RefreshStatusDropObjects.Tick -= new System.EventHandler(this.m_RefreshStatusDropObjects_Tick);
-                this.expInfo.DoAbortExport();
+                this.expInfo.DoStopVerification();
                 lock (this.m_Cache.LockedObject)
                 {
                     lock (this.expInfo.LockedObject)
@@ -1749,7 +1749,7 @@ namespace Mouse
                         this.expInfo.Capture_ServerInfo = this.m_GlobalInfo.CaptureServerInfo;
                         this.expInfo.Capture_Options = this.m_GlobalInfo.Capture_Options;
                         this.expInfo.Options = this.m_Config;
-                        this.expInfo.InitWizardPages();
+                        this.expInfo.Init();
                         this.expInfo.DoStartVerification();
                         this.xtraStatusPageCtrl.SelectedTabPage = this.xtpExport;
                     }

@@ -92,10 +92,10 @@ namespace Mouse
 
 		private static bool IsAccessToFileValid(string pathFile)
 		{
-			var f1 = new System.Security.Permissions.FileIOPermission(System.Security.Permissions.FileIOPermissionAccess.AllAccess, pathFile);
+			var permission = new System.Security.Permissions.FileIOPermission(System.Security.Permissions.FileIOPermissionAccess.AllAccess, pathFile);
 			try
 			{
-				f1.Demand();
+				permission.Demand();
 				return true;
 			}
 			catch (Exception exc)
@@ -120,7 +120,7 @@ namespace Mouse
 		}
 		#endregion
 
-		private void repItemImageCbx_SelectedIndexChanged(object sender, EventArgs e)
+		private void repLookAndFeel_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			Config.ApplyStyle(Convert.ToString(((ImageComboBoxEdit)sender).EditValue));
 		}
@@ -194,20 +194,20 @@ namespace Mouse
 		private DevExpress.XtraEditors.Repository.RepositoryItemImageComboBox repLookAndFeel;
 		private DevExpress.XtraVerticalGrid.Rows.CategoryRow crUI;
 		private DevExpress.XtraVerticalGrid.Rows.EditorRow erLookAndFeel;
-		private DevExpress.XtraVerticalGrid.Rows.CategoryRow ErImportExport;
+		private DevExpress.XtraVerticalGrid.Rows.CategoryRow crImportExport;
 		private DevExpress.XtraVerticalGrid.Rows.EditorRow erDir;
 		private DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit repSharedDir;
 		private DevExpress.XtraVerticalGrid.Rows.EditorRow editorRow4;
 		private DevExpress.XtraVerticalGrid.Rows.EditorRow editorRow8;
 		private DevExpress.XtraVerticalGrid.Rows.EditorRow editorRow9;
-		private DevExpress.XtraVerticalGrid.Rows.CategoryRow erCaptureReplay;
+		private DevExpress.XtraVerticalGrid.Rows.CategoryRow crCaptureReplay;
 		private DevExpress.XtraVerticalGrid.Rows.EditorRow erRefreshActivityTime;
 		private DevExpress.XtraEditors.Repository.RepositoryItemSpinEdit repAutoRefresh;
 		private DevExpress.XtraVerticalGrid.Rows.EditorRow erEnableAutoRefresh;
 		private DevExpress.XtraVerticalGrid.Rows.CategoryRow crAutoRefresh;
 		private DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit repEnableAutoRefresh;
 		private DevExpress.XtraEditors.Repository.RepositoryItemHyperLinkEdit repLogFile;
-		private DevExpress.XtraVerticalGrid.Rows.EditorRow exLogFile;
+		private DevExpress.XtraVerticalGrid.Rows.EditorRow erLogFile;
 		private DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit repShowConnectDlg;
 		private DevExpress.XtraVerticalGrid.Rows.EditorRow erShowConnectDlg;
 
@@ -234,12 +234,12 @@ namespace Mouse
 			this.crAutoRefresh = new DevExpress.XtraVerticalGrid.Rows.CategoryRow();
 			this.erEnableAutoRefresh = new DevExpress.XtraVerticalGrid.Rows.EditorRow();
 			this.erRefreshActivityTime = new DevExpress.XtraVerticalGrid.Rows.EditorRow();
-			this.exLogFile = new DevExpress.XtraVerticalGrid.Rows.EditorRow();
-			this.ErImportExport = new DevExpress.XtraVerticalGrid.Rows.CategoryRow();
+			this.erLogFile = new DevExpress.XtraVerticalGrid.Rows.EditorRow();
+			this.crImportExport = new DevExpress.XtraVerticalGrid.Rows.CategoryRow();
 			this.editorRow4 = new DevExpress.XtraVerticalGrid.Rows.EditorRow();
 			this.editorRow8 = new DevExpress.XtraVerticalGrid.Rows.EditorRow();
 			this.editorRow9 = new DevExpress.XtraVerticalGrid.Rows.EditorRow();
-			this.erCaptureReplay = new DevExpress.XtraVerticalGrid.Rows.CategoryRow();
+			this.crCaptureReplay = new DevExpress.XtraVerticalGrid.Rows.CategoryRow();
 			this.splitterControl1 = new DevExpress.XtraEditors.SplitterControl();
 			this.panelControl3 = new DevExpress.XtraEditors.PanelControl();
 			this.meDescription = new DevExpress.XtraEditors.MemoEdit();
@@ -311,8 +311,8 @@ namespace Mouse
 				this.repShowConnectDlg});
 			this.vgOptions.Rows.AddRange(new DevExpress.XtraVerticalGrid.Rows.BaseRow[] {
         this.crUI,
-        this.ErImportExport,
-				this.erCaptureReplay});
+        this.crImportExport,
+				this.crCaptureReplay});
 			this.vgOptions.ShowButtonMode = DevExpress.XtraVerticalGrid.ShowButtonModeEnum.ShowAlways;
 			this.vgOptions.Size = new System.Drawing.Size(442, 279);
 			this.vgOptions.TabIndex = 3;
@@ -346,7 +346,7 @@ namespace Mouse
         new DevExpress.XtraEditors.Controls.ImageComboBoxItem("Default", "Default", -1)});
 			this.repLookAndFeel.Name = "repLookAndFeel";
 			this.repLookAndFeel.SmallImages = this.ilProperties2;
-			this.repLookAndFeel.SelectedIndexChanged += new System.EventHandler(this.repItemImageCbx_SelectedIndexChanged);
+			this.repLookAndFeel.SelectedIndexChanged += new System.EventHandler(this.repLookAndFeel_SelectedIndexChanged);
 			// 
 			// repSharedDir
 			// 
@@ -385,7 +385,7 @@ namespace Mouse
         this.erLookAndFeel,
         this.erDir,
         this.crAutoRefresh,
-				this.exLogFile,
+				this.erLogFile,
 				this.erShowConnectDlg});
 			this.crUI.Name = "crUI";
 			this.crUI.Properties.Caption = "Common";
@@ -431,22 +431,22 @@ namespace Mouse
 			this.erRefreshActivityTime.Properties.RowEdit = this.repAutoRefresh;
 			this.erRefreshActivityTime.Properties.Value = 1;
 			// 
-			// exLogFile
+			// erLogFile
 			// 
-			this.exLogFile.Name = "exLogFile";
-			this.exLogFile.Properties.Caption = "Log file";
-			this.exLogFile.Properties.FieldName = "LogFile";
-			this.exLogFile.Properties.RowEdit = this.repLogFile;
+			this.erLogFile.Name = "erLogFile";
+			this.erLogFile.Properties.Caption = "Log file";
+			this.erLogFile.Properties.FieldName = "LogFile";
+			this.erLogFile.Properties.RowEdit = this.repLogFile;
 			// 
-			// ErImportExport
+			// crImportExport
 			// 
-			this.ErImportExport.ChildRows.AddRange(new DevExpress.XtraVerticalGrid.Rows.BaseRow[] {
+			this.crImportExport.ChildRows.AddRange(new DevExpress.XtraVerticalGrid.Rows.BaseRow[] {
         this.editorRow4,
         this.editorRow8,
         this.editorRow9});
-			this.ErImportExport.Name = "ErImportExport";
-			this.ErImportExport.Properties.Caption = "Import\\Export";
-			this.ErImportExport.Properties.ImageIndex = 4;
+			this.crImportExport.Name = "crImportExport";
+			this.crImportExport.Properties.Caption = "Import\\Export";
+			this.crImportExport.Properties.ImageIndex = 4;
 			// 
 			// editorRow4
 			// 
@@ -463,10 +463,10 @@ namespace Mouse
 			this.editorRow9.Name = "editorRow9";
 			this.editorRow9.Properties.Caption = "Option3";
 			// 
-			// erCaptureReplay
+			// crCaptureReplay
 			// 
-			this.erCaptureReplay.Name = "erCaptureReplay";
-			this.erCaptureReplay.Properties.Caption = "Capture\\Replay";
+			this.crCaptureReplay.Name = "crCaptureReplay";
+			this.crCaptureReplay.Properties.Caption = "Capture\\Replay";
 			// 
 			// splitterControl1
 			// 

@@ -21,26 +21,26 @@ namespace Mouse
                 
 		public static string GetVersion(string ver)
 		{
-			string s = ver;
+			string version = ver;
 
-            Match m;
-            for (m = new Regex(@"\s(?<code>[\d\.]+)\s",
+            Match match;
+            for (match = new Regex(@"\s(?<code>[\d\.]+)\s",
                   RegexOptions.IgnoreCase).Match(ver);
-                    m.Success;
-                    m = m.NextMatch())
+                    match.Success;
+                    match = match.NextMatch())
             {   
-                s = m.Groups["code"].Value;
+                version = match.Groups["code"].Value;
                 break;
             }
 
-			return s;
+			return version;
 		}
 
-        public static bool Has<T>(Enum type, T value)
+        public static bool Has<T>(Enum flags, T value)
         {
             try
             {
-                return (((int)(object)type & (int)(object)value) == (int)(object)value);
+                return (((int)(object)flags & (int)(object)value) == (int)(object)value);
             }
             catch
             {
@@ -77,11 +77,11 @@ namespace Mouse
                     if (error == 0)
                     {
                         if (originalPath.Length == 2)
-                            return sb.ToString().TrimEnd(new char[] { });
+                            return sb.ToString().TrimEnd();
 
                         string path = Path.GetFullPath(originalPath)
                             .Substring(Path.GetPathRoot(originalPath).Length);
-                        return Path.Combine(sb.ToString().TrimEnd(new char[] { }), path);
+                        return Path.Combine(sb.ToString().TrimEnd(), path);
                     }
                 }
             }

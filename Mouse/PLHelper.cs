@@ -13,10 +13,10 @@ namespace Mouse
     public class PLHelper
     {
         public static String prefix = "BMFOracleCaptureErrors";
-        private static readonly object Logging = new object();
-        private static readonly object Showing = new object();
+        private static readonly object mLogLock = new object();
+        private static readonly object mShowLock = new object();
         private static String mLogFileName;
-        private static FormSupportBundle fsb = new FormSupportBundle();
+        private static FormSupportBundle mSupportBundle = new FormSupportBundle();
 
         public static String LogFileName
         {
@@ -41,16 +41,16 @@ namespace Mouse
             set { mLogFileName = value; }
         }
 
-        public static void Log(String str)
+        public static void Log(String message)
         {
             try
             {
-                str = str.TrimEnd(new[] { '\r', '\n' });
-                lock (Logging)
+                message = message.TrimEnd(new[] { '\r', '\n' });
+                lock (mLogLock)
                 {
                     using (StreamWriter w = new StreamWriter(LogFileName, true, Encoding.Unicode))
                     {
-                        w.WriteLine(String.Format("{0} {1}", DateTime.Now, str));
+                        w.WriteLine(String.Format("{0} {1}", DateTime.Now, message));
                     }
                 }
             }
@@ -129,8 +129,8 @@ namespace Mouse
             , ExceptionStyleInd styleInd
             )
         {
-            Control mInvokedControl = null;
-            if (sender != null) { if ((sender is Control) && (sender as Control).IsHandleCreated) { mInvokedControl = sender as Control; } }
+            Control invokedControl = null;
+            if (sender != null) { if ((sender is Control) && (sender as Control).IsHandleCreated) { invokedControl = sender as Control; } }
 
             if (exceptionInd == ExceptionInd.Log || exceptionInd == ExceptionInd.MessageAndLog)
             {
@@ -152,13 +152,13 @@ namespace Mouse
                 }
 
 
-                if (mInvokedControl != null && mInvokedControl.IsHandleCreated && mInvokedControl.InvokeRequired)
+                if (invokedControl != null && invokedControl.IsHandleCreated && invokedControl.InvokeRequired)
                 {
-                    mInvokedControl.BeginInvoke(new ThreadStart(() => Show(sender, exception, exceptionInd, styleInd, mInvokedControl)));
+                    invokedControl.BeginInvoke(new ThreadStart(() => Show(sender, exception, exceptionInd, styleInd, invokedControl)));
                     return;
                 }
 
-                Show(sender, exception, exceptionInd, styleInd, mInvokedControl);
+                Show(sender, exception, exceptionInd, styleInd, invokedControl);
             }
         }
 
@@ -166,7 +166,7 @@ namespace Mouse
         {
             try
             {
-                lock (Showing)
+                lock (mShowLock)
                 {
                     switch (styleInd)
                     {
@@ -194,17 +194,17 @@ namespace Mouse
 
         public static void ShowSupportBundle(object sender, Exception exception, ExceptionInd exceptionInd, Control invoked)
         {
-            if (!fsb.Visible)
+            if (!mSupportBundle.Visible)
             {
-                fsb.Exception = exception;
-                fsb.Connection = MouseConnection.GlobalConnection;
-                fsb.Init();
+                mSupportBundle.Exception = exception;
+                mSupportBundle.Connection = MouseConnection.GlobalConnection;
+                mSupportBundle.Init();
                 if (invoked != null && invoked.IsHandleCreated)
-                    fsb.Show(invoked);
+                    mSupportBundle.Show(invoked);
                 else
-                    fsb.Show(new WindowWrapper(Process.GetCurrentProcess().MainWindowHandle));
+                    mSupportBundle.Show(new WindowWrapper(Process.GetCurrentProcess().MainWindowHandle));
 
-                fsb.BringToFront();
+                mSupportBundle.BringToFront();
             }
         }
 

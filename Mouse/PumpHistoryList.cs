@@ -59,7 +59,7 @@ namespace Mouse
                 LoadCollectionFromFile();
 
                 // initialize default history item from db
-                mDefaultHistoryItem = GetDefaultFromDB_Mouse();
+                mDefaultHistoryItem = GetDefaultFromDB();
 
                 // get default from registry table QUEST_BMF_DIAGNOSTIC_DEST -- if it exists.
                 if (mDefaultHistoryItem != null)
@@ -69,7 +69,7 @@ namespace Mouse
                 }
 
                 // get the item from user_dump_dest
-                mCurrentHistoryItem = GetValueFromDB();
+                mCurrentHistoryItem = GetCurrentFromDB();
 
                 // add if not already there
                 // keep as default in priority if already default from above code
@@ -151,18 +151,18 @@ namespace Mouse
             else
             {
                 // filter on current instance, host
-                List<PumpHistory> ph = new List<PumpHistory>();
+                List<PumpHistory> history = new List<PumpHistory>();
 
 
-                foreach (PumpHistory pf in mHistoryFileList)
+                foreach (PumpHistory item in mHistoryFileList)
                 {
-                    if (pf.Host == mCurrentHistoryItem.Host &&
-                        pf.Instance == mCurrentHistoryItem.Instance)
+                    if (item.Host == mCurrentHistoryItem.Host &&
+                        item.Instance == mCurrentHistoryItem.Instance)
                     {
-                        ph.Add(pf);
+                        history.Add(item);
                     }
                 }
-                return ph;
+                return history;
             }
         }
 
@@ -205,28 +205,28 @@ namespace Mouse
             }
         }
 
-        private void UpdateDefaultFromDB(PumpHistory deffromdb)
+        private void UpdateDefaultFromDB(PumpHistory defaultFromDB)
         {
             if (HistoryFileList == null) { HistoryFileList = new List<PumpHistory>(); }
             lock (HistoryFileList)
             {
-                if (HistoryFileList.Contains(deffromdb))
+                if (HistoryFileList.Contains(defaultFromDB))
                 {
-                    HistoryFileList.Remove(deffromdb);
+                    HistoryFileList.Remove(defaultFromDB);
                 }
 
                 //first of all reset the default value for the same instance
                 foreach (PumpHistory pump in HistoryFileList)
                 {
-                    if (pump.Host == deffromdb.Host &&
-                        pump.Instance == deffromdb.Instance &&
+                    if (pump.Host == defaultFromDB.Host &&
+                        pump.Instance == defaultFromDB.Instance &&
                         pump.IsDefault)
                     {
                         pump.IsDefault = false;
                     }
                 }
 
-                HistoryFileList.Add(deffromdb);
+                HistoryFileList.Add(defaultFromDB);
             }
             
 
@@ -255,10 +255,10 @@ namespace Mouse
         /// <summary>
         /// Gets v$parameter diagnostic_dest and user_dump_dest as well as host and instance name
         /// </summary>
-        private PumpHistory GetValueFromDB()
+        private PumpHistory GetCurrentFromDB()
         {
             PumpHistory item = new PumpHistory();
-            string cmdDbalert = "SELECT NAME, VALUE FROM V$PARAMETER WHERE NAME IN ('diagnostic_dest', 'user_dump_dest')";
+            string cmdDumpDest = "SELECT NAME, VALUE FROM V$PARAMETER WHERE NAME IN ('diagnostic_dest', 'user_dump_dest')";
             string cmdSession = "SELECT SYS_CONTEXT('USERENV', 'HOST') HOST,"+
                 " SYS_CONTEXT('USERENV','DB_NAME') DB"+
                 " FROM DUAL";
@@ -266,7 +266,7 @@ namespace Mouse
 
             try
             {
-                rdr = mConnection.ExecuteReader(ref cmdDbalert);
+                rdr = mConnection.ExecuteReader(ref cmdDumpDest);
 
                 while (rdr.Read())
                 {
@@ -308,7 +308,7 @@ namespace Mouse
             return item;
         }
 
-        private PumpHistory GetDefaultFromDB_Mouse()
+        private PumpHistory GetDefaultFromDB()
         {
             PumpHistory item = new PumpHistory();
 
@@ -375,13 +375,13 @@ namespace Mouse
             {
                 //create new instance of binary formatter
 
-                BinaryFormatter rdr = new BinaryFormatter();
+                BinaryFormatter formatter = new BinaryFormatter();
                 //using file stream open the provided file for serializing
 
                 using (FileStream fs = new FileStream(filename, FileMode.Create))
                 {
                     //Serialize the entire resource object including its state in the file
-                    rdr.Serialize(fs, HistoryFileList);
+                    formatter.Serialize(fs, HistoryFileList);
                 }
             }
             catch (Exception exp)
@@ -400,13 +400,13 @@ namespace Mouse
 
 
                 //create a BinaryFormatter
-                BinaryFormatter rdr = new BinaryFormatter();
+                BinaryFormatter formatter = new BinaryFormatter();
 
                 // provide a SerializationBinder
-                rdr.Binder = new DeserializationBinder();
+                formatter.Binder = new DeserializationBinder();
 
                 //deserialize data back into our Collection
-                collection = (List<PumpHistory>)rdr.Deserialize(fs);
+                collection = (List<PumpHistory>)formatter.Deserialize(fs);
                 return collection;
             }
             catch (Exception exp)

@@ -6,17 +6,16 @@ namespace Mouse
 {
     public class ResourceHelper
     {
-        public static Stream GetResourceStream(string resFileName)
+        public static Stream GetResourceStream(string resourceName)
         {
-            Assembly a = System.Reflection.Assembly.GetExecutingAssembly();
-            Stream st = a.GetManifestResourceStream(resFileName);
-            return st;
+            Assembly assembly = System.Reflection.Assembly.GetExecutingAssembly();
+            return assembly.GetManifestResourceStream(resourceName);
         }
 
         static public string GetFromResources(string resourceName)
         {
-            System.Reflection.Assembly a = System.Reflection.Assembly.GetExecutingAssembly();
-            using (Stream stream = a.GetManifestResourceStream(resourceName))
+            System.Reflection.Assembly assembly = System.Reflection.Assembly.GetExecutingAssembly();
+            using (Stream stream = assembly.GetManifestResourceStream(resourceName))
             {
                 if (stream == null)
                     return null;

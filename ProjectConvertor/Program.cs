@@ -51,12 +51,12 @@ namespace ProjectConvertor
             }
 
             int result = 0;
-            System.Xml.Serialization.XmlSerializer x = new System.Xml.Serialization.XmlSerializer(typeof(ProjectInfo));
+            System.Xml.Serialization.XmlSerializer serializer = new System.Xml.Serialization.XmlSerializer(typeof(ProjectInfo));
             try
             {
                 using(System.IO.MemoryStream ms = new System.IO.MemoryStream())
                 {
-                    x.Serialize(ms, projInfo);
+                    serializer.Serialize(ms, projInfo);
                     System.IO.File.WriteAllBytes(fileName, ms.ToArray());
                     Console.WriteLine(string.Format("{0} convert successfully.", fileName));
                 }

@@ -3,7 +3,7 @@ using System.Drawing;
 namespace Mouse.Properties
 {
     /// <summary>
-    /// The images the forms show. The first commit holds no image files: each is a blank placeholder of its size.
+    /// The images the forms show. The image files are not in the source: each is a blank placeholder of its size.
     /// </summary>
     internal static class Resources
     {
